@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class DropNpcH : MonoBehaviour
+{
+    public GameObject go;
+    public float isTime = 30;
+    public Vector3 p = Vector3.zero;
+    private float _g = 28f;
+    public float jumpDuration = 1f;
+    public float height = 0.8f;
+    private float _curTime;
+    private float str_x;
+    private float str_z;
+    public bool isDown = true;
+    Vector3 _homePos = Vector3.zero;
+    Vector3 _tempPos = Vector3.zero;
+    Vector3 _openPos = Vector3.zero;
+
+    // Use this for initialization  
+    void Start()
+    {
+        str_x = Random.Range(-2f, 2f);
+        str_z = Random.Range(-2f, 2f);
+        _homePos = go.transform.position;
+        _openPos = new Vector3(_homePos.x + p.x, _homePos.y + p.y, _homePos.z + p.z);
+        gameObject.transform.position = _openPos;
+        // This is the fall time sqrt(2y/g) with g = 28, using the absolute start height rather
+        // than the height above home. For example, y = 14 gives sqrt(1) = 1 second.
+        jumpDuration = Mathf.Pow(2 * _openPos.y / _g, 0.5f);
+    }
+
+    // Update is called once per frame  
+    void Update()
+    {
+        if (isDown)
+        {
+            // Once within 0.2 of the home height, it snaps to home y and enables its BoxCollider,
+            // only after landing.
+            if (_homePos.y + 0.2f < gameObject.transform.position.y)
+            {
+                // The drop drifts sideways at str_x and str_z units per second, each in [-2, 2),
+                // while falling under gravity 28.
+                _tempPos = _openPos + new Vector3(str_x * _curTime, -0.5f * _g * Mathf.Pow(_curTime, 2f), str_z * _curTime);
+                gameObject.transform.position = _tempPos;
+                _curTime += Time.deltaTime;
+            }
+            else
+            {
+                gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
+                gameObject.transform.GetComponent<BoxCollider>().enabled = true;
+                isDown = false;
+            }
+        }
+
+        // Destroyed after isTime seconds (default 30), even if it is still falling.
+        if (isTime > 0f)
+        {
+            isTime -= Time.deltaTime;
+        }
+        else
+        {
+            Destroy(gameObject);
+        }
+
+    }
+}

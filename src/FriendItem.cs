@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FriendItem : MonoBehaviour
+{
+    private Button OBJ;
+    public int FID;
+    void Start()
+    {
+        OBJ = this.gameObject.GetComponent<Button>();
+        OBJ.onClick.AddListener(OnChink);
+    }
+    /// <summary>
+    /// Stores this friend's id on the details panel, then refreshes the friend view and its item
+    /// list.
+    /// </summary>
+    void OnChink()
+    {
+        UiManager._Instance.AccoutDesPanelManager.AccoutDesPanelctrl.FriendID = FID;
+        UiManager._Instance.AccoutDesPanelManager.AccoutDesPanelctrl.RefreshF(FID);
+        UiManager._Instance.AccoutDesPanelManager.AccoutDesPanelctrl.RefreshItem();
+    }
+}

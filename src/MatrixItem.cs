@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// 传送阵按钮脚本
+/// </summary>
+public class MatrixItem : MonoBehaviour {
+
+    public int ID;//阵列id
+    public int str;//类型
+
+    Button go;//按钮组件
+
+	void Start ()
+    {
+        go = this.gameObject.GetComponent<Button>();
+        go.onClick.AddListener(send);
+	}
+    void send(){
+        // ID 0 does nothing, and the panel stays open.
+        if (ID == 0) {
+            return;
+        }
+        // The panel closes before the stamina check, so a failed check still closes it.
+        UiManager._Instance.MatrixPanelManager.MatrixPanelctrl.Back ();
+        //链接地图
+        for (int i = 0; i < DataManager._Instance.matrix.Count; i++) {
+            if (DataManager._Instance.matrix [i].Id == ID) {
+                //判断体力
+                if (UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower < DataManager._Instance.matrix [i].Ep) {
+                    Tools.HinPanel(Tools.StrHin(513));
+                    return;
+                }
+                UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
+                // The current move target is dropped so it is not followed after the jump.
+                UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = true;
+                if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go != null) {
+                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().goName = 0;
+                }
+                for (int a = 0; a < DataManager._Instance.map.Count; a++) {
+                    if (DataManager._Instance.matrix [i].MapId == DataManager._Instance.map[a].Id) {
+                        // This runs before the archive position is overwritten below.
+                        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().StorageLocation();
+                        Vector3 loaction = new Vector3 (DataManager._Instance.matrix [i].PosX, DataManager._Instance.matrix [i].PosY, DataManager._Instance.matrix [i].PosZ);
+                        UiManager._Instance.playerdata.AcctonArchive [0].PlaceX = loaction.x;
+                        UiManager._Instance.playerdata.AcctonArchive [0].PlaceY = loaction.y;
+                        UiManager._Instance.playerdata.AcctonArchive [0].PlaceZ = loaction.z;
+                        // Place and stamina are saved before any scene change, so the saved
+                        // account already holds the destination and the spent cost.
+                        UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower = UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower - DataManager._Instance.matrix [i].Ep;
+                        Tools.UpdateAccount (DataManager._Instance.Curret);
+                        // In the same scene the player is moved directly. Otherwise the load panel
+                        // opens with MapRes, and the position lives only in the archive.
+                        if (DataManager._Instance.map[a].MapRes == SceneManager.GetActiveScene().name) {
+                            UiManager._Instance.player.transform.position = loaction;
+                        } else {
+                            UiManager._Instance.InitLoadpanl (DataManager._Instance.map[a].MapRes);
+                        }
+                        break;
+                    }
+                }
+                break;
+            }
+        }
+    }
+}

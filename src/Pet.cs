@@ -1,0 +1,18 @@
+using System;
+
+/// <summary>
+/// Mount record shaped like Car, plus PetExtent, which flags whether compensation is shown.
+/// </summary>
+public class Pet
+{
+    public int Id;
+    public int Type; //类型
+    public int NameTX; //标题文字
+    public int IconId;//图标
+    public string Model;//模型
+    public float Speen;//速度
+    public int TipsTX;//描述文字
+    public int ShowTX;
+    public int State;
+    public int PetExtent;//是否显示补偿
+}
