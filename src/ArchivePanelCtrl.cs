@@ -1,4 +1,3 @@
-using Kri;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;

@@ -41,6 +41,7 @@ public class RegisterPanelCtrl : MonoBehaviour
             model.AcctonData.Add(data);
         }
         DataManager._Instance.acc.Add(model);
+        DataManager._Instance.Curret = model;
         // The whole account list is serialized and written to Accout.txt, not just the new
         // account.
         string jsonstr = JsonConvert.SerializeObject(DataManager._Instance.acc);

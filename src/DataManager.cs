@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Newtonsoft.Json;
+using UnityEngine;
+
+/// <summary>
+/// 数据管理: the game tables from Resources/Data and the accounts from Accout.txt; kept across
+/// scenes with the Canvas it sits on.
+/// </summary>
+public class DataManager : MonoBehaviour
+{
+    public static DataManager _Instance;
+
+    public List<AcctonModel> acc = new List<AcctonModel>();//全部账号
+    public AcctonModel Curret;//当前登录账号
+
+    public List<Language> language;
+    public List<Server> server;
+    public List<Level> level;
+    public List<Tool> tool;
+    public List<Weapon> weapon;
+    public List<Car> car;
+    public List<Suit> suit;
+    public List<Back> back;
+    public List<Pet> pet;
+    public List<Book> book;
+    public List<Tree> tree;
+    public List<Talent> talent;
+    public List<Friend> friend;
+    public List<MapReB> mapreb;
+    public List<Inn> inn;
+    public List<Map> map;
+    public List<WorldNpc> worldnpc;
+
+    private void Awake()
+    {
+        _Instance = this;
+        // 每张表读取 Resources/Data/表名.json
+        foreach (FieldInfo f in GetType().GetFields())
+        {
+            if (f.FieldType.IsGenericType && f.Name != "acc")
+            {
+                TextAsset table = Resources.Load<TextAsset>("Data/" + f.Name);
+                f.SetValue(this, JsonConvert.DeserializeObject(table == null ? "[]" : table.text, f.FieldType));
+            }
+        }
+        // 读取本地账号
+        string path = Path.Combine(Application.persistentDataPath, "Accout.txt");
+        if (File.Exists(path))
+        {
+            acc = JsonConvert.DeserializeObject<List<AcctonModel>>(File.ReadAllText(path));
+        }
+    }
+}

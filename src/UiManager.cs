@@ -1,0 +1,126 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// 界面管理: the Canvas singleton, kept across scenes, that opens every panel. The first time a
+/// panel opens it is made under the Canvas and its manager is added and initialised; later times it
+/// is shown again.
+/// </summary>
+public class UiManager : MonoBehaviour
+{
+    public static UiManager _Instance;
+
+    public Canvas Canvas;//画布
+    public GameObject Directionallight;//平行光
+    public string a;//设备标识
+    public GameObject player;//当前玩家
+    public Data playerdata;//当前存档
+    public float Light;//明度
+    public string WeaponRig = "WeaponRig";//右手武器节点
+    public string WeaponLeft = "WeaponLeft";//左手武器节点
+    public string BackObj = "BackObj";//背部挂件节点
+
+    public NetworkSocketManager NetworkSocketManager;//网络连接
+
+    public SelectServerPanelManager SelectServerPanelManager;
+    public SelectPanelManager SelectPanelManager;
+    public LoadPanelManager LoadPanelManager;
+    public RegisterPanelManager RegisterPanelManager;
+    public NewRegPanelManager NewRegPanelManager;
+    public FindPanelManager FindPanelManager;
+    public NewPasswrodPanelManager NewPasswrodPanelManager;
+    public ArchivePanelManager ArchivePanelManager;
+
+    private void Awake()
+    {
+        _Instance = this;
+        Canvas = GetComponent<Canvas>();
+        NetworkSocketManager = GetComponent<NetworkSocketManager>();
+        a = SystemInfo.deviceUniqueIdentifier;
+        Directionallight = GameObject.Find("Directional Light");
+        DontDestroyOnLoad(gameObject);
+        DontDestroyOnLoad(Directionallight);
+        SceneManager.sceneLoaded += SceneLoaded;
+    }
+
+    private void Start()
+    {
+        InitSelectServerPanel();
+    }
+
+    /// <summary>
+    /// 场景加载完成: the loading screen goes; with no account chosen the login panel opens.
+    /// </summary>
+    private void SceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+        LoadPanelManager.gameObject.SetActive(false);
+        if (DataManager._Instance.Curret == null)
+        {
+            InitRegisterPanel();
+        }
+    }
+
+    /// <summary>
+    /// 打开面板: made under the Canvas the first time; returns whether it was new.
+    /// </summary>
+    private bool Open<T>(ref T manager, string panel) where T : MonoBehaviour
+    {
+        bool first = manager == null;
+        if (first)
+        {
+            manager = Instantiate(Resources.Load(panel) as GameObject, transform).AddComponent<T>();
+        }
+        manager.gameObject.SetActive(true);
+        return first;
+    }
+
+    public void InitSelectServerPanel()
+    {
+        if (Open(ref SelectServerPanelManager, "SelectServerPanel"))
+        {
+            SelectServerPanelManager.Init();
+            SelectServerPanelManager.SelectServerPanelview.NameText.text = "服务器名称";
+        }
+    }
+
+    public void InitSelectPanel()
+    {
+        if (Open(ref SelectPanelManager, "SelectPanel")) SelectPanelManager.Init();
+        else SelectPanelManager.SelectPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 加载场景: the loading screen shows the progress of the scene's load.
+    /// </summary>
+    public void InitLoadpanl(string playerSence)
+    {
+        Open(ref LoadPanelManager, "LoadPanel");
+        LoadPanelManager.Init();
+        LoadPanelManager.StartCoroutine(LoadPanelManager.LoadScene(playerSence));
+    }
+
+    public void InitRegisterPanel()
+    {
+        if (Open(ref RegisterPanelManager, "RegisterPanel")) RegisterPanelManager.Init();
+    }
+
+    public void InitNewRegPanel()
+    {
+        if (Open(ref NewRegPanelManager, "NewRegPanel")) NewRegPanelManager.Init();
+    }
+
+    public void InitFindPanel()
+    {
+        if (Open(ref FindPanelManager, "FindPanel")) FindPanelManager.Init();
+    }
+
+    public void InitNewPasswrodPanel()
+    {
+        if (Open(ref NewPasswrodPanelManager, "NewPasswrodPanel")) NewPasswrodPanelManager.Init();
+    }
+
+    public void InitArchivePanel()
+    {
+        if (Open(ref ArchivePanelManager, "ArchivePanel")) ArchivePanelManager.Init();
+    }
+}

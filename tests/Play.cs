@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the start command does, in a save folder of its own, and drives it through
+/// the host's commands.
+/// </summary>
+public static class Play
+{
+    /// <summary>What the game printed: Debug.Log and the exceptions the engine logged.</summary>
+    public static StringWriter Log;
+
+    public static string Start(string saveFolder = null)
+    {
+        saveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveFolder);
+        Log = new StringWriter();
+        Console.SetOut(Log);
+        Engine.Reset();
+        Program.Scene();
+        Engine.Frame();
+        return saveFolder;
+    }
+
+    /// <summary>Runs the commands; returns what the last one printed.</summary>
+    public static string Do(params string[] commands)
+    {
+        string last = "";
+        foreach (string c in commands)
+        {
+            last = Host.Execute(c);
+            Assert.True(!last.StartsWith("no object") && !last.StartsWith("not shown"), c + ": " + last);
+            Assert.DoesNotContain("Exception: ", Log.ToString());
+        }
+        return last;
+    }
+
+    /// <summary>From the start to the login panel.</summary>
+    public static void ToLogin()
+    {
+        Do("click Canvas/SelectServerPanel/Bg/SelectBtn",
+           "click Canvas/SelectPanel/Bg/Scroll View/Viewport/Content/0",
+           "click Canvas/SelectServerPanel/Bg/EnterIntoBtn",
+           "wait 3");
+    }
+
+    public static string Text(string path)
+    {
+        return Host.At(path).GetComponent<UnityEngine.UI.Text>().text;
+    }
+}
