@@ -32,6 +32,7 @@ public class DataManager : MonoBehaviour
     public List<Inn> inn;
     public List<Map> map;
     public List<WorldNpc> worldnpc;
+    public List<Icon> icon;
 
     private void Awake()
     {

@@ -107,4 +107,19 @@ public static class Tools
         }
         return null;
     }
+
+    /// <summary>
+    /// 根据图标ID获取图片
+    /// </summary>
+    public static Sprite PlayerAccoutIcon(int iconId)
+    {
+        for (int i = 0; i < DataManager._Instance.icon.Count; i++)
+        {
+            if (DataManager._Instance.icon[i].Id == iconId)
+            {
+                return Resources.Load<Sprite>(DataManager._Instance.icon[i].Picture + "/" + DataManager._Instance.icon[i].Name);
+            }
+        }
+        return null;
+    }
 }

@@ -30,6 +30,7 @@ public class UiManager : MonoBehaviour
     public FindPanelManager FindPanelManager;
     public NewPasswrodPanelManager NewPasswrodPanelManager;
     public ArchivePanelManager ArchivePanelManager;
+    public MainPanelManager MainPanelManager;
 
     private void Awake()
     {
@@ -57,7 +58,23 @@ public class UiManager : MonoBehaviour
         if (DataManager._Instance.Curret == null)
         {
             InitRegisterPanel();
+            return;
         }
+        // 进入存档: the chosen slot's own Data, its player at its place, its saved objects
+        playerdata = DataManager._Instance.Curret.AcctonData.Find(d => d.Id == DataManager._Instance.Curret.AcctonDataId);
+        Archive archive = playerdata.AcctonArchive[0];
+        player = Instantiate(Resources.Load("Player") as GameObject);
+        player.name = "Player";
+        player.tag = "Player";
+        player.transform.position = new Vector3(archive.PlaceX, archive.PlaceY, archive.PlaceZ);
+        foreach (MapProp prop in playerdata.AcctonCurretMap)
+        {
+            if (prop.MapId == playerdata.AcctonMapId)
+            {
+                Tools.GenerateTWO(prop.GetIntID, prop.NpcId, new Vector3(prop.PositionX, prop.PositionY, prop.PositionZ), prop.RotationX, prop.RotationY, prop.RotationZ, WeaponRig, WeaponLeft, BackObj, 0);
+            }
+        }
+        InitMainPanel();
     }
 
     /// <summary>
@@ -122,5 +139,11 @@ public class UiManager : MonoBehaviour
     public void InitArchivePanel()
     {
         if (Open(ref ArchivePanelManager, "ArchivePanel")) ArchivePanelManager.Init();
+    }
+
+    public void InitMainPanel()
+    {
+        if (Open(ref MainPanelManager, "MainPanel")) MainPanelManager.Init();
+        else MainPanelManager.MainPanelctrl.Refresh();
     }
 }

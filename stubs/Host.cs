@@ -164,6 +164,7 @@ public static class Host
     {
         if (!go.activeSelf) return;
         sb.Append(' ', depth * 2).Append(go.name);
+        if (depth == 0 && Has<Canvas>(go) == null) sb.Append(' ').Append(go.transform.position);
         foreach (Component c in go.components)
         {
             if (c is Text text) sb.Append(" \"").Append(text.text).Append('"');
@@ -171,7 +172,7 @@ public static class Host
             else if (c is Slider slider) sb.Append(" [slider ").Append(slider.value.ToString("0.##", CultureInfo.InvariantCulture)).Append(']');
             else if (c is Toggle toggle) sb.Append(toggle.isOn ? " [toggle on]" : " [toggle off]");
             else if (c is Button) sb.Append(" [button]");
-            else if (c is Image image) sb.Append(" [image ").Append(image.color).Append(']');
+            else if (c is Image image) sb.Append(" [image ").Append(image.color).Append(image.sprite == null ? "" : " " + image.sprite.name).Append(']');
         }
         sb.Append('\n');
         foreach (Transform child in go.transform.children.ToArray()) Print(child.gameObject, depth + 1, sb);

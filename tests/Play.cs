@@ -48,6 +48,20 @@ public static class Play
            "wait 3");
     }
 
+    /// <summary>From the start to the save slots of the device's account.</summary>
+    public static void ToSlots()
+    {
+        ToLogin();
+        Do("click Canvas/RegisterPanel/Bg/EnterBtn");
+    }
+
+    /// <summary>From the start into a new game in the first slot.</summary>
+    public static void NewGame()
+    {
+        ToSlots();
+        Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+    }
+
     public static string Text(string path)
     {
         return Host.At(path).GetComponent<UnityEngine.UI.Text>().text;
