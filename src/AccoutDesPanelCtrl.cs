@@ -1,4 +1,3 @@
-using Kri;
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>

@@ -33,6 +33,42 @@ public class DataManager : MonoBehaviour
     public List<Map> map;
     public List<WorldNpc> worldnpc;
     public List<Icon> icon;
+    public List<Ability> ability;
+    public List<ActionRow> action;
+    public List<AttributeRow> attribute;
+    public List<Drama> drama;
+    public List<Drop> drop;
+    public List<DropNpc> dropnpc;
+    public List<Farm> farm;
+    public List<FriendAsk> friendask;
+    public List<FriendReply> friendreply;
+    public List<FriendShip> friendship;
+    public List<Guide> guide;
+    public List<Improve> improve;
+    public List<InnGuest> innguest;
+    public List<InnMenu> innmenu;
+    public List<InnOrder> innorder;
+    public List<InnWay> innway;
+    public List<Item> item;
+    public List<MakeGroup> makegroup;
+    public List<MapProp> mapprop;
+    public List<MapRandom> maprandom;
+    public List<Matrix> matrix;
+    public List<ObjectRow> Object;
+    public List<Pedlar> pedlar;
+    public List<Plot> plot;
+    public List<PrayGods> praygods;
+    public List<Product> product;
+    public List<Prop> prop;
+    public List<ReBuild> rebuild;
+    public List<Relation> relation;
+    public List<Scenery> scenery;
+    public List<Study> study;
+    public List<Task> task;
+    public List<Toil> toil;
+    public List<Fish> fish;
+
+    public GameObject sun;//太阳
 
     private void Awake()
     {

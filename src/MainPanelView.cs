@@ -15,6 +15,16 @@ public class MainPanelView : MonoBehaviour
     public Text Ore;//矿石
     public Text Wood;//木材
     public Text Crystal;//水晶
+    public Text DiaryTitle;//日记标题
+    public Text DiaryTips;//日记内容
+    public Text DiaryPar;//日记进度
+    public Button Tool;//行动按钮
+    public Button SkillBtn;//潜行按钮
+    public Button SetBtn;//设置按钮
+    public Image ShortcutA;//快捷道具A
+    public Image ShortcutB;//快捷道具B
+    public GameObject Operation;//操作区
+    public bool isMouseDown;//是否按在界面上
     //初始化脚本
     public void Init()
     {
@@ -22,6 +32,8 @@ public class MainPanelView : MonoBehaviour
         FindUI();
         EventBind();
         MainPanelmanager.MainPanelctrl.Refresh();
+        MainPanelmanager.MainPanelctrl.DiaryR();
+        MainPanelmanager.MainPanelctrl.MainPropIcon();
     }
     //查找UI
     public void FindUI()
@@ -37,9 +49,24 @@ public class MainPanelView : MonoBehaviour
         Ore = transform.Find("Top/Ore").GetComponent<Text>();
         Wood = transform.Find("Top/Wood").GetComponent<Text>();
         Crystal = transform.Find("Top/Crystal").GetComponent<Text>();
+        // 日记挂着 DiaryItem
+        transform.Find("Diary").GetComponent<DiaryItem>();
+        DiaryTitle = transform.Find("Diary/Title").GetComponent<Text>();
+        DiaryTips = transform.Find("Diary/Tips").GetComponent<Text>();
+        DiaryPar = transform.Find("Diary/Par").GetComponent<Text>();
+        Operation = transform.Find("Operation").gameObject;
+        Tool = transform.Find("Operation/Tool").GetComponent<Button>();
+        Tool.GetComponent<SpinButtonDown>();
+        SkillBtn = transform.Find("Operation/SkillBtn").GetComponent<Button>();
+        SetBtn = transform.Find("Operation/SetBtn").GetComponent<Button>();
+        ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
+        ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
     //绑定事件
     public void EventBind()
     {
+        Tool.onClick.AddListener(MainPanelmanager.MainPanelctrl.PlayerGo);
+        SkillBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Skill);
+        SetBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Set);
     }
 }

@@ -19,6 +19,22 @@ public class UiManager : MonoBehaviour
     public string WeaponRig = "WeaponRig";//右手武器节点
     public string WeaponLeft = "WeaponLeft";//左手武器节点
     public string BackObj = "BackObj";//背部挂件节点
+    public float Music;//音量
+    public float Sound;//音效
+    public int isplayerMount;//是否骑乘 0 否
+    public bool isWhetherAttack;//是否被攻击
+    public work work;//当前工作
+    public GameObject OptForObject;//选中的建筑
+    public GameObject AtPresentObj;//正在放置的建筑
+    public GameObject GameMap;//随机地图
+    public int GetIntId;//场景物体编号
+    public int MaxPackNum;//背包格子数
+    public bool PackOpen;//背包是否打开
+    public bool BoxOpen;//箱子是否打开
+    public GameObject AccoutDesPanel;
+    public GameObject BuildPanel;
+    public GameObject ReadPanel;
+    public GameObject MakePanel;
 
     public NetworkSocketManager NetworkSocketManager;//网络连接
 
@@ -31,6 +47,29 @@ public class UiManager : MonoBehaviour
     public NewPasswrodPanelManager NewPasswrodPanelManager;
     public ArchivePanelManager ArchivePanelManager;
     public MainPanelManager MainPanelManager;
+    public AccoutDesPanelManager AccoutDesPanelManager;
+    public BoxPanelManager BoxPanelManager;
+    public BuildPanelManager BuildPanelManager;
+    public EquipPanelManager EquipPanelManager;
+    public FarmPanelManager FarmPanelManager;
+    public FavorabilityPanelManager FavorabilityPanelManager;
+    public GatherPanelManager GatherPanelManager;
+    public HintPanelManager HintPanelManager;
+    public IntensifyPanelManager IntensifyPanelManager;
+    public JiePanelManager JiePanelManager;
+    public MailBoxPanelManager MailBoxPanelManager;
+    public MailPanelManager MailPanelManager;
+    public MakePanelManager MakePanelManager;
+    public MatrixPanelManager MatrixPanelManager;
+    public PackPanelManager PackPanelManager;
+    public PropShowPanelManager PropShowPanelManager;
+    public ReadPanelManager ReadPanelManager;
+    public RepairPanelManager RepairPanelManager;
+    public SciencePanelManager SciencePanelManager;
+    public TalentPanelManager TalentPanelManager;
+    public WMapPanelManager WMapPanelManager;
+    public SetPanelManager SetPanelManager;
+    public SleepPanelManager SleepPanelManager;
 
     private void Awake()
     {
@@ -145,5 +184,62 @@ public class UiManager : MonoBehaviour
     {
         if (Open(ref MainPanelManager, "MainPanel")) MainPanelManager.Init();
         else MainPanelManager.MainPanelctrl.Refresh();
+    }
+
+    public void InitAccoutDesPanel()
+    {
+        if (Open(ref AccoutDesPanelManager, "AccoutDesPanel")) AccoutDesPanelManager.Init();
+        AccoutDesPanel = AccoutDesPanelManager.gameObject;
+        AccoutDesPanelManager.AccoutDesPanelctrl.Refresh();
+    }
+
+    public void InitGatherPanel()
+    {
+        if (Open(ref GatherPanelManager, "GatherPanel")) GatherPanelManager.Init();
+    }
+
+    public void InitHeadPanel()
+    {
+    }
+
+    public void InitHintPanel()
+    {
+        if (Open(ref HintPanelManager, "HintPanel")) HintPanelManager.Init();
+    }
+
+    public void InitJiePanel()
+    {
+        if (Open(ref JiePanelManager, "JiePanel")) JiePanelManager.Init();
+    }
+
+    public void InitMailPanel()
+    {
+        if (Open(ref MailPanelManager, "MailPanel")) MailPanelManager.Init();
+    }
+
+    public void InitParticularsPanel()
+    {
+    }
+
+    public void InitReadPanel()
+    {
+        if (Open(ref ReadPanelManager, "ReadPanel")) ReadPanelManager.Init();
+        ReadPanel = ReadPanelManager.gameObject;
+    }
+
+    public void InitRenamePanel()
+    {
+    }
+
+    public void InitSetPanel()
+    {
+        if (Open(ref SetPanelManager, "SetPanel")) SetPanelManager.Init();
+        else SetPanelManager.SetPanelctrl.Refresh();
+    }
+
+    public void InitSleepPanel()
+    {
+        if (Open(ref SleepPanelManager, "SleepPanel")) SleepPanelManager.Init();
+        SleepPanelManager.SleepPanelctrl.Refresh();
     }
 }

@@ -1,9 +1,175 @@
 // Stand-in for the Unity engine: the engine components the game sets values on. They hold the
-// values; nothing is drawn or heard.
+// values; nothing is drawn, heard or simulated.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Light : Behaviour
     {
         public float intensity = 1;
+    }
+
+    public static class RenderSettings
+    {
+        public static Color ambientSkyColor { get; set; } = Color.white;
+    }
+
+    /// <summary>Keeps the parameters it is given.</summary>
+    public class Animator : Behaviour
+    {
+        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public void SetTrigger(string name) { parameters[name] = true; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public float volume = 1;
+        public bool isPlaying;
+
+        public void Play() { isPlaying = true; }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public void Play() { }
+    }
+
+    public class Camera : Behaviour
+    {
+        /// <summary>The scene's camera, "Main Camera"; made where the scene has none.</summary>
+        public static Camera main
+        {
+            get { return GameObject.Find("Main Camera").GetComponent<Camera>(); }
+        }
+
+        public Ray ScreenPointToRay(Vector3 pos) { return new Ray(transform.position, transform.forward); }
+        public Vector3 ScreenToWorldPoint(Vector3 position) { return transform.position + transform.rotation * position; }
+        public Vector3 WorldToScreenPoint(Vector3 position) { return Quaternion.Inverse(transform.rotation) * (position - transform.position); }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+    }
+
+    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
+
+    public class Rigidbody : Component
+    {
+        public RigidbodyConstraints constraints;
+        public bool useGravity = true;
+        public bool isKinematic;
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled = true;
+    }
+
+    public class BoxCollider : Collider { }
+    public class CapsuleCollider : Collider { }
+    public class CharacterController : Collider { }
+
+    public class Joint : Component
+    {
+        public Rigidbody connectedBody;
+        public bool enableCollision;
+    }
+
+    public class HingeJoint : Joint
+    {
+        public bool useSpring;
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material material = new Material();
+        public Material sharedMaterial;
+        public Material[] sharedMaterials;
+    }
+
+    public class MeshRenderer : Renderer { }
+    public class LineRenderer : Renderer { }
+
+    public class Mesh : Object
+    {
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { }
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh mesh;
+        public Mesh sharedMesh;
+    }
+
+    public struct Matrix4x4 { }
+
+    public struct CombineInstance
+    {
+        public Mesh mesh { get; set; }
+        public Matrix4x4 transform { get; set; }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get; set; }
+        public Vector3 point { get; set; }
+        public float distance { get; set; }
+    }
+
+    public struct LayerMask
+    {
+        public int value { get; set; }
+
+        public static implicit operator int(LayerMask mask) { return mask.value; }
+        public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
+    }
+
+    /// <summary>No physics is simulated here: casts find no hits.</summary>
+    public static class Physics
+    {
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+    }
+
+    public enum KeyCode { Q = 113 }
+
+    /// <summary>No keyboard or mouse here: the host's commands stand for them.</summary>
+    public static class Input
+    {
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        public static float GetAxis(string axisName) { return 0; }
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ExecuteAlways : Attribute { }
+
+    public interface ICanvasRaycastFilter
+    {
+        bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
+    }
+
+    /// <summary>No Android here: calls to the Java side do nothing.</summary>
+    public class AndroidJavaObject
+    {
+        public void Call(string methodName, params object[] args) { }
+    }
+
+    public class AndroidJavaProxy
+    {
+        public AndroidJavaProxy(string javaInterface) { }
     }
 }

@@ -38,6 +38,7 @@ namespace UnityEngine
 
         internal static Type Concrete(Type type)
         {
+            if (type == typeof(Renderer)) return typeof(MeshRenderer);
             return type;
         }
 

@@ -96,6 +96,8 @@ namespace UnityEngine
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
 
+        public Matrix4x4 localToWorldMatrix { get { return new Matrix4x4(); } }
+
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }

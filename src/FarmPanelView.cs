@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FarmPanelView : MonoBehaviour
+{
+    public FarmPanelManager FarmPanelmanager;//主类脚本
+    public Button BackBtn;//按钮
+    public Button SelectBtn;//按钮
+    public Button ProductionBtn;//按钮
+    public Button BackTwoBtn;//按钮
+    public GameObject Artifact;//物体
+    public GameObject Content;//物体
+    public GameObject DesObj;//物体
+    public Text LTime;//文本
+    public GameObject MaterialsTwo;//物体
+    public Text NameText;//文本
+    public Text NumberText;//文本
+    public GameObject PFtips;//物体
+    public GameObject Grid;//预制件
+    public GameObject MakeItem;//预制件
+    public GameObject ShowItem;//预制件
+    //初始化脚本
+    public void Init()
+    {
+        FarmPanelmanager = gameObject.GetComponent<FarmPanelManager>();
+        FindUI();
+        EventBind();
+    }
+    //查找UI
+    public void FindUI()
+    {
+        BackBtn = transform.Find("Bg/BackBtn").GetComponent<Button>();
+        SelectBtn = transform.Find("Bg/DesObj/SelectBtn").GetComponent<Button>();
+        ProductionBtn = transform.Find("Bg/DesObj/ProductionBtn").GetComponent<Button>();
+        BackTwoBtn = transform.Find("Bg/PFtips/BackTwoBtn").GetComponent<Button>();
+        Artifact = transform.Find("Bg/DesObj/Artifact").gameObject;
+        Content = transform.Find("Bg/PFtips/Scroll View/Viewport/Content").gameObject;
+        DesObj = transform.Find("Bg/DesObj").gameObject;
+        LTime = transform.Find("Bg/DesObj/LTime").GetComponent<Text>();
+        MaterialsTwo = transform.Find("Bg/DesObj/MaterialsTwo").gameObject;
+        NameText = transform.Find("Bg/DesObj/NameText").GetComponent<Text>();
+        NumberText = transform.Find("Bg/DesObj/NumberText").GetComponent<Text>();
+        PFtips = transform.Find("Bg/PFtips").gameObject;
+        Grid = Resources.Load("Grid") as GameObject;
+        MakeItem = Resources.Load("MakeItem") as GameObject;
+        ShowItem = Resources.Load("ShowItem") as GameObject;
+    }
+    //绑定事件
+    public void EventBind()
+    {
+        BackBtn.onClick.AddListener(FarmPanelmanager.FarmPanelctrl.Back);
+        SelectBtn.onClick.AddListener(FarmPanelmanager.FarmPanelctrl.Refresh);
+        ProductionBtn.onClick.AddListener(FarmPanelmanager.FarmPanelctrl.ProductionMake);
+        BackTwoBtn.onClick.AddListener(FarmPanelmanager.FarmPanelctrl.BackTwo);
+    }
+}
