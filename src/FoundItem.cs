@@ -17,6 +17,8 @@ public class FoundItem : MonoBehaviour
     /// </summary>
     public void OnClick()
     {
-  
+        UiManager._Instance.FoundPanelManager.FoundPanelctrl.ID = str;
+        UiManager._Instance.FoundPanelManager.FoundPanelctrl.type = type;
+        UiManager._Instance.FoundPanelManager.FoundPanelctrl.Refresh();
     }
 }

@@ -21,9 +21,11 @@ public class MainPanelView : MonoBehaviour
     public Button Tool;//行动按钮
     public Button SkillBtn;//潜行按钮
     public Button SetBtn;//设置按钮
+    public Button FoundBtn;//探索按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
+    public Joystick Joystick;//摇杆
     public bool isMouseDown;//是否按在界面上
     //初始化脚本
     public void Init()
@@ -55,10 +57,12 @@ public class MainPanelView : MonoBehaviour
         DiaryTips = transform.Find("Diary/Tips").GetComponent<Text>();
         DiaryPar = transform.Find("Diary/Par").GetComponent<Text>();
         Operation = transform.Find("Operation").gameObject;
+        Joystick = transform.Find("Operation/Joystick").GetComponent<Joystick>();
         Tool = transform.Find("Operation/Tool").GetComponent<Button>();
         Tool.GetComponent<SpinButtonDown>();
         SkillBtn = transform.Find("Operation/SkillBtn").GetComponent<Button>();
         SetBtn = transform.Find("Operation/SetBtn").GetComponent<Button>();
+        FoundBtn = transform.Find("Operation/FoundBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -68,5 +72,6 @@ public class MainPanelView : MonoBehaviour
         Tool.onClick.AddListener(MainPanelmanager.MainPanelctrl.PlayerGo);
         SkillBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Skill);
         SetBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Set);
+        FoundBtn.onClick.AddListener(UiManager._Instance.InitFoundPanel);
     }
 }

@@ -8,4 +8,6 @@ public class ObjectRow
     public float AreaY;//占地Y
     public int AttributeId;//属性ID
     public int ButtonId;//按钮组ID
+    public int Grid;//储物格子数
+    public int Grod;//工坊配方组
 }

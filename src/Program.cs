@@ -14,6 +14,8 @@ public static class Program
         canvas.AddComponent<GraphicRaycaster>();
         canvas.AddComponent<DataManager>();
         canvas.AddComponent<NetworkSocketManager>();
+        canvas.AddComponent<AudioManager>();
+        canvas.AddComponent<Example>();
         canvas.AddComponent<UiManager>();
         return canvas;
     }

@@ -46,6 +46,11 @@ public class SetPanelView : MonoBehaviour
         SoundSlider.onValueChanged.AddListener((value) => {
             SetPanelmanager.SetPanelctrl.SoundSlider();
         });
+
+        //明度
+        LightSlider.onValueChanged.AddListener((value) => {
+            SetPanelmanager.SetPanelctrl.LightSlider();
+        });
     }
     
 }

@@ -84,29 +84,144 @@ public static class Tools
 
     /// <summary>
     /// 生成场景物体: the worldnpc row's object at a place and rotation, with the weapon and back
-    /// objects named under its Body.
+    /// objects named under its Body. Its Type says what it is: 1 a resource (Res), 2 prey, 3 an
+    /// NPC, 4 an enemy, 5 a building (BuildD), 6 a fixed building (Build), 7 a box, 8 a farm plot,
+    /// 9 a fishing spot, 10 an inn guest (ShopNpc); its component
+    /// takes the row's values, and the Object row of the same index gives a building its size.
+    /// Buildings stand under a root with their footprint (BuildingSize) beside them.
     /// </summary>
     public static GameObject GenerateTWO(int getIntId, int npcId, Vector3 position, float rotationX, float rotationY, float rotationZ, string weaponRig, string weaponLeft, string backObj, int mapPropId)
     {
-        for (int i = 0; i < DataManager._Instance.worldnpc.Count; i++)
+        int i = DataManager._Instance.worldnpc.FindIndex(w => w.Id == npcId);
+        if (i < 0)
         {
-            if (DataManager._Instance.worldnpc[i].Id == npcId)
+            return null;
+        }
+        WorldNpc npc = DataManager._Instance.worldnpc[i];
+        ObjectRow row = i < DataManager._Instance.Object.Count ? DataManager._Instance.Object[i] : new ObjectRow();
+        GameObject go = Object.Instantiate(Resources.Load("Obj/Npc/" + npcId) as GameObject);
+        go.name = StrHin(npc.NameTX);
+        go.transform.position = position;
+        go.transform.rotation = Quaternion.Euler(rotationX, rotationY, rotationZ);
+        foreach (string part in new string[] { weaponRig, weaponLeft, backObj })
+        {
+            if (part != null)
             {
-                GameObject go = Object.Instantiate(Resources.Load("Obj/Npc/" + npcId) as GameObject);
-                go.name = StrHin(DataManager._Instance.worldnpc[i].NameTX);
-                go.transform.position = position;
-                go.transform.rotation = Quaternion.Euler(rotationX, rotationY, rotationZ);
-                foreach (string part in new string[] { weaponRig, weaponLeft, backObj })
-                {
-                    if (part != null)
-                    {
-                        go.transform.Find("Body/" + part);
-                    }
-                }
-                return go;
+                go.transform.Find("Body/" + part);
             }
         }
-        return null;
+        go.GetComponent<BoxCollider>();
+        Toil toil = DataManager._Instance.toil.Find(t => t.NpcId == npcId);
+        switch (npc.Type)
+        {
+            case 1:
+            case 9:
+                go.tag = npc.Type == 1 ? "Res" : "Fish";
+                BotanyInteraction res = go.GetComponent<BotanyInteraction>();
+                res.Id = npc.Id;
+                res.Type = npc.Type;
+                res.Category = npc.Category;
+                res.Name = npc.NameTX;
+                res.getintid = getIntId;
+                res.ToilId = toil == null ? 0 : toil.Id;
+                if (toil != null) res.Init();
+                break;
+            case 2:
+                go.tag = "Prey";
+                PreyMoveAi prey = go.GetComponent<PreyMoveAi>();
+                prey.Id = npc.Id;
+                prey.Type = npc.Type;
+                prey.Category = npc.Category;
+                prey.Hp = npc.HP;
+                prey.Attack = npc.Attack;
+                prey.WalkSpeed = npc.WalkSpeed;
+                prey.RunSpeed = npc.RunSpeed;
+                prey.DieDropId = npc.DropId;
+                prey.DieDropNpc = npc.DropNpc;
+                prey.DieExp = npc.Exp;
+                prey.Name = npc.NameTX;
+                prey.getintid = getIntId;
+                prey.ToilId = toil == null ? 0 : toil.Id;
+                if (toil != null) prey.Init();
+                break;
+            case 3:
+                go.tag = "Npc";
+                NpcMoveAi man = go.GetComponent<NpcMoveAi>();
+                man.Id = npc.Id;
+                man.Type = npc.Type;
+                man.Category = npc.Category;
+                man.Speed = npc.WalkSpeed;
+                man.DropId = npc.DropId;
+                man.Name = npc.NameTX;
+                man.Hp = npc.HP;
+                man.Attack = npc.Attack;
+                man.Init();
+                break;
+            case 4:
+                go.tag = "Enemy";
+                EnemyMoveAi enemy = go.GetComponent<EnemyMoveAi>();
+                enemy.Id = npc.Id;
+                enemy.Type = npc.Type;
+                enemy.Category = npc.Category;
+                enemy.Speed = npc.WalkSpeed;
+                enemy.DieDropId = npc.DropId;
+                enemy.DieDropNpc = npc.DropNpc;
+                enemy.DieExp = npc.Exp;
+                enemy.Name = npc.NameTX;
+                enemy.Hp = npc.HP;
+                enemy.Attack = npc.Attack;
+                break;
+            case 5:
+            case 7:
+            case 8:
+                go.tag = npc.Type == 5 ? "BuildD" : npc.Type == 7 ? "Box" : "Farm";
+                GameObject root = new GameObject(go.name);
+                root.transform.position = position;
+                root.transform.rotation = go.transform.rotation;
+                root.GetComponent<Rigidbody>().isKinematic = true;
+                go.transform.SetParent(root.transform);
+                GameObject size = root.transform.Find("BuildingSize").gameObject;
+                size.GetComponent<BoxCollider>().size = new Vector3(row.AreaX, 1, row.AreaY);
+                size.GetComponent<BuildingSize>();
+                ObjectControlManager building = go.GetComponent<ObjectControlManager>();
+                building.House = go;
+                building.Building = size;
+                building.Id = npc.Id;
+                building.type = npc.Type;
+                building.Category = npc.Category;
+                building.Response = npc.Response;
+                building.Name = npc.NameTX;
+                building.HP = npc.HP;
+                building.Attack = npc.Attack;
+                building.Defense = npc.Defense;
+                building.AttackSpeed = npc.AttackSpeed;
+                building.WalkSpeed = npc.WalkSpeed;
+                building.RunSpeed = npc.RunSpeed;
+                building.MaxAttRange = npc.MaxAttRange;
+                building.MinAttRange = npc.MinAttRange;
+                building.AreaX = row.AreaX;
+                building.AreaY = row.AreaY;
+                building.AttributeId = row.AttributeId;
+                building.Grid = row.Grid;
+                building.Grod = row.Grod;
+                building.Scale = 1;
+                building.GetIntId = getIntId;
+                break;
+            case 6:
+                go.tag = "Build";
+                BuildAi build = go.GetComponent<BuildAi>();
+                build.Id = npc.Id;
+                build.Type = npc.Type;
+                build.Category = npc.Category;
+                build.Name = npc.NameTX;
+                build.isResponse = npc.Response;
+                break;
+            case 10:
+                go.tag = "ShopNpc";
+                go.GetComponent<ShopNpcMove>();
+                break;
+        }
+        return go;
     }
 
     /// <summary>

@@ -70,6 +70,7 @@ public class UiManager : MonoBehaviour
     public WMapPanelManager WMapPanelManager;
     public SetPanelManager SetPanelManager;
     public SleepPanelManager SleepPanelManager;
+    public FoundPanelManager FoundPanelManager;
 
     private void Awake()
     {
@@ -106,6 +107,9 @@ public class UiManager : MonoBehaviour
         player.name = "Player";
         player.tag = "Player";
         player.transform.position = new Vector3(archive.PlaceX, archive.PlaceY, archive.PlaceZ);
+        // 玩家的感知范围
+        player.GetComponent<CapsuleCollider>().radius = 1.5f;
+        player.transform.Find("Body").GetComponent<PlayerAction>();
         foreach (MapProp prop in playerdata.AcctonCurretMap)
         {
             if (prop.MapId == playerdata.AcctonMapId)
@@ -114,6 +118,9 @@ public class UiManager : MonoBehaviour
             }
         }
         InitMainPanel();
+        player.GetComponent<PlayerMoveAi>().end = MainPanelManager.MainPanelview.Joystick;
+        player.GetComponent<PlayerMoveAi>().Init();
+        Tools.PlayerHZ();
     }
 
     /// <summary>
@@ -241,5 +248,11 @@ public class UiManager : MonoBehaviour
     {
         if (Open(ref SleepPanelManager, "SleepPanel")) SleepPanelManager.Init();
         SleepPanelManager.SleepPanelctrl.Refresh();
+    }
+
+    public void InitFoundPanel()
+    {
+        if (Open(ref FoundPanelManager, "FoundPanel")) FoundPanelManager.Init();
+        FoundPanelManager.FoundPanelctrl.Refresh();
     }
 }

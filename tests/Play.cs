@@ -14,10 +14,14 @@ public static class Play
     /// <summary>What the game printed: Debug.Log and the exceptions the engine logged.</summary>
     public static StringWriter Log;
 
+    /// <summary>The save folder of the game started last.</summary>
+    public static string Folder;
+
     public static string Start(string saveFolder = null)
     {
         saveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveFolder);
+        Folder = saveFolder;
         Log = new StringWriter();
         Console.SetOut(Log);
         Engine.Reset();
@@ -60,6 +64,29 @@ public static class Play
     {
         ToSlots();
         Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+    }
+
+    /// <summary>Into a new game whose home holds the given saved objects (worldnpc ids) beside the player.</summary>
+    public static Data GameWith(params int[] npcIds)
+    {
+        string folder = Start();
+        NewGame();
+        Data slot = UiManager._Instance.playerdata;
+        for (int i = 0; i < npcIds.Length; i++)
+        {
+            slot.AcctonCurretMap.Add(new MapProp { MapId = slot.AcctonMapId, NpcId = npcIds[i], PositionX = 36 + 3 * (i + 1), PositionY = 2, PositionZ = 38 });
+        }
+        Tools.UpdateAccount(DataManager._Instance.Curret);
+        Start(folder);
+        ToSlots();
+        Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        return UiManager._Instance.playerdata;
+    }
+
+    /// <summary>Walks the player to the right for the given seconds.</summary>
+    public static void Walk(float seconds)
+    {
+        Do("click Canvas/MainPanel/Operation/Joystick/Right", "wait " + seconds, "click Canvas/MainPanel/Operation/Joystick/Stop");
     }
 
     public static string Text(string path)

@@ -68,13 +68,25 @@ namespace UnityEngine
         public bool isKinematic;
     }
 
+    /// <summary>Each collider is taken as a sphere of radius reach about its object, for triggers.</summary>
     public class Collider : Component
     {
         public bool enabled = true;
+        internal virtual float reach { get { return 0.5f; } }
     }
 
-    public class BoxCollider : Collider { }
-    public class CapsuleCollider : Collider { }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one;
+        internal override float reach { get { return size.magnitude / 2; } }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public float radius = 0.5f;
+        internal override float reach { get { return radius; } }
+    }
+
     public class CharacterController : Collider { }
 
     public class Joint : Component
@@ -133,7 +145,11 @@ namespace UnityEngine
         public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
     }
 
-    /// <summary>No physics is simulated here: casts find no hits.</summary>
+    /// <summary>
+    /// No physics is simulated here: casts find no hits. Triggers are: a collider that moves with a
+    /// Rigidbody gets OnTriggerEnter, OnTriggerStay and OnTriggerExit with each collider of another
+    /// root that comes within reach, and that collider gets them with it.
+    /// </summary>
     public static class Physics
     {
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }

@@ -15,6 +15,7 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
+        private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         internal class Invocation
@@ -31,6 +32,7 @@ namespace UnityEngine
             destroyQueue.Clear();
             coroutines.Clear();
             invokes.Clear();
+            touching.Clear();
             Time.time = 0;
             Random.rng = new System.Random(0);
             SceneManager.Reset();
@@ -42,13 +44,13 @@ namespace UnityEngine
             return type;
         }
 
-        internal static MethodInfo Method(Type t, string name)
+        internal static MethodInfo Method(Type t, string name, params Type[] parameters)
         {
-            if (!methods.TryGetValue((t, name), out MethodInfo m))
+            if (!methods.TryGetValue((t, name + parameters.Length), out MethodInfo m))
             {
                 for (Type at = t; at != null && m == null; at = at.BaseType)
-                    m = at.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                methods[(t, name)] = m;
+                    m = at.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
+                methods[(t, name + parameters.Length)] = m;
             }
             return m;
         }
@@ -120,6 +122,7 @@ namespace UnityEngine
                 Call(b, "FixedUpdate");
                 Call(b, "Update");
             }
+            Triggers();
             foreach (Invocation i in invokes.ToArray())
             {
                 if (i.at > Time.time + 1e-4f) continue;
@@ -133,6 +136,63 @@ namespace UnityEngine
             foreach (Object o in destroyQueue.ToArray()) Remove(o);
             destroyQueue.Clear();
             SceneManager.Advance();
+        }
+
+        /// <summary>Sends the trigger messages of the colliders that meet or part this frame.</summary>
+        private static void Triggers()
+        {
+            var colliders = new List<Collider>();
+            foreach (GameObject root in roots.ToArray()) Colliders(root, colliders);
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider a in colliders)
+            {
+                if (!Moves(a.transform)) continue;
+                foreach (Collider b in colliders)
+                    if (b.transform.root != a.transform.root && !now.Contains((b, a)) && Vector3.Distance(a.transform.position, b.transform.position) <= a.reach + b.reach)
+                        now.Add((a, b));
+            }
+            foreach (var pair in now)
+            {
+                string message = touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter";
+                Tell(pair.Item1, message, pair.Item2);
+                Tell(pair.Item2, message, pair.Item1);
+            }
+            foreach (var pair in touching)
+            {
+                if (now.Contains(pair)) continue;
+                Tell(pair.Item1, "OnTriggerExit", pair.Item2);
+                Tell(pair.Item2, "OnTriggerExit", pair.Item1);
+            }
+            touching = now;
+        }
+
+        /// <summary>A collider moves with a Rigidbody on its object or above it.</summary>
+        private static bool Moves(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (t.gameObject.components.Exists(c => c is Rigidbody)) return true;
+            return false;
+        }
+
+        private static void Colliders(GameObject go, List<Collider> list)
+        {
+            if (!go.activeSelf || go.destroyed) return;
+            foreach (Component c in go.components)
+                if (c is Collider col && col.enabled) list.Add(col);
+            foreach (Transform child in go.transform.children) Colliders(child.gameObject, list);
+        }
+
+        private static void Tell(Collider to, string message, Collider other)
+        {
+            if (to.destroyed || other.destroyed) return;
+            foreach (Component c in to.gameObject.components.ToArray())
+            {
+                if (!(c is MonoBehaviour b) || !b.enabled || b.destroyed) continue;
+                MethodInfo m = Method(b.GetType(), message, typeof(Collider));
+                if (m == null) continue;
+                try { m.Invoke(b, new object[] { other }); }
+                catch (TargetInvocationException e) { Log(e.InnerException); }
+            }
         }
 
         private static void Resume(Predicate<Coroutine> ready)

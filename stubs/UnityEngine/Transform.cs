@@ -28,6 +28,8 @@ namespace UnityEngine
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            for (Transform at = p; at != null; at = at.parentTr)
+                if (at == this) return;
             Vector3 pos = position;
             Quaternion rot = rotation;
             if (parentTr != null) parentTr.children.Remove(this);
