@@ -70,6 +70,8 @@ public class AccoutDesPanelView : MonoBehaviour
     {
         BackBtn.onClick.AddListener(AccoutDesPanelmanager.AccoutDesPanelctrl.Back);
         IconBtn.onClick.AddListener(AccoutDesPanelmanager.AccoutDesPanelctrl.Head);
+        Mount.GetComponent<Button>().onClick.AddListener(() => AccoutDesPanelmanager.AccoutDesPanelctrl.Particulars(2));
+        Pet.GetComponent<Button>().onClick.AddListener(() => AccoutDesPanelmanager.AccoutDesPanelctrl.Particulars(3));
         RenameBtn.onClick.AddListener(AccoutDesPanelmanager.AccoutDesPanelctrl.NameRename);
     }
 }

@@ -20,7 +20,10 @@ public class BoxPanelView : MonoBehaviour
     public void FindUI()
     {
         BackBtn = transform.Find("Bg/BackBtn").GetComponent<Button>();
+        // 拖动时显示的放置区
         BoxG = transform.Find("Bg/BoxG").gameObject;
+        BoxG.tag = "BoxG";
+        BoxG.SetActive(false);
         Content = transform.Find("Bg/Scroll View/Viewport/Content").gameObject;
         Grid = Resources.Load("Grid") as GameObject;
         PackPanelItem = Resources.Load("PackPanelItem") as GameObject;

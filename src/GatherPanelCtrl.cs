@@ -18,6 +18,12 @@ public class GatherPanelCtrl : MonoBehaviour
         Content = transform.Find("Bg/Scroll View/Viewport/Content").gameObject;
         GatherPanelItem = Resources.Load("GatherPanelItem") as GameObject;
         transform.Find("Bg/BackBtn").GetComponent<Button>().onClick.AddListener(Back);
+        // 分类页签 1 到 5
+        for (int i = 1; i <= 5; i++)
+        {
+            int tab = i;
+            transform.Find("Bg/Tab" + i).GetComponent<Button>().onClick.AddListener(() => Refresh(tab));
+        }
     }
 
     public void Back()

@@ -120,6 +120,9 @@ public class MainPanelCtrl : MonoBehaviour
             case 2:
                 player.PlayerWork();
                 break;
+            case 4:
+                UiManager._Instance.InitBoxPanel();
+                break;
             case 11:
                 player.PlayerFish();
                 break;

@@ -22,6 +22,11 @@ public class MainPanelView : MonoBehaviour
     public Button SkillBtn;//潜行按钮
     public Button SetBtn;//设置按钮
     public Button FoundBtn;//探索按钮
+    public Button PackBtn;//背包按钮
+    public Button EquipBtn;//装备按钮
+    public Button IntensifyBtn;//强化按钮
+    public Button HeadBtn;//信息按钮
+    public Button WhiteToBtn;//发放道具按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
@@ -63,6 +68,11 @@ public class MainPanelView : MonoBehaviour
         SkillBtn = transform.Find("Operation/SkillBtn").GetComponent<Button>();
         SetBtn = transform.Find("Operation/SetBtn").GetComponent<Button>();
         FoundBtn = transform.Find("Operation/FoundBtn").GetComponent<Button>();
+        PackBtn = transform.Find("Operation/PackBtn").GetComponent<Button>();
+        EquipBtn = transform.Find("Operation/EquipBtn").GetComponent<Button>();
+        IntensifyBtn = transform.Find("Operation/IntensifyBtn").GetComponent<Button>();
+        HeadBtn = transform.Find("Top/HeadBtn").GetComponent<Button>();
+        WhiteToBtn = transform.Find("Operation/WhiteToBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -73,5 +83,10 @@ public class MainPanelView : MonoBehaviour
         SkillBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Skill);
         SetBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Set);
         FoundBtn.onClick.AddListener(UiManager._Instance.InitFoundPanel);
+        PackBtn.onClick.AddListener(UiManager._Instance.InitPackPanel);
+        EquipBtn.onClick.AddListener(UiManager._Instance.InitEquipPanel);
+        IntensifyBtn.onClick.AddListener(UiManager._Instance.InitIntensifyPanel);
+        HeadBtn.onClick.AddListener(UiManager._Instance.InitMessagePanel);
+        WhiteToBtn.onClick.AddListener(UiManager._Instance.InitWhiteToPanel);
     }
 }

@@ -4,21 +4,19 @@ using UnityEngine.UI;
 public class PackPanelView : MonoBehaviour
 {
     public PackPanelManager PackPanelmanager;//主类脚本
-    public Button BackBtn;//按钮
-    public Button ShanChuBtn;//按钮
-    public Button CancelBtn;//按钮
-    public Button ResolutionBtn;//按钮
-    public Button UseBtn;//按钮
-    public Button JieBtn;//按钮
-    public GameObject Content;//物体
-    public GameObject Pet_Prop;//物体
-    public GameObject PetPack;//物体
-    public GameObject PackG;//物体
-    public GameObject PetG;//物体
-    public Image PackImage;//图片
-    public GameObject ProB;//物体
-    public GameObject ShortcutA;//物体
-    public GameObject ShortcutB;//物体
+    public Button BackBtn;//返回按钮
+    public Button CancelBtn;//删除按钮
+    public Button ResolutionBtn;//分解按钮
+    public Button UseBtn;//使用按钮
+    public GameObject Content;//背包格子
+    public GameObject Pet_Prop;//宠物背包格子
+    public GameObject PetPack;//宠物背包
+    public GameObject PackG;//放入背包
+    public GameObject PetG;//放入宠物背包
+    public Image PackImage;//选中图片
+    public GameObject ProB;//快捷栏B的锁
+    public GameObject ShortcutA;//快捷栏A
+    public GameObject ShortcutB;//快捷栏B
     public GameObject Grid;//预制件
     public GameObject PackPanelItem;//预制件
     //初始化脚本
@@ -32,20 +30,25 @@ public class PackPanelView : MonoBehaviour
     public void FindUI()
     {
         BackBtn = transform.Find("Bg/BackBtn").GetComponent<Button>();
-        ShanChuBtn = transform.Find("Bg/ShanChuBtn").GetComponent<Button>();
         CancelBtn = transform.Find("Bg/CancelBtn").GetComponent<Button>();
         ResolutionBtn = transform.Find("Bg/ResolutionBtn").GetComponent<Button>();
         UseBtn = transform.Find("Bg/UseBtn").GetComponent<Button>();
-        JieBtn = transform.Find("Bg/JieBtn").GetComponent<Button>();
         Content = transform.Find("Bg/Scroll View/Viewport/Content").gameObject;
         Pet_Prop = transform.Find("Bg/PetPack/Scroll View/Viewport/Content").gameObject;
         PetPack = transform.Find("Bg/PetPack").gameObject;
+        // 拖动时显示的放置区
         PackG = transform.Find("Bg/PackG").gameObject;
+        PackG.tag = "PackG";
+        PackG.SetActive(false);
         PetG = transform.Find("Bg/PetG").gameObject;
+        PetG.tag = "PetG";
+        PetG.SetActive(false);
         PackImage = transform.Find("Bg/PackImage").GetComponent<Image>();
         ProB = transform.Find("Bg/ProB").gameObject;
         ShortcutA = transform.Find("Bg/ShortcutA").gameObject;
+        ShortcutA.tag = "ShowA";
         ShortcutB = transform.Find("Bg/ShortcutB").gameObject;
+        ShortcutB.tag = "ShowB";
         Grid = Resources.Load("Grid") as GameObject;
         PackPanelItem = Resources.Load("PackPanelItem") as GameObject;
     }
@@ -53,10 +56,11 @@ public class PackPanelView : MonoBehaviour
     public void EventBind()
     {
         BackBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.Back);
-        ShanChuBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.ShanChu);
         CancelBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.CancelBtn);
         ResolutionBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.Resolution);
         UseBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.Use);
-        JieBtn.onClick.AddListener(PackPanelmanager.PackPanelctrl.JiePanel);
+        ProB.GetComponent<Button>().onClick.AddListener(PackPanelmanager.PackPanelctrl.JiePanel);
+        ShortcutA.GetComponent<Button>().onClick.AddListener(() => PackPanelmanager.PackPanelctrl.Shortcut(1));
+        ShortcutB.GetComponent<Button>().onClick.AddListener(() => PackPanelmanager.PackPanelctrl.Shortcut(2));
     }
 }

@@ -28,7 +28,7 @@ public class UiManager : MonoBehaviour
     public GameObject AtPresentObj;//正在放置的建筑
     public GameObject GameMap;//随机地图
     public int GetIntId;//场景物体编号
-    public int MaxPackNum;//背包格子数
+    public int MaxPackNum = 20;//背包格子数 含未解锁
     public bool PackOpen;//背包是否打开
     public bool BoxOpen;//箱子是否打开
     public GameObject AccoutDesPanel;
@@ -71,6 +71,8 @@ public class UiManager : MonoBehaviour
     public SetPanelManager SetPanelManager;
     public SleepPanelManager SleepPanelManager;
     public FoundPanelManager FoundPanelManager;
+    public WhiteToPanelManager WhiteToPanelManager;
+    public MessagePanelManager MessagePanelManager;
 
     private void Awake()
     {
@@ -254,5 +256,64 @@ public class UiManager : MonoBehaviour
     {
         if (Open(ref FoundPanelManager, "FoundPanel")) FoundPanelManager.Init();
         FoundPanelManager.FoundPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 背包: the grids are made the first time; the items are shown anew each time.
+    /// </summary>
+    public void InitPackPanel()
+    {
+        if (Open(ref PackPanelManager, "PackPanel"))
+        {
+            PackPanelManager.Init();
+            PackPanelManager.PackPanelctrl.Refresh();
+        }
+        else
+        {
+            PackPanelManager.PackPanelctrl.Cancel();
+        }
+        PackPanelManager.PackPanelctrl.RefreshTwo();
+        PackOpen = true;
+    }
+
+    /// <summary>
+    /// 储物箱: the box the player works at, beside the pack; its record is made the first time.
+    /// </summary>
+    public void InitBoxPanel()
+    {
+        ObjectControlManager box = player.GetComponent<PlayerMoveAi>().go.GetComponent<ObjectControlManager>();
+        if (!playerdata.PlayerArchitecture.Exists(a => a.ID == box.Id))
+        {
+            playerdata.PlayerArchitecture.Add(new Architecture { ID = box.Id, Grid = box.Grid, x = box.transform.position.x, y = box.transform.position.y, z = box.transform.position.z });
+        }
+        InitPackPanel();
+        bool first = Open(ref BoxPanelManager, "BoxPanel");
+        if (first) BoxPanelManager.Init();
+        BoxPanelManager.BoxPanelctrl.str = box.Id;
+        BoxPanelManager.BoxPanelctrl.Refresh();
+        BoxPanelManager.BoxPanelctrl.Invoke("RefreshTwo", 0.05f);
+        BoxOpen = true;
+    }
+
+    public void InitEquipPanel()
+    {
+        if (Open(ref EquipPanelManager, "EquipPanel")) EquipPanelManager.Init();
+        EquipPanelManager.EquipPanelctrl.Refresh();
+    }
+
+    public void InitIntensifyPanel()
+    {
+        if (Open(ref IntensifyPanelManager, "IntensifyPanel")) IntensifyPanelManager.Init();
+        else IntensifyPanelManager.IntensifyPanelctrl.Refresh();
+    }
+
+    public void InitWhiteToPanel()
+    {
+        if (Open(ref WhiteToPanelManager, "WhiteToPanel")) WhiteToPanelManager.Init();
+    }
+
+    public void InitMessagePanel()
+    {
+        if (Open(ref MessagePanelManager, "MessagePanel")) MessagePanelManager.Init();
     }
 }

@@ -59,7 +59,7 @@ public static class Host
                 case "drag":
                     int cut = Split(rest);
                     if (cut >= rest.Length) return Usage;
-                    Drag(Shown(rest.Substring(0, cut)), Shown(rest.Substring(cut + 1)));
+                    Drag(Shown(rest.Substring(0, cut)), rest.Substring(cut + 1));
                     break;
                 default:
                     return "unknown command: " + command + "\n";
@@ -144,11 +144,13 @@ public static class Host
         }
     }
 
-    private static void Drag(GameObject from, GameObject to)
+    /// <summary>The target is looked for once the drag is under way, as what it shows may only appear then.</summary>
+    private static void Drag(GameObject from, string to)
     {
-        PointerEventData e = new PointerEventData(EventSystem.current) { pointerCurrentRaycast = new RaycastResult { gameObject = to } };
+        PointerEventData e = new PointerEventData(EventSystem.current);
         foreach (Component c in from.components.ToArray()) (c as IBeginDragHandler)?.OnBeginDrag(e);
         foreach (Component c in from.components.ToArray()) (c as IDragHandler)?.OnDrag(e);
+        e.pointerCurrentRaycast = new RaycastResult { gameObject = Shown(to) };
         foreach (Component c in from.components.ToArray()) (c as IEndDragHandler)?.OnEndDrag(e);
     }
 
