@@ -147,11 +147,11 @@ public class IntensifyPanelCtrl : MonoBehaviour
             if (str == 1) UiManager._Instance.playerdata.AcctonWeapon.Find(w => w.Id == Id).Lv = lv;
             else if (str == 2) UiManager._Instance.playerdata.AcctonSuit.Find(w => w.Id == Id).Lv = lv;
             else UiManager._Instance.playerdata.AcctonBack.Find(w => w.Id == Id).Lv = lv;
-            Tools.HinPanel(Tools.StrHin(546));
+            Tools.HinPanel(Tools.StrHin(706));
         }
         else
         {
-            Tools.HinPanel(Tools.StrHin(547));
+            Tools.HinPanel(Tools.StrHin(707));
         }
         Tools.UpdateAccount(DataManager._Instance.Curret);
         UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();

@@ -123,6 +123,15 @@ public class MainPanelCtrl : MonoBehaviour
             case 4:
                 UiManager._Instance.InitBoxPanel();
                 break;
+            case 7:
+                UiManager._Instance.InitMakePanel();
+                break;
+            case 8:
+                UiManager._Instance.InitFarmPanel();
+                break;
+            case 9:
+                UiManager._Instance.InitRepairPanel();
+                break;
             case 11:
                 player.PlayerFish();
                 break;

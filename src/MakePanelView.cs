@@ -6,13 +6,14 @@ public class MakePanelView : MonoBehaviour
     public MakePanelManager MakePanelmanager;//主类脚本
     public Button BackBtn;//按钮
     public Button SelectBtn;//按钮
+    public Image SelectProp;//已选的图标
     public Button ProductionBtn;//按钮
     public Button AddBtn;//按钮
     public Button SubtractBtn;//按钮
     public Button BackTwoBtn;//按钮
     public GameObject PFtips;//物体
-    public GameObject Content;//物体
     public GameObject DesObj;//物体
+    public GameObject Content;//物体
     public Text NameText;//文本
     public Text NumberText;//文本
     public Text LTime;//文本
@@ -37,24 +38,25 @@ public class MakePanelView : MonoBehaviour
     public void FindUI()
     {
         BackBtn = transform.Find("Bg/BackBtn").GetComponent<Button>();
-        SelectBtn = transform.Find("Bg/DesObj/SelectBtn").GetComponent<Button>();
-        ProductionBtn = transform.Find("Bg/DesObj/ProductionBtn").GetComponent<Button>();
-        AddBtn = transform.Find("Bg/DesObj/AddBtn").GetComponent<Button>();
-        SubtractBtn = transform.Find("Bg/DesObj/SubtractBtn").GetComponent<Button>();
-        BackTwoBtn = transform.Find("Bg/PFtips/BackTwoBtn").GetComponent<Button>();
+        SelectBtn = transform.Find("Bg/PFtips/SelectBtn").GetComponent<Button>();
+        SelectProp = SelectBtn.transform.Find("Prop").GetComponent<Image>();
+        ProductionBtn = transform.Find("Bg/PFtips/ProductionBtn").GetComponent<Button>();
+        AddBtn = transform.Find("Bg/PFtips/AddBtn").GetComponent<Button>();
+        SubtractBtn = transform.Find("Bg/PFtips/SubtractBtn").GetComponent<Button>();
+        BackTwoBtn = transform.Find("Bg/DesObj/BackTwoBtn").GetComponent<Button>();
         PFtips = transform.Find("Bg/PFtips").gameObject;
-        Content = transform.Find("Bg/PFtips/Scroll View/Viewport/Content").gameObject;
         DesObj = transform.Find("Bg/DesObj").gameObject;
-        NameText = transform.Find("Bg/DesObj/NameText").GetComponent<Text>();
-        NumberText = transform.Find("Bg/DesObj/NumberText").GetComponent<Text>();
-        LTime = transform.Find("Bg/DesObj/LTime").GetComponent<Text>();
-        CosEp = transform.Find("Bg/DesObj/CosEp").GetComponent<Text>();
-        JD = transform.Find("Bg/DesObj/JD").GetComponent<Image>();
-        Artifact = transform.Find("Bg/DesObj/Artifact").gameObject;
-        MaterialsOne = transform.Find("Bg/DesObj/MaterialsOne").gameObject;
-        MaterialsTwo = transform.Find("Bg/DesObj/MaterialsTwo").gameObject;
-        MaterialsThree = transform.Find("Bg/DesObj/MaterialsThree").gameObject;
-        MaterialsFour = transform.Find("Bg/DesObj/MaterialsFour").gameObject;
+        Content = transform.Find("Bg/DesObj/Scroll View/Viewport/Content").gameObject;
+        NameText = transform.Find("Bg/PFtips/NameText").GetComponent<Text>();
+        NumberText = transform.Find("Bg/PFtips/NumberText").GetComponent<Text>();
+        LTime = transform.Find("Bg/PFtips/LTime").GetComponent<Text>();
+        CosEp = transform.Find("Bg/PFtips/CosEp").GetComponent<Text>();
+        JD = transform.Find("Bg/PFtips/JD").GetComponent<Image>();
+        Artifact = transform.Find("Bg/PFtips/Artifact").gameObject;
+        MaterialsOne = transform.Find("Bg/PFtips/MaterialsOne").gameObject;
+        MaterialsTwo = transform.Find("Bg/PFtips/MaterialsTwo").gameObject;
+        MaterialsThree = transform.Find("Bg/PFtips/MaterialsThree").gameObject;
+        MaterialsFour = transform.Find("Bg/PFtips/MaterialsFour").gameObject;
         Grid = Resources.Load("Grid") as GameObject;
         MakeItem = Resources.Load("MakeItem") as GameObject;
         ShowItem = Resources.Load("ShowItem") as GameObject;

@@ -47,6 +47,33 @@ public class RepairPanelCtrl : MonoBehaviour
     {
         RepairPanelmanager.RepairPanelview.DesObj.gameObject.SetActive(true);
         Expurgate();
+        // 会磨损的工具(1)和武器(2); nothing wears them down here, so each stands at its MaxDp
+        foreach (AcctonTool tool in UiManager._Instance.playerdata.AcctonTool)
+        {
+            Tool row = DataManager._Instance.tool.Find(t => t.Id == tool.Id);
+            RepairItem(1, row.Id, row.MaxDp, row.IconId, row.NameTX);
+        }
+        foreach (AcctonWeapon weapon in UiManager._Instance.playerdata.AcctonWeapon)
+        {
+            Weapon row = DataManager._Instance.weapon.Find(t => t.Id == weapon.Id);
+            if (weapon.State == 2) RepairItem(2, row.Id, row.MaxDp, row.IconId, row.NameTX);
+        }
+    }
+
+    private void RepairItem(int type, int id, int maxDp, int iconId, int name)
+    {
+        if (maxDp <= 0)
+        {
+            return;
+        }
+        GameObject item = Instantiate(RepairPanelmanager.RepairPanelview.RepairItem, RepairPanelmanager.RepairPanelview.Content.transform);
+        item.GetComponent<RepairItem>().Id = id;
+        item.GetComponent<RepairItem>().Type = type;
+        item.GetComponent<RepairItem>().Dp = maxDp;
+        item.GetComponent<RepairItem>().MaxDp = maxDp;
+        item.GetComponent<RepairItem>().IconId = iconId;
+        item.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(iconId);
+        item.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(name);
     }
 
     public void Expurgate()

@@ -94,6 +94,6 @@ public class SciencePanelCtrl : MonoBehaviour
             }
         }
         Cost.text = cost;
-        Tips.text = Science == 0 ? Tools.StrHin(567) + book.BuiNum + "  " + Tools.StrHin(568) + book.BuiMJ : Tools.StrHin(666) + book.PropTime + "  " + Tools.StrHin(555) + book.PropEp;
+        Tips.text = Science == 0 ? Tools.StrHin(708) + book.BuiNum + "  " + Tools.StrHin(709) + book.BuiMJ : Tools.StrHin(666) + book.PropTime + "  " + Tools.StrHin(555) + book.PropEp;
     }
 }

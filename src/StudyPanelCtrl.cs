@@ -45,7 +45,7 @@ public class StudyPanelCtrl : MonoBehaviour
             Destroy(view.Content.transform.GetChild(i).gameObject);
         }
         Study now = Now();
-        view.Title.text = now == null ? Tools.StrHin(634) : Tools.StrHin(now.NameTX);
+        view.Title.text = now == null ? Tools.StrHin(712) : Tools.StrHin(now.NameTX);
         view.Name.text = now == null ? "" : "Lv" + now.Lv;
         view.Exp.text = now == null ? "" : Tools.StrHin(107) + now.Exp;
         view.Gold.text = now == null ? "" : Tools.StrHin(106) + now.Gold;
@@ -75,7 +75,7 @@ public class StudyPanelCtrl : MonoBehaviour
         Archive archive = UiManager._Instance.playerdata.AcctonArchive[0];
         if (now == null)
         {
-            Tools.HinPanel(Tools.StrHin(634));
+            Tools.HinPanel(Tools.StrHin(712));
             return;
         }
         if (archive.PlayerPower < now.Ep)

@@ -25,7 +25,7 @@ public class TaskPanelCtrl : MonoBehaviour
         TaskPanelView view = TaskPanelmanager.TaskPanelview;
         Archive archive = UiManager._Instance.playerdata.AcctonArchive[0];
         TaskId = 0;
-        view.ShowTips.text = Tools.StrHin(631);
+        view.ShowTips.text = Tools.StrHin(711);
         view.PropTips.text = "";
         foreach (Task task in DataManager._Instance.task)
         {
@@ -53,7 +53,7 @@ public class TaskPanelCtrl : MonoBehaviour
         if (own == null)
         {
             UiManager._Instance.playerdata.PlayrTask.Add(new PlayrTask { Id = TaskId, State = 1, Number = 0 });
-            Tools.HinPanel(Tools.StrHin(626));
+            Tools.HinPanel(Tools.StrHin(710));
         }
         else if (own.Number >= task.NpcNum)
         {

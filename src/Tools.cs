@@ -453,7 +453,7 @@ public static class Tools
         }
         if (amount > 0)
         {
-            HinPanel(StrHin(537));
+            HinPanel(StrHin(700));
         }
     }
 
@@ -641,7 +641,7 @@ public static class Tools
         Archive archive = Player();
         if (prop == null || (prop.Hp == 0 && prop.Ep == 0 && prop.Exp == 0 && prop.Gold == 0))
         {
-            HinPanel(StrHin(538));
+            HinPanel(StrHin(701));
             return false;
         }
         archive.Hp = System.Math.Min(archive.MaxHp, archive.Hp + prop.Hp);
@@ -703,7 +703,7 @@ public static class Tools
         Product product = drop == null ? null : DataManager._Instance.product.Find(p => p.Id == drop.ProductId);
         if (product == null)
         {
-            HinPanel(StrHin(539));
+            HinPanel(StrHin(702));
         }
         return product;
     }
@@ -741,7 +741,7 @@ public static class Tools
             archive.MaxPlayerPower = next.Ep;
             archive.PlayerPower = next.Ep;
             PlayerHurt();
-            HinPanel(StrHin(540) + archive.LV);
+            HinPanel(StrHin(703) + archive.LV);
         }
         UpdateAccount(DataManager._Instance.Curret);
         UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
@@ -816,7 +816,7 @@ public static class Tools
             return;
         }
         archive.Hp = archive.MaxHp;
-        HinPanel(StrHin(541));
+        HinPanel(StrHin(704));
         MapInto(7004);
     }
 
@@ -838,7 +838,7 @@ public static class Tools
                 if (product != null)
                 {
                     PlayerGatherTWO(product.PropId, product.Amount);
-                    HinPanel(StrHin(542) + StrHin(PropName(product.PropId)) + " x " + product.Amount);
+                    HinPanel(StrHin(705) + StrHin(PropName(product.PropId)) + " x " + product.Amount);
                 }
             }
         }

@@ -282,10 +282,7 @@ public class UiManager : MonoBehaviour
     public void InitBoxPanel()
     {
         ObjectControlManager box = player.GetComponent<PlayerMoveAi>().go.GetComponent<ObjectControlManager>();
-        if (!playerdata.PlayerArchitecture.Exists(a => a.ID == box.Id))
-        {
-            playerdata.PlayerArchitecture.Add(new Architecture { ID = box.Id, Grid = box.Grid, x = box.transform.position.x, y = box.transform.position.y, z = box.transform.position.z });
-        }
+        Record(box);
         InitPackPanel();
         bool first = Open(ref BoxPanelManager, "BoxPanel");
         if (first) BoxPanelManager.Init();
@@ -315,5 +312,65 @@ public class UiManager : MonoBehaviour
     public void InitMessagePanel()
     {
         if (Open(ref MessagePanelManager, "MessagePanel")) MessagePanelManager.Init();
+    }
+
+    /// <summary>
+    /// 建筑记录: the building's Architecture record at its place, made the first time a building
+    /// that was not built by the player (a map's own) is worked at.
+    /// </summary>
+    private Architecture Record(ObjectControlManager building)
+    {
+        Vector3 place = building.transform.parent.position;
+        Architecture record = playerdata.PlayerArchitecture.Find(a => a.ID == building.Id && a.x == place.x && a.y == place.y && a.z == place.z);
+        if (record == null)
+        {
+            record = new Architecture { ID = building.Id, Grid = building.Grid, x = place.x, y = place.y, z = place.z };
+            playerdata.PlayerArchitecture.Add(record);
+        }
+        return record;
+    }
+
+    /// <summary>
+    /// 工坊: the recipes of the workshop's group; a job under way or done there is shown as it
+    /// stands.
+    /// </summary>
+    public void InitMakePanel()
+    {
+        if (Open(ref MakePanelManager, "MakePanel")) MakePanelManager.Init();
+        MakePanel = MakePanelManager.gameObject;
+        MakePanelCtrl make = MakePanelManager.MakePanelctrl;
+        make.BackTwo();
+        Architecture record = Record(player.GetComponent<PlayerMoveAi>().go.GetComponent<ObjectControlManager>());
+        if (record.isManufacture == 1)
+        {
+            make.Number = record.MakingNumberObj;
+            make.ReMakePanel(record);
+            make.CurrentTime(new System.TimeSpan(System.DateTime.UtcNow.Ticks).TotalSeconds);
+        }
+        else if (record.isManufacture == 2)
+        {
+            make.Number = record.MakingNumberObj;
+            make.ReMakePanel(record);
+            make.Gather();
+        }
+    }
+
+    /// <summary>
+    /// 农田: the crops that can be planted on the farm the player works at.
+    /// </summary>
+    public void InitFarmPanel()
+    {
+        if (Open(ref FarmPanelManager, "FarmPanel")) FarmPanelManager.Init();
+        GameObject farm = player.GetComponent<PlayerMoveAi>().go;
+        Record(farm.GetComponent<ObjectControlManager>());
+        FarmPanelManager.FarmPanelctrl.Farm = farm;
+        FarmPanelManager.FarmPanelctrl.BackTwo();
+    }
+
+    public void InitRepairPanel()
+    {
+        if (Open(ref RepairPanelManager, "RepairPanel")) RepairPanelManager.Init();
+        RepairPanelManager.RepairPanelctrl.BackTwo();
+        RepairPanelManager.RepairPanelctrl.RefreshTwo();
     }
 }

@@ -38,7 +38,7 @@ public static class Play
         {
             last = Host.Execute(c);
             Assert.True(!last.StartsWith("no object") && !last.StartsWith("not shown"), c + ": " + last);
-            Assert.DoesNotContain("Exception: ", Log.ToString());
+            Assert.True(!Log.ToString().Contains("Exception: "), c + "\n" + Log);
         }
         return last;
     }

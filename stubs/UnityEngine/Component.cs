@@ -39,7 +39,6 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -15,15 +15,47 @@ namespace UnityEngine
         public static Color ambientSkyColor { get; set; } = Color.white;
     }
 
-    /// <summary>Keeps the parameters it is given.</summary>
+    /// <summary>
+    /// Keeps the parameters it is given. The clips are not here, but their animation events are:
+    /// Resources/Settings/AnimationEvents.json lists, for a trigger or a bool set on, the methods
+    /// its clip calls on the animated object and when.
+    /// </summary>
     public class Animator : Behaviour
     {
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        private static Dictionary<string, List<AnimationEvent>> clips;
+
+        public class AnimationEvent
+        {
+            public float Time { get; set; }
+            public string Event { get; set; }
+        }
 
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
+
+        public void SetBool(string name, bool value)
+        {
+            if (value && !Equals(parameters.GetValueOrDefault(name), true)) Play(name);
+            parameters[name] = value;
+        }
+
+        public void SetTrigger(string name)
+        {
+            parameters[name] = true;
+            Play(name);
+        }
+
+        private void Play(string clip)
+        {
+            if (clips == null)
+            {
+                TextAsset file = Resources.Load<TextAsset>("Settings/AnimationEvents");
+                clips = file == null ? new Dictionary<string, List<AnimationEvent>>() : System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, List<AnimationEvent>>>(file.text);
+            }
+            if (clips.TryGetValue(clip, out List<AnimationEvent> events))
+                foreach (AnimationEvent e in events) Engine.AddEvent(gameObject, e.Event, e.Time);
+        }
     }
 
     public class AudioSource : Behaviour

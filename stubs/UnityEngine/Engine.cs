@@ -20,6 +20,7 @@ namespace UnityEngine
 
         internal class Invocation
         {
+            public GameObject target;
             public MonoBehaviour owner;
             public string method;
             public float at, repeat;
@@ -77,6 +78,12 @@ namespace UnityEngine
                 invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
         }
 
+        /// <summary>An animation event: the method is called, after time, on each component of the object that has it.</summary>
+        internal static void AddEvent(GameObject target, string method, float time)
+        {
+            invokes.Add(new Invocation { target = target, method = method, at = Time.time + time, repeat = -1 });
+        }
+
         /// <summary>Runs a coroutine on to its next yield.</summary>
         internal static void Step(Coroutine c)
         {
@@ -127,7 +134,10 @@ namespace UnityEngine
             {
                 if (i.at > Time.time + 1e-4f) continue;
                 if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
-                if (!i.owner.destroyed) Call(i.owner, i.method);
+                if (i.owner != null && !i.owner.destroyed) Call(i.owner, i.method);
+                if (i.target != null && !i.target.destroyed)
+                    foreach (Component c in i.target.components.ToArray())
+                        if (c is MonoBehaviour b) Call(b, i.method);
             }
             Resume(c => c.waitingFor == null || (c.waitingFor is WaitForSeconds && c.until <= Time.time + 1e-4f) || (c.waitingFor is AsyncOperation op && op.isDone));
             foreach (MonoBehaviour b in Active())

@@ -78,13 +78,36 @@ namespace UnityEngine
             foreach (Transform child in go.tr.children) Collect(child.gameObject, list);
         }
 
-        /// <summary>Finds an object by name or path among the scene's roots; a missing one is created there.</summary>
+        /// <summary>
+        /// Finds an active object by name anywhere in the scene, or by a path from a root; a
+        /// missing one is created there.
+        /// </summary>
         public static GameObject Find(string name)
         {
             string[] steps = name.Split('/');
-            GameObject root = Engine.roots.Find(r => r.name == steps[0] && !r.destroyed);
-            if (root == null) root = new GameObject(steps[0]);
-            return steps.Length == 1 ? root : root.transform.Find(name.Substring(steps[0].Length + 1)).gameObject;
+            if (steps.Length == 1)
+            {
+                foreach (GameObject root in Engine.roots.ToArray())
+                {
+                    GameObject found = Named(root, name);
+                    if (found != null) return found;
+                }
+                return new GameObject(name);
+            }
+            GameObject start = Engine.roots.Find(r => r.name == steps[0] && !r.destroyed) ?? new GameObject(steps[0]);
+            return start.transform.Find(name.Substring(steps[0].Length + 1)).gameObject;
+        }
+
+        private static GameObject Named(GameObject go, string name)
+        {
+            if (!go.activeSelf || go.destroyed) return null;
+            if (go.name == name) return go;
+            foreach (Transform child in go.tr.children)
+            {
+                GameObject found = Named(child.gameObject, name);
+                if (found != null) return found;
+            }
+            return null;
         }
     }
 }
