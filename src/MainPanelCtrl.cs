@@ -120,8 +120,17 @@ public class MainPanelCtrl : MonoBehaviour
             case 2:
                 player.PlayerWork();
                 break;
+            case 3:
+                UiManager._Instance.InitTaskPanel();
+                break;
             case 4:
                 UiManager._Instance.InitBoxPanel();
+                break;
+            case 5:
+                UiManager._Instance.InitSciencePanel();
+                break;
+            case 6:
+                UiManager._Instance.InitStudyPanel();
                 break;
             case 7:
                 UiManager._Instance.InitMakePanel();

@@ -27,6 +27,7 @@ public class MainPanelView : MonoBehaviour
     public Button IntensifyBtn;//强化按钮
     public Button HeadBtn;//信息按钮
     public Button WhiteToBtn;//发放道具按钮
+    public Button TalentBtn;//天赋按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
@@ -73,6 +74,7 @@ public class MainPanelView : MonoBehaviour
         IntensifyBtn = transform.Find("Operation/IntensifyBtn").GetComponent<Button>();
         HeadBtn = transform.Find("Top/HeadBtn").GetComponent<Button>();
         WhiteToBtn = transform.Find("Operation/WhiteToBtn").GetComponent<Button>();
+        TalentBtn = transform.Find("Operation/TalentBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -88,5 +90,6 @@ public class MainPanelView : MonoBehaviour
         IntensifyBtn.onClick.AddListener(UiManager._Instance.InitIntensifyPanel);
         HeadBtn.onClick.AddListener(UiManager._Instance.InitMessagePanel);
         WhiteToBtn.onClick.AddListener(UiManager._Instance.InitWhiteToPanel);
+        TalentBtn.onClick.AddListener(UiManager._Instance.InitTalentPanel);
     }
 }

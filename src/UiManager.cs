@@ -73,6 +73,8 @@ public class UiManager : MonoBehaviour
     public FoundPanelManager FoundPanelManager;
     public WhiteToPanelManager WhiteToPanelManager;
     public MessagePanelManager MessagePanelManager;
+    public StudyPanelManager StudyPanelManager;
+    public TaskPanelManager TaskPanelManager;
 
     private void Awake()
     {
@@ -372,5 +374,37 @@ public class UiManager : MonoBehaviour
         if (Open(ref RepairPanelManager, "RepairPanel")) RepairPanelManager.Init();
         RepairPanelManager.RepairPanelctrl.BackTwo();
         RepairPanelManager.RepairPanelctrl.RefreshTwo();
+    }
+
+    public void InitSciencePanel()
+    {
+        if (Open(ref SciencePanelManager, "SciencePanel")) SciencePanelManager.Init();
+        SciencePanelManager.SciencePanelctrl.Show(1, 0);
+    }
+
+    /// <summary>
+    /// 学习: what the desk the player works at teaches.
+    /// </summary>
+    public void InitStudyPanel()
+    {
+        if (Open(ref StudyPanelManager, "StudyPanel")) StudyPanelManager.Init();
+        StudyPanelManager.StudyPanelctrl.NpcId = player.GetComponent<PlayerMoveAi>().GoId;
+        StudyPanelManager.StudyPanelctrl.Refresh();
+    }
+
+    public void InitTalentPanel()
+    {
+        if (Open(ref TalentPanelManager, "TalentPanel")) TalentPanelManager.Init();
+        TalentPanelManager.TalentPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 任务: the tasks of the NPC the player talks to.
+    /// </summary>
+    public void InitTaskPanel()
+    {
+        if (Open(ref TaskPanelManager, "TaskPanel")) TaskPanelManager.Init();
+        TaskPanelManager.TaskPanelctrl.NpcId = player.GetComponent<PlayerMoveAi>().GoId;
+        TaskPanelManager.TaskPanelctrl.Refresh();
     }
 }

@@ -31,8 +31,9 @@ public class SlotTests
         Assert.Equal(new[] { 100, 100, 100, 10 }, new[] { archive.MaxHp, archive.PlayerPower, archive.MaxExp, archive.Attack });
         Assert.Equal(new[] { 1001, 1002 }, slot.AcctonTool.ConvertAll(t => t.Id).ToArray());
         Assert.Equal(DataManager._Instance.weapon.Count, slot.AcctonWeapon.Count);
-        Assert.Equal(new[] { 1, 1, 1, 1, 2, 2, 2, 2, 1, 2 }, new[] { slot.AcctonCar.Count, slot.AcctonSuit.Count, slot.AcctonBack.Count, slot.AcctonPet.Count,
-            slot.AcctonBook.Count, slot.AcctonTree.Count, slot.Talentdata.Count, slot.Frienddata.Count, slot.completed.Count, slot.shopinn.Count });
+        DataManager tables = DataManager._Instance;
+        Assert.Equal(new[] { tables.car.Count, tables.suit.Count, tables.back.Count, tables.pet.Count, tables.book.Count, tables.tree.Count, tables.talent.Count, tables.friend.Count, tables.mapreb.Count, tables.inn.Count },
+            new[] { slot.AcctonCar.Count, slot.AcctonSuit.Count, slot.AcctonBack.Count, slot.AcctonPet.Count, slot.AcctonBook.Count, slot.AcctonTree.Count, slot.Talentdata.Count, slot.Frienddata.Count, slot.completed.Count, slot.shopinn.Count });
         Assert.Contains("\"Type\":1", File.ReadAllText(Path.Combine(folder, "Accout.txt")));
 
         Assert.Equal("Main", SceneManager.GetActiveScene().name);

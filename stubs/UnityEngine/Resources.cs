@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Resources, assets, Application and SystemInfo. Prefabs, sprites,
-// materials and clips are not written: loading one gives a blank one named after the path. A
-// TextAsset is read from the real file under Resources/ beside the program.
+// materials and clips are not written: loading one gives a blank one named after the path (where
+// only the path is given, an empty placeholder file says which kind it is). A TextAsset is read
+// from the real file under Resources/ beside the program.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,8 +28,11 @@ namespace UnityEngine
 
         internal static string Folder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
 
+        /// <summary>A prefab, or the kind of asset whose blank placeholder file (.mat, .png) lies at the path.</summary>
         public static Object Load(string path)
         {
+            if (File.Exists(Path.Combine(Folder, path + ".mat"))) return Load(path, typeof(Material));
+            if (File.Exists(Path.Combine(Folder, path + ".png"))) return Load(path, typeof(Sprite));
             return Load(path, typeof(GameObject));
         }
 
