@@ -67,6 +67,7 @@ public class DataManager : MonoBehaviour
     public List<Task> task;
     public List<Toil> toil;
     public List<Fish> fish;
+    public List<Letter> letter;
 
     public GameObject sun;//太阳
 

@@ -21,6 +21,10 @@ public class MailBoxPanelCtrl : MonoBehaviour
     /// </summary>
     public void Refresh()
     {
+        for (int i = 0; i < MailBoxPanelmanager.MailBoxPanelview.MailBox.transform.childCount; i++)
+        {
+            Destroy(MailBoxPanelmanager.MailBoxPanelview.MailBox.transform.GetChild(i).gameObject);
+        }
         for (int i = 0; i < UiManager._Instance.playerdata.maildata.Count; i++)
         {
             GameObject mail = Instantiate(MailBoxPanelmanager.MailBoxPanelview.Mail,MailBoxPanelmanager.MailBoxPanelview.MailBox.transform);

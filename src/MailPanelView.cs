@@ -35,5 +35,8 @@ public class MailPanelView : MonoBehaviour
     public void EventBind()
     {
         BackBtn.onClick.AddListener(MailPanelmanager.MailPanelctrl.Back);
+        ON.GetComponent<Button>().onClick.AddListener(MailPanelmanager.MailPanelctrl.OnMail);
+        OFF.GetComponent<Button>().onClick.AddListener(MailPanelmanager.MailPanelctrl.OffMail);
+        Del.GetComponent<Button>().onClick.AddListener(MailPanelmanager.MailPanelctrl.DelMail);
     }
 }

@@ -141,11 +141,20 @@ public class MainPanelCtrl : MonoBehaviour
             case 9:
                 UiManager._Instance.InitRepairPanel();
                 break;
+            case 10:
+                UiManager._Instance.InitPedlarPanel();
+                break;
             case 11:
                 player.PlayerFish();
                 break;
             case 12:
                 UiManager._Instance.InitSleepPanel();
+                break;
+            case 14:
+                UiManager._Instance.InitPrayPanel();
+                break;
+            case 18:
+                UiManager._Instance.InitNpcRequirePanel();
                 break;
         }
     }

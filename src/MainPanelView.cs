@@ -28,6 +28,7 @@ public class MainPanelView : MonoBehaviour
     public Button HeadBtn;//信息按钮
     public Button WhiteToBtn;//发放道具按钮
     public Button TalentBtn;//天赋按钮
+    public Button MailBtn;//信箱按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
@@ -75,6 +76,7 @@ public class MainPanelView : MonoBehaviour
         HeadBtn = transform.Find("Top/HeadBtn").GetComponent<Button>();
         WhiteToBtn = transform.Find("Operation/WhiteToBtn").GetComponent<Button>();
         TalentBtn = transform.Find("Operation/TalentBtn").GetComponent<Button>();
+        MailBtn = transform.Find("Operation/MailBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -91,5 +93,6 @@ public class MainPanelView : MonoBehaviour
         HeadBtn.onClick.AddListener(UiManager._Instance.InitMessagePanel);
         WhiteToBtn.onClick.AddListener(UiManager._Instance.InitWhiteToPanel);
         TalentBtn.onClick.AddListener(UiManager._Instance.InitTalentPanel);
+        MailBtn.onClick.AddListener(UiManager._Instance.InitMailBoxPanel);
     }
 }

@@ -218,7 +218,9 @@ public static class Tools
                 break;
             case 10:
                 go.tag = "ShopNpc";
-                go.GetComponent<ShopNpcMove>();
+                go.GetComponent<Rigidbody>().isKinematic = true;
+                go.GetComponent<CapsuleCollider>();
+                go.GetComponent<ShopNpcMove>().Init();
                 break;
         }
         return go;

@@ -75,6 +75,9 @@ public class UiManager : MonoBehaviour
     public MessagePanelManager MessagePanelManager;
     public StudyPanelManager StudyPanelManager;
     public TaskPanelManager TaskPanelManager;
+    public PrayPanelManager PrayPanelManager;
+    public PedlarPanelManager PedlarPanelManager;
+    public NpcRequirePanelManager NpcRequirePanelManager;
 
     private void Awake()
     {
@@ -122,6 +125,9 @@ public class UiManager : MonoBehaviour
             }
         }
         InitMainPanel();
+        // 客栈的客人陆续到来
+        CancelInvoke();
+        InvokeRepeating("InnGuest", 5, 30);
         player.GetComponent<PlayerMoveAi>().end = MainPanelManager.MainPanelview.Joystick;
         player.GetComponent<PlayerMoveAi>().Init();
         Tools.PlayerHZ();
@@ -406,5 +412,53 @@ public class UiManager : MonoBehaviour
         if (Open(ref TaskPanelManager, "TaskPanel")) TaskPanelManager.Init();
         TaskPanelManager.TaskPanelctrl.NpcId = player.GetComponent<PlayerMoveAi>().GoId;
         TaskPanelManager.TaskPanelctrl.Refresh();
+    }
+
+    private void InnGuest()
+    {
+        ShopDeal.Generate();
+    }
+
+    /// <summary>
+    /// 信箱: the letters of the player's level arrive, then the box lists them.
+    /// </summary>
+    public void InitMailBoxPanel()
+    {
+        if (Open(ref MailBoxPanelManager, "MailBoxPanel")) MailBoxPanelManager.Init();
+        foreach (Letter letter in DataManager._Instance.letter)
+        {
+            Archive archive = playerdata.AcctonArchive[0];
+            if (archive.LV >= letter.MinLv && archive.LV <= letter.MaxLv && !playerdata.maildata.Exists(m => m.Id == letter.Id))
+            {
+                playerdata.maildata.Add(new MailData { Id = letter.Id, state = 0 });
+            }
+        }
+        Tools.UpdateAccount(DataManager._Instance.Curret);
+        MailBoxPanelManager.MailBoxPanelctrl.Refresh();
+    }
+
+    public void InitPrayPanel()
+    {
+        if (Open(ref PrayPanelManager, "PrayPanel")) PrayPanelManager.Init();
+        PrayPanelManager.PrayPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 货郎: the goods of the pedlar the player talks to.
+    /// </summary>
+    public void InitPedlarPanel()
+    {
+        if (Open(ref PedlarPanelManager, "PedlarPanel")) PedlarPanelManager.Init();
+        PedlarPanelManager.PedlarPanelctrl.NpcId = player.GetComponent<PlayerMoveAi>().GoId;
+        PedlarPanelManager.PedlarPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 客人的点单: the dish the guest the player stands at ordered.
+    /// </summary>
+    public void InitNpcRequirePanel()
+    {
+        if (Open(ref NpcRequirePanelManager, "NpcRequirePanel")) NpcRequirePanelManager.Init();
+        NpcRequirePanelManager.NpcRequirePanelctrl.Refresh(player.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().shopid);
     }
 }

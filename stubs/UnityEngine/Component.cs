@@ -47,6 +47,8 @@ namespace UnityEngine
             return c;
         }
 
+        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
+
         public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
     }
 }

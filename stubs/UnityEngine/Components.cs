@@ -36,6 +36,7 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value)
         {
+            if (name == null) return;
             if (value && !Equals(parameters.GetValueOrDefault(name), true)) Play(name);
             parameters[name] = value;
         }
