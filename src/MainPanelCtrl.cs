@@ -153,6 +153,9 @@ public class MainPanelCtrl : MonoBehaviour
             case 14:
                 UiManager._Instance.InitPrayPanel();
                 break;
+            case 15:
+                UiManager._Instance.InitFavorabilityPanel();
+                break;
             case 18:
                 UiManager._Instance.InitNpcRequirePanel();
                 break;

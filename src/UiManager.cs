@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -78,6 +79,10 @@ public class UiManager : MonoBehaviour
     public PrayPanelManager PrayPanelManager;
     public PedlarPanelManager PedlarPanelManager;
     public NpcRequirePanelManager NpcRequirePanelManager;
+    public ParticularsPanelManager ParticularsPanelManager;
+    public RenamePanelManager RenamePanelManager;
+    public UpdatePanelManager UpdatePanelManager;
+    public NoticePanelManager NoticePanelManager;
 
     private void Awake()
     {
@@ -94,6 +99,7 @@ public class UiManager : MonoBehaviour
     private void Start()
     {
         InitSelectServerPanel();
+        InitUpdatePanel();
     }
 
     /// <summary>
@@ -105,6 +111,7 @@ public class UiManager : MonoBehaviour
         if (DataManager._Instance.Curret == null)
         {
             InitRegisterPanel();
+            InitNoticePanel();
             return;
         }
         // 进入存档: the chosen slot's own Data, its player at its place, its saved objects
@@ -215,8 +222,17 @@ public class UiManager : MonoBehaviour
         if (Open(ref GatherPanelManager, "GatherPanel")) GatherPanelManager.Init();
     }
 
+    /// <summary>
+    /// 换头像: the next face of the face sheet.
+    /// </summary>
     public void InitHeadPanel()
     {
+        Icon face = DataManager._Instance.icon.Find(i => i.Id == playerdata.Face);
+        List<Icon> faces = DataManager._Instance.icon.FindAll(i => i.Picture == face.Picture);
+        playerdata.Face = faces[(faces.IndexOf(face) + 1) % faces.Count].Id;
+        Tools.UpdateAccount(DataManager._Instance.Curret);
+        AccoutDesPanelManager.AccoutDesPanelctrl.Refresh();
+        MainPanelManager.MainPanelctrl.Refresh();
     }
 
     public void InitHintPanel()
@@ -236,6 +252,8 @@ public class UiManager : MonoBehaviour
 
     public void InitParticularsPanel()
     {
+        if (Open(ref ParticularsPanelManager, "ParticularsPanel")) ParticularsPanelManager.Init();
+        ParticularsPanelManager.ParticularsPanelctrl.Refresh();
     }
 
     public void InitReadPanel()
@@ -246,6 +264,7 @@ public class UiManager : MonoBehaviour
 
     public void InitRenamePanel()
     {
+        if (Open(ref RenamePanelManager, "RenamePanel")) RenamePanelManager.Init();
     }
 
     public void InitSetPanel()
@@ -460,5 +479,30 @@ public class UiManager : MonoBehaviour
     {
         if (Open(ref NpcRequirePanelManager, "NpcRequirePanel")) NpcRequirePanelManager.Init();
         NpcRequirePanelManager.NpcRequirePanelctrl.Refresh(player.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().shopid);
+    }
+
+    /// <summary>
+    /// 好感: the companion the player talks to.
+    /// </summary>
+    public void InitFavorabilityPanel()
+    {
+        if (Open(ref FavorabilityPanelManager, "FavorabilityPanel")) FavorabilityPanelManager.Init();
+        FavorabilityPanelManager.FavorabilityPanelctrl.Refresh(player.GetComponent<PlayerMoveAi>().GoId);
+    }
+
+    /// <summary>
+    /// 更新公告, shown at the start
+    /// </summary>
+    public void InitUpdatePanel()
+    {
+        if (Open(ref UpdatePanelManager, "UpdatePanel")) UpdatePanelManager.Init();
+    }
+
+    /// <summary>
+    /// 公告, shown on the login screen
+    /// </summary>
+    public void InitNoticePanel()
+    {
+        if (Open(ref NoticePanelManager, "NoticePanel")) NoticePanelManager.Init();
     }
 }

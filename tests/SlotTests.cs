@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -14,9 +15,7 @@ public class SlotTests
         Play.Start();
         Play.ToSlots();
         Play.Do("click " + Slots + "1");
-        string screen = Host.Show();
-        Assert.Equal(1, screen.Split("[image red]").Length - 1);
-        Assert.Equal(2, screen.Split("[image white]").Length - 1);
+        Assert.Equal(new[] { Color.white, Color.red, Color.white }, new[] { 0, 1, 2 }.Select(i => Host.At(Slots + i + "/Image").GetComponent<UnityEngine.UI.Image>().color).ToArray());
         Assert.Equal(2, UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.str);
     }
 
