@@ -140,6 +140,7 @@ public class BodyBtnItem : MonoBehaviour
                 Ar.Roty = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.y;
                 Ar.Rotz = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.z;
                 Ar.Grid = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Grid;
+                UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos = UiManager._Instance.OptForObject.transform.parent.transform.localPosition;
 
                 UiManager._Instance.playerdata.PlayerArchitecture.Add(Ar);
                 // Clearing BuilInt makes later clicks on this building take the move path.

@@ -43,7 +43,7 @@ public class BuildPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// 类别str的建筑: the buildings (item rows) whose object is of that category.
+    /// 类别str的建筑: the buildings (item rows) of that type.
     /// </summary>
     public void RefreshTwo(int str)
     {
@@ -55,7 +55,7 @@ public class BuildPanelCtrl : MonoBehaviour
         foreach (Item item in DataManager._Instance.item)
         {
             WorldNpc npc = DataManager._Instance.worldnpc.Find(w => w.Id == item.ObjectId);
-            if (npc == null || npc.Category != str)
+            if (npc == null || item.Type != str)
             {
                 continue;
             }
@@ -87,7 +87,7 @@ public class BuildPanelCtrl : MonoBehaviour
             Tools.HinPanel(Tools.StrHin(524));
             return;
         }
-        Vector3 place = UiManager._Instance.player.transform.position + UiManager._Instance.player.transform.forward * 3;
+        Vector3 place = UiManager._Instance.player.transform.position + UiManager._Instance.player.transform.forward * 5;
         GameObject house = Tools.GenerateTWO(0, item.ObjectId, new Vector3(Mathf.Round(place.x), place.y, Mathf.Round(place.z)), 0, 0, 0, null, null, null, 0);
         ObjectControlManager building = house.GetComponent<ObjectControlManager>();
         building.BuilInt = 1;
@@ -121,14 +121,14 @@ public class BuildPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// 选中的建筑的按钮: buttonId names its set; a broken building (show) offers only removal.
+    /// 选中的建筑的按钮 (its set buttonId): all four, or only removal for a broken one (show).
     /// </summary>
     public void ShowBtn(int buttonId, bool show)
     {
         BuildPanelmanager.BuildPanelview.Body.SetActive(true);
         for (int i = 1; i <= 4; i++)
         {
-            BodyBtn(i).gameObject.SetActive(show ? i == 2 : (buttonId == 0 || i != 4 || buttonId == 2));
+            BodyBtn(i).gameObject.SetActive(!show || i == 2);
         }
     }
 

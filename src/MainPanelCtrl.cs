@@ -150,6 +150,9 @@ public class MainPanelCtrl : MonoBehaviour
             case 12:
                 UiManager._Instance.InitSleepPanel();
                 break;
+            case 13:
+                UiManager._Instance.InitReBuildPanel();
+                break;
             case 14:
                 UiManager._Instance.InitPrayPanel();
                 break;

@@ -29,6 +29,7 @@ public class MainPanelView : MonoBehaviour
     public Button WhiteToBtn;//发放道具按钮
     public Button TalentBtn;//天赋按钮
     public Button MailBtn;//信箱按钮
+    public Button BuildBtn;//建造按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
@@ -77,6 +78,7 @@ public class MainPanelView : MonoBehaviour
         WhiteToBtn = transform.Find("Operation/WhiteToBtn").GetComponent<Button>();
         TalentBtn = transform.Find("Operation/TalentBtn").GetComponent<Button>();
         MailBtn = transform.Find("Operation/MailBtn").GetComponent<Button>();
+        BuildBtn = transform.Find("Operation/BuildBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -94,5 +96,6 @@ public class MainPanelView : MonoBehaviour
         WhiteToBtn.onClick.AddListener(UiManager._Instance.InitWhiteToPanel);
         TalentBtn.onClick.AddListener(UiManager._Instance.InitTalentPanel);
         MailBtn.onClick.AddListener(UiManager._Instance.InitMailBoxPanel);
+        BuildBtn.onClick.AddListener(UiManager._Instance.InitBuildPanel);
     }
 }

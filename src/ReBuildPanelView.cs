@@ -5,7 +5,6 @@ public class ReBuildPanelView : MonoBehaviour
 {
     public ReBuildPanelManager ReBuildPanelmanager;//主类脚本
     public Button BackBtn;//按钮
-    public Button RepairBtn;//按钮
     public Text Title;//文本
     public GameObject BuildName;//物体
     public GameObject ReBuild;//物体
@@ -23,11 +22,10 @@ public class ReBuildPanelView : MonoBehaviour
     public void FindUI()
     {
         BackBtn = transform.Find("Bg/BackBtn").GetComponent<Button>();
-        RepairBtn = transform.Find("Bg/ReBuild/RepairBtn").GetComponent<Button>();
         Title = transform.Find("Bg/Title").GetComponent<Text>();
         BuildName = transform.Find("Bg/BuildName").gameObject;
         ReBuild = transform.Find("Bg/ReBuild").gameObject;
-        Container = transform.Find("Bg/ReBuild/Container").gameObject;
+        Container = transform.Find("Bg/Container").gameObject;
         Tips = transform.Find("Bg/Tips").gameObject;
         Item = Resources.Load("ReBuildItem") as GameObject;
     }
@@ -35,6 +33,6 @@ public class ReBuildPanelView : MonoBehaviour
     public void EventBind()
     {
         BackBtn.onClick.AddListener(ReBuildPanelmanager.ReBuildPanelctrl.BackBtn);
-        RepairBtn.onClick.AddListener(ReBuildPanelmanager.ReBuildPanelctrl.Repair);
+        ReBuild.GetComponent<Button>().onClick.AddListener(ReBuildPanelmanager.ReBuildPanelctrl.Repair);
     }
 }

@@ -966,19 +966,13 @@ public static class Tools
     }
 
     /// <summary>
-    /// 重建完成: the rebuilt site's new object stands where the site was, and is saved on the map.
+    /// 重建完成: the rebuilt site's new object stands where the site was.
     /// </summary>
     public static void RestoreTwoModel(int reBID, int npcIdB)
     {
         MapReB site = DataManager._Instance.mapreb.Find(m => m.Id == reBID);
-        if (site == null)
-        {
-            return;
-        }
-        Vector3 place = new Vector3(site.PositionX, site.PositionY, site.PositionZ);
-        GenerateTWO(0, npcIdB, place, site.RotationX, site.RotationY, site.RotationZ, null, null, null, 0);
-        UiManager._Instance.playerdata.AcctonCurretMap.Add(new MapProp { MapId = site.MapId, NpcId = npcIdB, PositionX = place.x, PositionY = place.y, PositionZ = place.z, RotationX = site.RotationX, RotationY = site.RotationY, RotationZ = site.RotationZ });
-        UpdateAccount(DataManager._Instance.Curret);
+        GameObject go = GenerateTWO(0, npcIdB, new Vector3(site.PositionX, site.PositionY, site.PositionZ), site.RotationX, site.RotationY, site.RotationZ, null, null, null, 0);
+        go.GetComponent<BuildAi>().ReBuildId = reBID;
     }
 
     /// <summary>

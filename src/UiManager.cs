@@ -83,6 +83,7 @@ public class UiManager : MonoBehaviour
     public RenamePanelManager RenamePanelManager;
     public UpdatePanelManager UpdatePanelManager;
     public NoticePanelManager NoticePanelManager;
+    public ReBuildPanelManager ReBuildPanelManager;
 
     private void Awake()
     {
@@ -124,12 +125,25 @@ public class UiManager : MonoBehaviour
         // 玩家的感知范围
         player.GetComponent<CapsuleCollider>().radius = 1.5f;
         player.transform.Find("Body").GetComponent<PlayerAction>();
-        foreach (MapProp prop in playerdata.AcctonCurretMap)
+        List<MapProp> map = playerdata.AcctonCurretMap.FindAll(prop => prop.MapId == playerdata.AcctonMapId);
+        foreach (MapProp prop in map)
         {
-            if (prop.MapId == playerdata.AcctonMapId)
+            Tools.GenerateTWO(prop.GetIntID, prop.NpcId, new Vector3(prop.PositionX, prop.PositionY, prop.PositionZ), prop.RotationX, prop.RotationY, prop.RotationZ, WeaponRig, WeaponLeft, BackObj, 0);
+        }
+        // 玩家建造的建筑, where no map object of theirs stands
+        foreach (Architecture built in playerdata.PlayerArchitecture)
+        {
+            if (!map.Exists(prop => prop.NpcId == built.ID && prop.PositionX == built.x && prop.PositionY == built.y && prop.PositionZ == built.z))
             {
-                Tools.GenerateTWO(prop.GetIntID, prop.NpcId, new Vector3(prop.PositionX, prop.PositionY, prop.PositionZ), prop.RotationX, prop.RotationY, prop.RotationZ, WeaponRig, WeaponLeft, BackObj, 0);
+                Tools.GenerateTWO(0, built.ID, new Vector3(built.x, built.y, built.z), built.Rotx, built.Roty, built.Rotz, null, null, null, 0);
             }
+        }
+        // 重建点: each site as it stands now, ruined or rebuilt
+        foreach (Completed site in playerdata.completed)
+        {
+            MapReB row = DataManager._Instance.mapreb.Find(m => m.Id == site.Id);
+            GameObject go = Tools.GenerateTWO(0, site.Npcid, new Vector3(row.PositionX, row.PositionY, row.PositionZ), row.RotationX, row.RotationY, row.RotationZ, null, null, null, 0);
+            if (go != null) go.GetComponent<BuildAi>().ReBuildId = site.Id;
         }
         InitMainPanel();
         // 客栈的客人陆续到来
@@ -504,5 +518,25 @@ public class UiManager : MonoBehaviour
     public void InitNoticePanel()
     {
         if (Open(ref NoticePanelManager, "NoticePanel")) NoticePanelManager.Init();
+    }
+
+    /// <summary>
+    /// 建造: the build menu, with the categories and the buildings of the chosen one.
+    /// </summary>
+    public void InitBuildPanel()
+    {
+        if (Open(ref BuildPanelManager, "BuildPanel")) BuildPanelManager.Init();
+        BuildPanel = BuildPanelManager.gameObject;
+        BuildPanelManager.BuildPanelctrl.Refresh();
+    }
+
+    /// <summary>
+    /// 重建: the ruined site the player works at.
+    /// </summary>
+    public void InitReBuildPanel()
+    {
+        if (Open(ref ReBuildPanelManager, "ReBuildPanel")) ReBuildPanelManager.Init();
+        BuildAi site = player.GetComponent<PlayerMoveAi>().go.GetComponent<BuildAi>();
+        ReBuildPanelManager.ReBuildPanelctrl.Refresh(site.Id, site.ReBuildId);
     }
 }

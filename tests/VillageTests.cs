@@ -81,6 +81,7 @@ public class VillageTests
     public void AGuestSitsOrdersIsServedPaysAndLeaves()
     {
         Data slot = Play.GameWith();
+        slot.completed[0].Npcid = 9204;
         slot.AcctonProp.Add(new AcctonProp { Id = 103, Num = 1, Quantity = 2 });
         Tools.GenerateTWO(0, 9202, new Vector3(45, 2, 33), 0, 0, 0, null, null, null, 0);
         Play.Do("wait 5", "wait 9");
