@@ -159,6 +159,9 @@ public class MainPanelCtrl : MonoBehaviour
             case 15:
                 UiManager._Instance.InitFavorabilityPanel();
                 break;
+            case 16:
+                UiManager._Instance.InitMatrixPanel();
+                break;
             case 18:
                 UiManager._Instance.InitNpcRequirePanel();
                 break;

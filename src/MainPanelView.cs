@@ -30,6 +30,7 @@ public class MainPanelView : MonoBehaviour
     public Button TalentBtn;//天赋按钮
     public Button MailBtn;//信箱按钮
     public Button BuildBtn;//建造按钮
+    public Button MapBtn;//地图按钮
     public Image ShortcutA;//快捷道具A
     public Image ShortcutB;//快捷道具B
     public GameObject Operation;//操作区
@@ -79,6 +80,7 @@ public class MainPanelView : MonoBehaviour
         TalentBtn = transform.Find("Operation/TalentBtn").GetComponent<Button>();
         MailBtn = transform.Find("Operation/MailBtn").GetComponent<Button>();
         BuildBtn = transform.Find("Operation/BuildBtn").GetComponent<Button>();
+        MapBtn = transform.Find("Top/MapBtn").GetComponent<Button>();
         ShortcutA = transform.Find("Operation/ShortcutA").GetComponent<Image>();
         ShortcutB = transform.Find("Operation/ShortcutB").GetComponent<Image>();
     }
@@ -97,5 +99,6 @@ public class MainPanelView : MonoBehaviour
         TalentBtn.onClick.AddListener(UiManager._Instance.InitTalentPanel);
         MailBtn.onClick.AddListener(UiManager._Instance.InitMailBoxPanel);
         BuildBtn.onClick.AddListener(UiManager._Instance.InitBuildPanel);
+        MapBtn.onClick.AddListener(UiManager._Instance.InitWMapPanel);
     }
 }

@@ -50,12 +50,12 @@ public class MatrixItem : MonoBehaviour {
                         // account already holds the destination and the spent cost.
                         UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower = UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower - DataManager._Instance.matrix [i].Ep;
                         Tools.UpdateAccount (DataManager._Instance.Curret);
-                        // In the same scene the player is moved directly. Otherwise the load panel
-                        // opens with MapRes, and the position lives only in the archive.
+                        // In the same scene the player is moved directly. Otherwise the map
+                        // shifts to MapRes, and the position lives only in the archive.
                         if (DataManager._Instance.map[a].MapRes == SceneManager.GetActiveScene().name) {
                             UiManager._Instance.player.transform.position = loaction;
                         } else {
-                            UiManager._Instance.InitLoadpanl (DataManager._Instance.map[a].MapRes);
+                            Tools.MapShift (DataManager._Instance.map[a].MapRes);
                         }
                         break;
                     }

@@ -880,7 +880,8 @@ public static class Tools
     }
 
     /// <summary>
-    /// 切换地图: the map whose scene is name becomes the slot's map, is saved, and is loaded.
+    /// 切换地图: the map whose scene is name becomes the slot's map (and the map whose objects are
+    /// shown), is saved, and is loaded.
     /// </summary>
     public static void MapShift(string name)
     {
@@ -890,6 +891,7 @@ public static class Tools
             return;
         }
         UiManager._Instance.playerdata.MapId = map.Id;
+        UiManager._Instance.playerdata.AcctonMapId = map.Id;
         Player().PlayerSence = map.MapRes;
         UpdateAccount(DataManager._Instance.Curret);
         UiManager._Instance.InitLoadpanl(map.MapRes);

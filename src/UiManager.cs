@@ -92,8 +92,10 @@ public class UiManager : MonoBehaviour
         NetworkSocketManager = GetComponent<NetworkSocketManager>();
         a = SystemInfo.deviceUniqueIdentifier;
         Directionallight = GameObject.Find("Directional Light");
+        GameMap = GameObject.Find("GameMap");
         DontDestroyOnLoad(gameObject);
         DontDestroyOnLoad(Directionallight);
+        DontDestroyOnLoad(GameMap);
         SceneManager.sceneLoaded += SceneLoaded;
     }
 
@@ -138,10 +140,11 @@ public class UiManager : MonoBehaviour
                 Tools.GenerateTWO(0, built.ID, new Vector3(built.x, built.y, built.z), built.Rotx, built.Roty, built.Rotz, null, null, null, 0);
             }
         }
-        // 重建点: each site as it stands now, ruined or rebuilt
+        // 重建点: each site of the loaded map's scene as it stands now, ruined or rebuilt
         foreach (Completed site in playerdata.completed)
         {
             MapReB row = DataManager._Instance.mapreb.Find(m => m.Id == site.Id);
+            if (DataManager._Instance.map.Find(m => m.Id == row.MapId).MapRes != scene.name) continue;
             GameObject go = Tools.GenerateTWO(0, site.Npcid, new Vector3(row.PositionX, row.PositionY, row.PositionZ), row.RotationX, row.RotationY, row.RotationZ, null, null, null, 0);
             if (go != null) go.GetComponent<BuildAi>().ReBuildId = site.Id;
         }
@@ -151,6 +154,10 @@ public class UiManager : MonoBehaviour
         InvokeRepeating("InnGuest", 5, 30);
         player.GetComponent<PlayerMoveAi>().end = MainPanelManager.MainPanelview.Joystick;
         player.GetComponent<PlayerMoveAi>().Init();
+        // 相机跟随, 小地图相机, 太阳
+        Camera.main.GetComponent<MainCameraNove>().Init();
+        GameObject.Find("Camera").GetComponent<CameraFollow>().Init();
+        GameObject.Find("Sun").GetComponent<sunMove>().isOperation = true;
         Tools.PlayerHZ();
     }
 
@@ -538,5 +545,21 @@ public class UiManager : MonoBehaviour
         if (Open(ref ReBuildPanelManager, "ReBuildPanel")) ReBuildPanelManager.Init();
         BuildAi site = player.GetComponent<PlayerMoveAi>().go.GetComponent<BuildAi>();
         ReBuildPanelManager.ReBuildPanelctrl.Refresh(site.Id, site.ReBuildId);
+    }
+
+    public void InitWMapPanel()
+    {
+        if (Open(ref WMapPanelManager, "WMapPanel")) WMapPanelManager.Init();
+        else WMapPanelManager.WMapPanelctrl.NowPlayer();
+    }
+
+    /// <summary>
+    /// 传送阵: the destinations of the array the player stands at.
+    /// </summary>
+    public void InitMatrixPanel()
+    {
+        if (Open(ref MatrixPanelManager, "MatrixPanel")) MatrixPanelManager.Init();
+        MatrixPanelManager.MatrixPanelctrl.NpcID = player.GetComponent<PlayerMoveAi>().GoId;
+        MatrixPanelManager.MatrixPanelctrl.Refresh();
     }
 }

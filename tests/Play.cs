@@ -66,7 +66,10 @@ public static class Play
         Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
     }
 
-    /// <summary>Into a new game whose home holds the given saved objects (worldnpc ids) beside the player.</summary>
+    /// <summary>
+    /// Into a new game whose home holds the given saved objects (worldnpc ids) beside the player, 3
+    /// apart toward the screen's right: the camera looks along yaw 225, so that is -x, +z.
+    /// </summary>
     public static Data GameWith(params int[] npcIds)
     {
         string folder = Start();
@@ -74,7 +77,7 @@ public static class Play
         Data slot = UiManager._Instance.playerdata;
         for (int i = 0; i < npcIds.Length; i++)
         {
-            slot.AcctonCurretMap.Add(new MapProp { MapId = slot.AcctonMapId, NpcId = npcIds[i], PositionX = 36 + 3 * (i + 1), PositionY = 2, PositionZ = 38 });
+            slot.AcctonCurretMap.Add(new MapProp { MapId = slot.AcctonMapId, NpcId = npcIds[i], PositionX = 36 - 2.1213f * (i + 1), PositionY = 2, PositionZ = 38 + 2.1213f * (i + 1) });
         }
         Tools.UpdateAccount(DataManager._Instance.Curret);
         Start(folder);
