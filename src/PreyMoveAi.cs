@@ -63,7 +63,6 @@ public class PreyMoveAi : MonoBehaviour
                 // Form 1 marks death. Every handler in this class checks Form == 0 first, so after
                 // this the creature stops reacting to triggers and hits.
                 Form = 1;  //0正常 1死亡
-                isTrue = false;
                 this.gameObject.layer = 22;
                 if (isTrue)
                 {
@@ -622,6 +621,10 @@ public class PreyMoveAi : MonoBehaviour
                 DieCancel();
             }
         }
+    }
+    public void GuideR()
+    {
+        UiManager._Instance.MainPanelManager.MainPanelctrl.DiaryR();
     }
     /// <summary>
     /// Runs once all uses are spent. With Del 0 the object counts toward tasks, is saved and is

@@ -123,6 +123,7 @@ public static class Tools
                 res.Category = npc.Category;
                 res.Name = npc.NameTX;
                 res.getintid = getIntId;
+                res.PlantKind = true;
                 res.ToilId = toil == null ? 0 : toil.Id;
                 if (toil != null) res.Init();
                 break;
@@ -141,6 +142,7 @@ public static class Tools
                 prey.DieExp = npc.Exp;
                 prey.Name = npc.NameTX;
                 prey.getintid = getIntId;
+                prey.PlantKind = true;
                 prey.ToilId = toil == null ? 0 : toil.Id;
                 if (toil != null) prey.Init();
                 break;

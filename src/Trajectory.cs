@@ -21,6 +21,36 @@ public class Trajectory : MonoBehaviour
         start = transform.position;
         t = 0;
         transform.LookAt(Pos);
+        gameObject.GetComponent<BoxCollider>();
+        gameObject.GetComponent<Rigidbody>().useGravity = false;
+    }
+
+    /// <summary>
+    /// 命中: the player's arrow hurts an enemy or prey, an enemy's hurts the player; it is gone.
+    /// </summary>
+    private void OnTriggerEnter(Collider other)
+    {
+        if (Type == 1 && other.tag == "Enemy" && other.GetComponent<EnemyMoveAi>().Hp > 0)
+        {
+            other.GetComponent<EnemyMoveAi>().Hp -= harm;
+        }
+        else if (Type == 1 && other.tag == "Prey" && other.GetComponent<PreyMoveAi>().Hp > 0)
+        {
+            other.GetComponent<PreyMoveAi>().Hp -= harm;
+        }
+        else if (Type == 2 && other.tag == "Role" && UiManager._Instance.playerdata.AcctonArchive[0].Hp > 0)
+        {
+            other.GetComponent<PlayerMoveAi>().Hp -= harm;
+            UiManager._Instance.playerdata.AcctonArchive[0].Hp -= harm;
+            UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
+            Tools.Dieing();
+        }
+        else
+        {
+            return;
+        }
+        Tools.SubtractHp(other.transform.position, harm, Type == 1 ? 0 : 1);
+        Destroy(gameObject);
     }
 
     private void Update()

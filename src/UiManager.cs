@@ -122,7 +122,7 @@ public class UiManager : MonoBehaviour
         Archive archive = playerdata.AcctonArchive[0];
         player = Instantiate(Resources.Load("Player") as GameObject);
         player.name = "Player";
-        player.tag = "Player";
+        player.tag = "Role";
         player.transform.position = new Vector3(archive.PlaceX, archive.PlaceY, archive.PlaceZ);
         // 玩家的感知范围
         player.GetComponent<CapsuleCollider>().radius = 1.5f;
@@ -154,6 +154,7 @@ public class UiManager : MonoBehaviour
         InvokeRepeating("InnGuest", 5, 30);
         player.GetComponent<PlayerMoveAi>().end = MainPanelManager.MainPanelview.Joystick;
         player.GetComponent<PlayerMoveAi>().Init();
+        isWhetherAttack = true;
         // 相机跟随, 小地图相机, 太阳
         Camera.main.GetComponent<MainCameraNove>().Init();
         GameObject.Find("Camera").GetComponent<CameraFollow>().Init();

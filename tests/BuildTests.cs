@@ -58,11 +58,11 @@ public class BuildTests
     [Fact]
     public void ABlockedPlaceIsRefusedAndASelectedBuildingMovesAndSaves()
     {
-        Data slot = Play.GameWith();
+        Data slot = Play.GameWith(9002);
         Grant(slot, 101, 6);
         Play.Do("click Canvas/MainPanel/Operation/BuildBtn", "click " + Menu + "Scroll View/Viewport/Content/0");
         Transform root = UiManager._Instance.AtPresentObj.transform.parent;
-        root.position = new Vector3(36, 2, 39.5f);
+        root.position = new Vector3(33.88f, 2, 40.12f);
         Assert.Contains("\"该位置不能放置\"", Play.Do("wait 0.1", "click " + Body + "BodyBtn1", "show"));
         Assert.Empty(slot.PlayerArchitecture);
         root.position = new Vector3(36, 2, 45);

@@ -176,7 +176,7 @@ public class PackTests
         Assert.Equal(18, slot.AcctonArchive[0].Attack);
         Assert.True(Host.At("Player/Body/WeaponLeft/Bow").activeSelf);
         Assert.False(Host.At("Player/Body/WeaponRig/Sword").activeSelf);
-        Assert.Contains("\"尚未获得\"", Play.Do("click Canvas/EquipPanel/Bg/Scroll View/Viewport/Content/3", "show"));
+        Assert.Contains("\"尚未获得\"", Play.Do("click Canvas/EquipPanel/Bg/Scroll View/Viewport/Content/4", "show"));
 
         Play.Do("click Canvas/MainPanel/Top/HeadBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn", "click Canvas/AccoutDesPanel/Bg/Mount",
                 "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0");

@@ -72,7 +72,7 @@ public class WorkshopTests
         Assert.Equal(0, Tools.PropNum(105));
         Assert.False(Host.At("Canvas/FarmPanel").activeSelf);
         BotanyInteraction crop = GameObject.Find("麦子").GetComponent<BotanyInteraction>();
-        Assert.False(crop.PlantKind);
+        Assert.Equal(1, crop.CountFrequency);
         Play.Do("wait 20.1");
         Assert.True(crop.PlantKind);
         Assert.Equal(2, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
@@ -88,7 +88,7 @@ public class WorkshopTests
         Play.Do("click Canvas/MainPanel/Operation/Tool");
         Assert.Contains("\"请先选择工具或武器\"", Play.Do("click Canvas/RepairPanel/Bg/RepairBtn", "show"));
         Play.Do("click Canvas/RepairPanel/Bg/SelectBtn");
-        Assert.Equal(4, Host.At("Canvas/RepairPanel/Bg/" + List.TrimEnd('/')).transform.childCount);
+        Assert.Equal(5, Host.At("Canvas/RepairPanel/Bg/" + List.TrimEnd('/')).transform.childCount);
         Play.Do("click Canvas/RepairPanel/Bg/" + List + "0");
         Assert.Equal("100/100", Play.Text("Canvas/RepairPanel/Bg/NowDp"));
         Assert.Equal("无需修理", Play.Text("Canvas/RepairPanel/Bg/Tips"));

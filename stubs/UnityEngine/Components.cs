@@ -38,6 +38,8 @@ namespace UnityEngine
         {
             if (name == null) return;
             if (value && !Equals(parameters.GetValueOrDefault(name), true)) Play(name);
+            // Leaving the state ends its clip: its events still to come are dropped.
+            if (!value) Engine.invokes.RemoveAll(i => i.target == gameObject && i.clip == name);
             parameters[name] = value;
         }
 
@@ -54,8 +56,12 @@ namespace UnityEngine
                 TextAsset file = Resources.Load<TextAsset>("Settings/AnimationEvents");
                 clips = file == null ? new Dictionary<string, List<AnimationEvent>>() : System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, List<AnimationEvent>>>(file.text);
             }
-            if (clips.TryGetValue(clip, out List<AnimationEvent> events))
-                foreach (AnimationEvent e in events) Engine.AddEvent(gameObject, e.Event, e.Time);
+            // A state still playing is not started again.
+            if (Engine.invokes.Exists(i => i.target == gameObject && i.clip == clip)) return;
+            // A state may have a clip of its own for the "Type" parameter, e.g. "Attack3".
+            string state = clip + parameters.GetValueOrDefault("Type");
+            if (clips.TryGetValue(state, out List<AnimationEvent> events) || clips.TryGetValue(clip, out events))
+                foreach (AnimationEvent e in events) Engine.AddEvent(gameObject, e.Event, e.Time, clip);
         }
     }
 

@@ -22,7 +22,7 @@ namespace UnityEngine
         {
             public GameObject target;
             public MonoBehaviour owner;
-            public string method;
+            public string method, clip;
             public float at, repeat;
         }
 
@@ -79,9 +79,9 @@ namespace UnityEngine
         }
 
         /// <summary>An animation event: the method is called, after time, on each component of the object that has it.</summary>
-        internal static void AddEvent(GameObject target, string method, float time)
+        internal static void AddEvent(GameObject target, string method, float time, string clip)
         {
-            invokes.Add(new Invocation { target = target, method = method, at = Time.time + time, repeat = -1 });
+            invokes.Add(new Invocation { target = target, method = method, at = Time.time + time, repeat = -1, clip = clip });
         }
 
         /// <summary>Runs a coroutine on to its next yield.</summary>

@@ -1,0 +1,203 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>The player in the world: moving, gathering, fishing, fighting, NPCs, units and cutscenes.</summary>
+public class WorldTests
+{
+    private const string Tool = "click Canvas/MainPanel/Operation/Tool";
+
+    [Fact]
+    public void TheJoystickMovesAndTurnsThePlayerAndThePetFollows()
+    {
+        Data slot = Play.GameWith();
+        slot.AcctonPet.Add(new AcctonPet { Id = 5001, State = 2 });
+        Play.Do("click Canvas/MainPanel/Top/HeadBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn", "click Canvas/AccoutDesPanel/Bg/Mount",
+                "click Canvas/GatherPanel/Bg/Tab3", "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0",
+                "click Canvas/GatherPanel/Bg/BackBtn", "click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/BackBtn");
+        Assert.Equal(5001, slot.AcctonArchive[0].Pet);
+        Transform player = UiManager._Instance.player.transform;
+        Play.Walk(1);
+        Assert.InRange(Vector3.Distance(new Vector3(36 - 2.83f, 2, 38 + 2.83f), player.position), 0, 0.1f);
+        Assert.Equal(315, player.eulerAngles.y, 1);
+        Play.Do("wait 1");
+        Assert.InRange(Vector3.Distance(GameObject.Find("Pet").transform.position, player.position), 1, 1.6f);
+    }
+
+    [Fact]
+    public void GatheringRunsItsTimeThenFillsThePackAndMovingCancelsIt()
+    {
+        Data slot = Play.GameWith(9602);
+        Play.Walk(0.4f);
+        Assert.Equal(2, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Play.Do(Tool, "wait 1");
+        Assert.Equal(0.34f, Host.At("Canvas/ReadPanel/Slider").GetComponent<UnityEngine.UI.Slider>().value, 1);
+        Play.Walk(0.1f);
+        Play.Do("wait 3");
+        Assert.False(Host.At("Canvas/ReadPanel").activeSelf);
+        Assert.Equal(0, Tools.PropNum(105));
+        Assert.Equal(100, slot.AcctonArchive[0].PlayerPower);
+
+        Play.Do(Tool, "wait 3");
+        Assert.Equal(2, Tools.PropNum(105));
+        Assert.Equal(97, slot.AcctonArchive[0].PlayerPower);
+        Assert.Equal(5, slot.AcctonArchive[0].Exp);
+        Assert.DoesNotContain("树 (", Play.Do("show"));
+    }
+
+    [Fact]
+    public void FishingLandsACatchOnlyWhenPulledAfterTheBite()
+    {
+        Play.GameWith(9605);
+        Play.Walk(0.5f);
+        Assert.Equal(11, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
+        Play.Do(Tool, "wait 1", Tool, "wait 1");
+        Assert.Equal(0, Tools.PropNum(109));
+
+        Play.Do(Tool, "wait 0.5");
+        Assert.Contains("\"鱼上钩了\"", Play.Do("wait " + player.Number, "show"));
+        Assert.Contains("\"钓到了鲫鱼 x 1\"", Play.Do(Tool, "wait 0.5", "show"));
+        Assert.Equal(1, Tools.PropNum(109));
+    }
+
+    [Fact]
+    public void TheWolfChasesAndBitesAndDropsItsProductsWhenKilled()
+    {
+        Data slot = Play.GameWith(9603);
+        Play.Walk(0.6f);
+        Assert.Equal(1, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Play.Do("wait 1");
+        Assert.True(slot.AcctonArchive[0].Hp < 100);
+        EnemyMoveAi wolf = GameObject.Find("狼").GetComponent<EnemyMoveAi>();
+        Play.Do(Tool, "wait 0.7");
+        Assert.Equal(10, wolf.Hp);
+        Assert.Equal(99, slot.AcctonArchive[0].PlayerPower);
+        Play.Do(Tool, "wait 0.7");
+        Assert.Equal(0, wolf.Hp);
+        Assert.Equal(2, Tools.PropNum(105));
+        Assert.Equal(10, slot.AcctonArchive[0].Exp);
+        Play.Do("wait 10");
+        Assert.DoesNotContain("狼 (", Play.Do("show"));
+    }
+
+    [Fact]
+    public void ABoltFliesToTheWolfAndTheRabbitRuns()
+    {
+        Data slot = Play.GameWith(9603);
+        slot.AcctonWeapon.Add(new AcctonWeapon { Id = 3 });
+        slot.AcctonArchive[0].Weapon = 3;
+        Tools.PlayerHurt();
+        Play.Walk(0.2f);
+        Play.Do(Tool, "wait 0.35");
+        Assert.Equal(20 - slot.AcctonArchive[0].Attack, GameObject.Find("狼").GetComponent<EnemyMoveAi>().Hp);
+
+        Play.GameWith(9604);
+        Play.Walk(0.2f);
+        Play.Do("wait 1");
+        Assert.True(Vector3.Distance(GameObject.Find("兔子").transform.position, UiManager._Instance.player.transform.position) > 5);
+        GameObject.Find("兔子").GetComponent<PreyMoveAi>().Hp = 0;
+        Play.Do("wait 0.1");
+        Assert.Equal(3, Tools.PropNum(106));
+    }
+
+    [Fact]
+    public void DyingWakesThePlayerAtHomeWithFullHealth()
+    {
+        Data slot = Play.GameWith(9603);
+        slot.AcctonArchive[0].Hp = 1;
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().Hp = 1;
+        Play.Walk(0.6f);
+        Assert.Contains("\"你晕倒了，在家中醒来\"", Play.Do("wait 1", "show"));
+        Play.Do("wait 3");
+        slot = UiManager._Instance.playerdata;
+        Assert.Equal(slot.AcctonArchive[0].MaxHp, slot.AcctonArchive[0].Hp);
+        Assert.Equal(7004, slot.MapId);
+    }
+
+    [Fact]
+    public void AnNpcWalksUntilThePlayerComesThenFacesItWithItsName()
+    {
+        Play.GameWith();
+        GameObject villager = Tools.GenerateTWO(0, 9804, new Vector3(30, 2, 44), 0, 0, 0, null, null, null, 0);
+        Play.Do("wait 1");
+        Assert.InRange(Vector3.Distance(new Vector3(31, 2, 44), villager.transform.position), 0, 0.05f);
+        UiManager._Instance.player.transform.position = new Vector3(33, 2, 44);
+        Play.Do("wait 1");
+        Assert.Equal("村民", Play.Text("村民/Name"));
+        Assert.Equal(-1, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Vector3 stopped = villager.transform.position;
+        Play.Do("wait 1");
+        Assert.Equal(stopped, villager.transform.position);
+    }
+
+    [Fact]
+    public void AUnitTakesUpWhatItsAbilityAndRelationRowsSay()
+    {
+        Play.GameWith();
+        ObjectControlManager guard = Tools.GenerateTWO(0, 9501, new Vector3(20, 2, 20), 0, 0, 0, null, null, null, 0).GetComponent<ObjectControlManager>();
+        ObjectControlManager foe = Tools.GenerateTWO(0, 9503, new Vector3(22, 2, 20), 0, 0, 0, null, null, null, 0).GetComponent<ObjectControlManager>();
+        ObjectControlManager friend = Tools.GenerateTWO(0, 9501, new Vector3(20, 2, 22), 0, 0, 0, null, null, null, 0).GetComponent<ObjectControlManager>();
+        guard.AbilityId = 1;
+        guard.go = foe.gameObject;
+        guard.Search(foe.gameObject);
+        Assert.Equal(work.FightA, UiManager._Instance.work);
+        Assert.Equal(Switcher.Fight_Stand, guard.switcher);
+        Assert.Equal(foe.gameObject, guard.Enemy[0]);
+        Assert.Contains(guard.gameObject, foe.AttackTarget);
+
+        guard.Attack = 4;
+        foe.Defense = 1;
+        float hp = foe.HP;
+        guard.SubtractHp();
+        Assert.Equal(hp - 3, foe.HP);
+
+        guard.Enemy.Clear();
+        guard.go = friend.gameObject;
+        guard.Search(friend.gameObject);
+        Assert.Equal(work.Talk, UiManager._Instance.work);
+        Assert.Equal(Switcher.Work_Stand, guard.switcher);
+    }
+
+    [Fact]
+    public void EnteringAPlotAreaPlaysItsStepsInOrderOnce()
+    {
+        Data slot = Play.GameWith();
+        GameObject area = new GameObject("PlotArea1");
+        area.transform.position = new Vector3(33.88f, 2, 40.12f);
+        area.AddComponent<InterludePlayer>();
+        area.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+        Play.Do("click Canvas/MainPanel/Operation/Joystick/Right", "wait 0.3");
+        Assert.False(Host.At("Canvas/MainPanel").activeSelf);
+        Assert.Contains("\"欢迎来到村子\"", Play.Do("wait 1", "show"));
+        Play.Do("wait 1");
+        Assert.InRange(Vector3.Distance(new Vector3(38, 2, 40), GameObject.Find("Ahe").transform.position), 0, 0.1f);
+        string screen = Play.Do("wait 1.5", "show");
+        Assert.Contains("\"谢谢，请多关照\"", screen);
+        Assert.DoesNotContain("Ahe", screen);
+        Play.Do("wait 1");
+        Assert.True(Host.At("Canvas/MainPanel").activeSelf);
+        Assert.Equal(1, slot.PlayerPlot.Single().ID);
+        Assert.DoesNotContain("PlotArea1", Play.Do("click Canvas/MainPanel/Operation/Joystick/Stop", "show"));
+    }
+
+    [Fact]
+    public void TheRulesOfHitsDropsAndSight()
+    {
+        Play.GameWith();
+        Transform self = new GameObject("self").transform;
+        Transform other = new GameObject("other").transform;
+        other.position = new Vector3(0, 0, 2);
+        Assert.True(SectorDetect.UmbrellaAttact(self, other, 60, 3));
+        other.position = new Vector3(2, 0, 2);
+        Assert.False(SectorDetect.UmbrellaAttact(self, other, 60, 3));
+        other.position = new Vector3(0, 0, 4);
+        Assert.False(SectorDetect.UmbrellaAttact(self, other, 60, 3));
+
+        DataManager._Instance.drop[0].Ratio = 0;
+        Assert.Null(Tools.DropOutTWO(0));
+        DataManager._Instance.drop[0].Ratio = 100;
+        Assert.Equal(105, Tools.DropOutTWO(0).PropId);
+    }
+}
