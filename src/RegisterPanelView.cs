@@ -10,6 +10,7 @@ public class RegisterPanelView : MonoBehaviour
     public Button EnterBtn;//快速进入按钮
     public Button NewRegBtn;//注册按钮
     public Button FindBtn;//找回密码按钮
+    public Button SendBtn;//发送登录命令按钮
     //初始化脚本
     public void Init()
     {
@@ -26,6 +27,7 @@ public class RegisterPanelView : MonoBehaviour
         EnterBtn = transform.Find("Bg/EnterBtn").GetComponent<Button>();
         NewRegBtn = transform.Find("Bg/NewRegBtn").GetComponent<Button>();
         FindBtn = transform.Find("Bg/FindBtn").GetComponent<Button>();
+        SendBtn = transform.Find("Bg/SendBtn").GetComponent<Button>();
     }
     //绑定事件
     public void EventBind()
@@ -34,5 +36,6 @@ public class RegisterPanelView : MonoBehaviour
         EnterBtn.onClick.AddListener(RegisterPanelmanager.RegisterPanelctrl.Enter);
         NewRegBtn.onClick.AddListener(RegisterPanelmanager.RegisterPanelctrl.NewReg);
         FindBtn.onClick.AddListener(RegisterPanelmanager.RegisterPanelctrl.Find);
+        SendBtn.onClick.AddListener(RegisterPanelmanager.RegisterPanelctrl.SendMS);
     }
 }

@@ -130,4 +130,25 @@ public class LoginTests
         Assert.Equal("13900000002", DataManager._Instance.Curret.Account);
         Assert.Equal("旅人", DataManager._Instance.Curret.AcctonData[2].DaName);
     }
+
+    [Fact]
+    public void TheSendButtonDeliversTheLoginCommandOrLogsThatItCouldNot()
+    {
+        Play.Start();
+        Play.ToLogin();
+        System.Net.Sockets.TcpListener server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        server.Start();
+        UiManager._Instance.NetworkSocketManager.Port = ((System.Net.IPEndPoint)server.LocalEndpoint).Port;
+        server.Stop();
+        Play.Do("click " + Login + "SendBtn");
+        Assert.Contains("发送失败", Play.Log.ToString());
+
+        server = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, UiManager._Instance.NetworkSocketManager.Port);
+        server.Start();
+        Play.Do("click " + Login + "SendBtn");
+        Assert.True(server.Pending());
+        using StreamReader reader = new StreamReader(server.AcceptTcpClient().GetStream());
+        Assert.Equal("{\"id\":1,\"account\":\"abcd\"}", reader.ReadLine());
+        server.Stop();
+    }
 }
