@@ -22,6 +22,33 @@ public class MainPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
+    /// 蓄力射箭: with a bow (the Tool button has no click then) pressing it draws (PlayerArchery),
+    /// the draw grows while it is held, up to the bow's range in a second, and letting go shoots
+    /// as far as it grew (Archery).
+    /// </summary>
+    private void Update()
+    {
+        Archive archive = UiManager._Instance.playerdata.AcctonArchive[0];
+        if (archive.WeaponType != 2)
+        {
+            return;
+        }
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
+        if (!isPointerDown)
+        {
+            if (longPress == 0)
+            {
+                player.PlayerArchery();
+            }
+            longPress = Mathf.Clamp(longPress + Time.deltaTime * archive.MaxAttRange, 0, archive.MaxAttRange);
+        }
+        else if (longPress > 0)
+        {
+            player.Archery();
+        }
+    }
+
+    /// <summary>
     /// 刷新角色数值
     /// </summary>
     public void Refresh()

@@ -103,6 +103,27 @@ public class WorldTests
     }
 
     [Fact]
+    public void TheBowShootsAsFarAsItIsDrawn()
+    {
+        Data slot = Play.GameWith();
+        Play.Do("click Canvas/MainPanel/Operation/EquipBtn", "click Canvas/EquipPanel/Bg/Scroll View/Viewport/Content/1", "click Canvas/EquipPanel/Bg/BackBtn");
+        EnemyMoveAi wolf = Tools.GenerateTWO(0, 9603, new Vector3(36, 2, 44), 0, 0, 0, null, null, null, 0).GetComponent<EnemyMoveAi>();
+        SpinButtonDown tool = Host.At("Canvas/MainPanel/Operation/Tool").GetComponent<SpinButtonDown>();
+        tool.OnPointerDown(null);
+        Play.Do("wait 0.5");
+        tool.OnPointerUp(null);
+        Play.Do("wait 1");
+        Assert.Equal(20, wolf.Hp);
+        Assert.Equal(99, slot.AcctonArchive[0].PlayerPower);
+
+        tool.OnPointerDown(null);
+        Play.Do("wait 1");
+        tool.OnPointerUp(null);
+        Play.Do("wait 1");
+        Assert.Equal(20 - slot.AcctonArchive[0].Attack, wolf.Hp);
+    }
+
+    [Fact]
     public void DyingWakesThePlayerAtHomeWithFullHealth()
     {
         Data slot = Play.GameWith(9603);

@@ -38,8 +38,13 @@ namespace UnityEngine
         {
             if (name == null) return;
             if (value && !Equals(parameters.GetValueOrDefault(name), true)) Play(name);
-            // Leaving the state ends its clip: its events still to come are dropped.
-            if (!value) Engine.invokes.RemoveAll(i => i.target == gameObject && i.clip == name);
+            // Leaving the state ends its clip: its events still to come are dropped, and its way
+            // out ("!" and the name) plays.
+            if (!value && Equals(parameters.GetValueOrDefault(name), true))
+            {
+                Engine.invokes.RemoveAll(i => i.target == gameObject && i.clip == name);
+                Play("!" + name);
+            }
             parameters[name] = value;
         }
 
