@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text.RegularExpressions;
+using System.Text.Json;
 using System.Threading.Tasks;
 
 public static class Server
@@ -12,7 +12,7 @@ public static class Server
     public static void Main(string[] args)
     {
         string setting = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../../src/Resources/Settings/Network.json"));
-        int port = args.Length > 0 ? int.Parse(args[0]) : int.Parse(Regex.Match(setting, "\"Port\"\\s*:\\s*(\\d+)").Groups[1].Value);
+        int port = args.Length > 0 ? int.Parse(args[0]) : JsonDocument.Parse(setting).RootElement.GetProperty("Port").GetInt32();
         TcpListener listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Console.WriteLine("listening on 127.0.0.1:" + port);
