@@ -225,6 +225,11 @@ public static class Tools
                 go.GetComponent<ShopNpcMove>().Init();
                 break;
         }
+        // FindEB的层: 活的敌人和猎物在21层，先找；其余能操作的在22层
+        if (go.tag != "Untagged")
+        {
+            go.layer = npc.Type == 2 || npc.Type == 4 ? 21 : 22;
+        }
         return go;
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: what the engine does for a person. It runs frames and reads typed
 // commands, one a line, and runs a frame after each:
 //   click PATH, type PATH TEXT, slide PATH VALUE, drag FROM TO, wait SECONDS, show, quit.
+// drag moves the mouse where FROM is a world object (OnMouseDown, OnMouseDrag, OnMouseUp).
 // A path starts at a root, e.g. Canvas/RegisterPanel/Bg/EnterBtn; a step may be a child's index.
 using System;
 using System.Globalization;
@@ -144,14 +145,41 @@ public static class Host
         }
     }
 
-    /// <summary>The target is looked for once the drag is under way, as what it shows may only appear then.</summary>
+    /// <summary>
+    /// The target is looked for once the drag is under way, as what it shows may only appear then.
+    /// A world object, one with no UI drag handler, is dragged by the mouse: pressed over it, moved
+    /// over TO (an object's path, or a place x,y,z) and let go.
+    /// </summary>
     private static void Drag(GameObject from, string to)
     {
+        if (Has<IBeginDragHandler>(from) == null && Has<IDragHandler>(from) == null && Has<IEndDragHandler>(from) == null)
+        {
+            Input.mousePosition = Camera.main.WorldToScreenPoint(from.transform.position);
+            Mouse(from, "OnMouseDown");
+            string[] xyz = to.Split(',');
+            Vector3 place = xyz.Length == 3 ? new Vector3(Number(xyz[0]), Number(xyz[1]), Number(xyz[2])) : Shown(to).transform.position;
+            Input.mousePosition = Camera.main.WorldToScreenPoint(place);
+            Mouse(from, "OnMouseDrag");
+            Mouse(from, "OnMouseUp");
+            return;
+        }
         PointerEventData e = new PointerEventData(EventSystem.current);
         foreach (Component c in from.components.ToArray()) (c as IBeginDragHandler)?.OnBeginDrag(e);
         foreach (Component c in from.components.ToArray()) (c as IDragHandler)?.OnDrag(e);
         e.pointerCurrentRaycast = new RaycastResult { gameObject = Shown(to) };
         foreach (Component c in from.components.ToArray()) (c as IEndDragHandler)?.OnEndDrag(e);
+    }
+
+    private static float Number(string text)
+    {
+        if (!float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float value)) throw new Refused(Usage.TrimEnd());
+        return value;
+    }
+
+    private static void Mouse(GameObject go, string message)
+    {
+        foreach (Component c in go.components.ToArray())
+            if (c is MonoBehaviour b && b.enabled && !b.destroyed) Engine.Call(b, message);
     }
 
     /// <summary>The screen: the active objects under the roots, with their texts and values.</summary>

@@ -73,14 +73,19 @@ public class BuildTests
         Assert.Equal(root.GetChild(0).gameObject, UiManager._Instance.OptForObject);
         Assert.True(Host.At(Body + "BodyBtn2").activeSelf);
         Assert.True(root.Find("BuildingSize").GetComponent<MeshRenderer>().enabled);
-        root.position = new Vector3(30, 2, 45);
-        Play.Do("wait 0.1", "click " + Body + "BodyBtn1");
-        Assert.Equal(30, slot.PlayerArchitecture[0].x);
+        // The mouse over the crate's place at the box's depth: the box moves there in whole steps
+        // and is refused, going back.
+        Play.Do("drag 储物箱/储物箱 33.88,5.47,40.12", "wait 0.1");
+        Assert.Equal(new Vector3(34, 2, 41), root.position);
+        Play.Do("click " + Body + "BodyBtn1");
+        Assert.Equal(new Vector3(36, 2, 45), root.position);
+        Play.Do("drag 储物箱/储物箱 30,2,45", "wait 0.1", "click " + Body + "BodyBtn1");
+        Assert.Equal(new Vector3(31, 2, 45), new Vector3(slot.PlayerArchitecture[0].x, slot.PlayerArchitecture[0].y, slot.PlayerArchitecture[0].z));
 
         Play.Start(Play.Folder);
         Play.ToSlots();
         Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
-        Assert.Equal(new Vector3(30, 2, 45), GameObject.Find("储物箱").transform.position);
+        Assert.Equal(new Vector3(31, 2, 45), GameObject.Find("储物箱").transform.position);
     }
 
     [Fact]
@@ -95,16 +100,13 @@ public class BuildTests
         Assert.Equal("木材 × 5", Play.Text("Canvas/ReBuildPanel/Bg/Container/ReBuildItem(Clone)/Name"));
         Assert.Contains("\"材料不足，无法生产\"", Play.Do("click Canvas/ReBuildPanel/Bg/ReBuild", "show"));
         Grant(slot, 101, 5);
-        Play.Do("click Canvas/ReBuildPanel/Bg/BackBtn");
-        UiManager._Instance.player.transform.position = new Vector3(40, 2, 30);
-        Play.Do("wait 0.1");
-        UiManager._Instance.player.transform.position = new Vector3(40, 2, 39);
-        Play.Do("wait 0.1", "click Canvas/MainPanel/Operation/Tool", "click Canvas/ReBuildPanel/Bg/ReBuild");
+        Play.Do("click Canvas/ReBuildPanel/Bg/BackBtn", "click Canvas/MainPanel/Operation/Tool", "click Canvas/ReBuildPanel/Bg/ReBuild");
         Assert.Equal(0, Tools.PropNum(101));
         Assert.Equal(9204, slot.completed[0].Npcid);
         Assert.Equal(3, slot.AcctonArchive[0].Mw);
         Assert.Equal(2, slot.AcctonBack.Find(b => b.Id == 4001).State);
         Assert.Equal(new Vector3(40, 2, 40), GameObject.Find("客栈柜台").transform.position);
+        Assert.Equal(GameObject.Find("客栈柜台"), UiManager._Instance.player.GetComponent<PlayerMoveAi>().go);
 
         Play.Start(Play.Folder);
         Play.ToSlots();

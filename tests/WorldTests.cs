@@ -47,6 +47,21 @@ public class WorldTests
     }
 
     [Fact]
+    public void WhenTheTargetGoesWhatLiesUnderThePlayerIsTaken()
+    {
+        Play.GameWith(9602);
+        Play.Walk(0.4f);
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
+        GameObject tree = player.go;
+        GameObject pond = Tools.GenerateTWO(0, 9605, player.transform.position + new Vector3(1.5f, 0, 0), 0, 0, 0, null, null, null, 0);
+        Play.Do("wait 0.1");
+        Assert.Equal(tree, player.go);
+        Play.Do(Tool, "wait 3.6");
+        Assert.Equal(pond, player.go);
+        Assert.Equal(11, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+    }
+
+    [Fact]
     public void FishingLandsACatchOnlyWhenPulledAfterTheBite()
     {
         Play.GameWith(9605);

@@ -91,7 +91,8 @@ namespace UnityEngine
             get { return GameObject.Find("Main Camera").GetComponent<Camera>(); }
         }
 
-        public Ray ScreenPointToRay(Vector3 pos) { return new Ray(transform.position, transform.forward); }
+        /// <summary>A straight view along forward: a screen point is the camera's own x and y, and z is the depth.</summary>
+        public Ray ScreenPointToRay(Vector3 pos) { return new Ray(ScreenToWorldPoint(new Vector3(pos.x, pos.y, 0)), transform.forward); }
         public Vector3 ScreenToWorldPoint(Vector3 position) { return transform.position + transform.rotation * position; }
         public Vector3 WorldToScreenPoint(Vector3 position) { return Quaternion.Inverse(transform.rotation) * (position - transform.position); }
     }
@@ -190,16 +191,48 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// No physics is simulated here: casts find no hits. Triggers are: a collider that moves with a
-    /// Rigidbody gets OnTriggerEnter, OnTriggerStay and OnTriggerExit with each collider of another
-    /// root that comes within reach, and that collider gets them with it.
+    /// No physics is simulated here. A cast hits the enabled colliders on the mask's layers (no
+    /// mask: every layer), each taken as the sphere of its reach about its object, nearest first.
+    /// Triggers: a collider that moves with a Rigidbody gets OnTriggerEnter, OnTriggerStay and
+    /// OnTriggerExit with each collider of another root that comes within reach, and that
+    /// collider gets them with it.
     /// </summary>
     public static class Physics
     {
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
-        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return SphereCast(origin, 0, direction, out hitInfo, maxDistance, layerMask); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return SphereCast(ray.origin, 0, ray.direction, out hitInfo, Mathf.Infinity, -1); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { return SphereCast(ray.origin, 0, ray.direction, out hitInfo, maxDistance, layerMask); }
+
+        /// <summary>Where a sphere of radius moving from origin along direction first meets a collider; one it starts in is not hit.</summary>
+        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = default;
+            Vector3 dir = direction.normalized;
+            var colliders = new List<Collider>();
+            foreach (GameObject root in Engine.roots.ToArray()) Engine.Colliders(root, colliders);
+            foreach (Collider c in colliders)
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0 || Going(c.transform)) continue;
+                Vector3 to = c.transform.position - origin;
+                float along = Vector3.Dot(to, dir);
+                float across = to.magnitude * to.magnitude - along * along;
+                float reach = c.reach + radius;
+                if (across > reach * reach) continue;
+                float distance = along - (float)Math.Sqrt(reach * reach - across);
+                if (distance < 0 || distance > maxDistance || (hitInfo.collider != null && distance >= hitInfo.distance)) continue;
+                Vector3 at = origin + dir * distance;
+                hitInfo = new RaycastHit { collider = c, distance = distance, point = at + (c.transform.position - at).normalized * radius };
+            }
+            return hitInfo.collider != null;
+        }
+
+        /// <summary>An object destroyed this frame is no longer hit.</summary>
+        private static bool Going(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (Engine.destroyQueue.Contains(t.gameObject)) return true;
+            return false;
+        }
     }
 
     public enum KeyCode { Q = 113 }
@@ -207,7 +240,8 @@ namespace UnityEngine
     /// <summary>No keyboard or mouse here: the host's commands stand for them.</summary>
     public static class Input
     {
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        /// <summary>Where the host's drag puts the mouse.</summary>
+        public static Vector3 mousePosition { get; internal set; }
         public static float GetAxis(string axisName) { return 0; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return false; }

@@ -184,7 +184,7 @@ namespace UnityEngine
             return false;
         }
 
-        private static void Colliders(GameObject go, List<Collider> list)
+        internal static void Colliders(GameObject go, List<Collider> list)
         {
             if (!go.activeSelf || go.destroyed) return;
             foreach (Component c in go.components)
