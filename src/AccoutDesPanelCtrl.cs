@@ -96,7 +96,11 @@ public class AccoutDesPanelCtrl : MonoBehaviour
             }
         }
         // Companion data comes from UiManager._Instance.playerdata, not from the slot in Curret.
-        // One new item is instantiated under Content per companion on every call.
+        // The old rows go and one new item is instantiated under Content per companion.
+        for (int i = 0; i < AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.childCount; i++)
+        {
+            Destroy(AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).gameObject);
+        }
         for (int i = 0; i < UiManager._Instance.playerdata.Frienddata.Count; i++)
         {
             GameObject item = Instantiate(AccoutDesPanelmanager.AccoutDesPanelview.FriendItem, AccoutDesPanelmanager.AccoutDesPanelview.Content.transform);

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// 任务: the task the NPC the player talks to (OpenNpc) offers for the player's level, with its
-/// progress; TakeTask accepts it, or, once its NpcNum are counted, hands it in for its rewards.
+/// 任务: the task the NPC the player talks to offers for the player's level (OpenNpc), or one taken
+/// that is handed in to it (EndNpc), a done one first, with its progress; TakeTask accepts it, or,
+/// once its NpcNum are counted, hands it in for its rewards.
 /// </summary>
 public class TaskPanelCtrl : MonoBehaviour
 {
@@ -31,14 +32,24 @@ public class TaskPanelCtrl : MonoBehaviour
         {
             PlayrTask own = UiManager._Instance.playerdata.PlayrTask.Find(t => t.Id == task.Id);
             bool passed = task.PassId == 0 || UiManager._Instance.playerdata.PlayrTask.Exists(t => t.Id == task.PassId && t.State == 3);
-            if (task.OpenNpc != NpcId || archive.LV < task.MinLv || archive.LV > task.MaxLv || !passed || (own != null && own.State == 3))
+            // 在OpenNpc接取，接了以后在EndNpc交付
+            if ((own == null ? task.OpenNpc : task.EndNpc) != NpcId || archive.LV < task.MinLv || archive.LV > task.MaxLv || !passed || (own != null && own.State == 3))
+            {
+                continue;
+            }
+            // 完成了的任务先交付
+            bool done = own != null && own.Number >= task.NpcNum;
+            if (TaskId != 0 && !done)
             {
                 continue;
             }
             TaskId = task.Id;
             view.ShowTips.text = Tools.StrHin(own == null ? task.OnTX : task.TipsTX);
             view.PropTips.text = Tools.StrHin(task.Title) + " " + (own == null ? 0 : own.Number) + "/" + task.NpcNum;
-            break;
+            if (done)
+            {
+                break;
+            }
         }
     }
 

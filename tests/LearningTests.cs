@@ -79,8 +79,11 @@ public class LearningTests
         Assert.Equal("收割麦子 0/2", Play.Text("Canvas/TaskPanel/Bg/PropTips"));
         Assert.Contains("\"任务尚未完成\"", Play.Do("click Canvas/TaskPanel/Bg/OBtn", "show"));
         slot.PlayrTask[0].Number = 2;
+        slot.AcctonArchive[0].Exp = 580;
         Play.Do("click Canvas/TaskPanel/Bg/OBtn");
         Assert.Equal(3, slot.PlayrTask[0].State);
+        Assert.Equal(4, slot.AcctonArchive[0].LV);
+        Assert.Equal(1000, slot.AcctonArchive[0].MaxExp);
         Assert.Equal(150, slot.AcctonArchive[0].Gold);
         Assert.Equal(2, Tools.PropNum(103));
         Assert.Equal("暂时没有任务", Play.Text("Canvas/TaskPanel/Bg/ShowTips"));

@@ -33,6 +33,8 @@ public class ProfileTests
         Assert.Contains("\"宠物暂不能在此更换\"", Play.Do("click " + Profile + "Pet", "show"));
         Play.Do("click " + Profile + "BackBtn");
         Assert.False(Host.At("Canvas/AccoutDesPanel").activeSelf);
+        OpenProfile();
+        Assert.Equal(2, Host.At(Profile + "Scroll View/Viewport/Content").transform.childCount);
     }
 
     [Fact]

@@ -9,7 +9,7 @@ public class VillageTests
     [Fact]
     public void LettersArriveByLevelAndAreAnsweredAndSaved()
     {
-        Data slot = Play.GameWith();
+        Data slot = Play.GameWith(9801);
         Play.Do("click Canvas/MainPanel/Operation/MailBtn");
         Assert.Equal(2, slot.maildata.Count);
         Assert.Equal("未读", Play.Text(Letters + "0/State"));
@@ -21,8 +21,16 @@ public class VillageTests
         Assert.Equal(1, slot.PlayrTask.Find(t => t.Id == 2).State);
         Assert.Equal("已接受任务", Play.Text("Canvas/MailPanel/Bg/Text"));
         Assert.Contains("\"任务尚未完成\"", Play.Do("click Canvas/MailPanel/Bg/Del", "show"));
-        slot.PlayrTask.Find(t => t.Id == 2).State = 3;
-        Play.Do("click Canvas/MailPanel/Bg/Del");
+        // The wheat harvested, as BotanyInteraction counts it; handed in to the village head.
+        slot.PlayrTask.Find(t => t.Id == 2).Number = 1;
+        Play.Do("click Canvas/MailPanel/Bg/BackBtn", "click Canvas/MailBoxPanel/Bg/BackBtn");
+        Play.Walk(0.5f);
+        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal("老陈的委托 1/1", Play.Text("Canvas/TaskPanel/Bg/PropTips"));
+        Play.Do("click Canvas/TaskPanel/Bg/OBtn", "click Canvas/TaskPanel/Bg/BackBtn");
+        Assert.Equal(3, slot.PlayrTask.Find(t => t.Id == 2).State);
+        Assert.Equal(120, slot.AcctonArchive[0].Gold);
+        Play.Do("click Canvas/MainPanel/Operation/MailBtn", "click " + Letters + "0", "click Canvas/MailPanel/Bg/Del");
         Assert.Single(slot.maildata);
         Assert.False(Host.At("Canvas/MailPanel").activeSelf);
         Assert.Equal(1, Host.At(Letters.TrimEnd('/')).transform.childCount);

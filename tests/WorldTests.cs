@@ -43,7 +43,10 @@ public class WorldTests
         Assert.Equal(2, Tools.PropNum(105));
         Assert.Equal(97, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal(5, slot.AcctonArchive[0].Exp);
-        Assert.DoesNotContain("树 (", Play.Do("show"));
+        Assert.Equal(105, slot.AcctonArchive[0].Gold);
+        string screen = Play.Do("show");
+        Assert.Contains("\"金币+5\"", screen);
+        Assert.DoesNotContain("树 (", screen);
     }
 
     [Fact]
