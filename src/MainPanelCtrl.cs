@@ -109,9 +109,22 @@ public class MainPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// 潜行: crouching starts or ends.
+    /// 潜行结束: a crouching player stands, as the creatures that see the player and a new weapon
+    /// end it.
     /// </summary>
     public void Skill()
+    {
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
+        if (player.switcher == Switch.Crouch)
+        {
+            player.SkillRelease(false);
+        }
+    }
+
+    /// <summary>
+    /// 潜行按钮: crouching starts or ends.
+    /// </summary>
+    public void Crouch()
     {
         PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
         player.SkillRelease(player.switcher != Switch.Crouch);

@@ -88,7 +88,7 @@ public class MainPanelView : MonoBehaviour
     public void EventBind()
     {
         Tool.onClick.AddListener(MainPanelmanager.MainPanelctrl.PlayerGo);
-        SkillBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Skill);
+        SkillBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Crouch);
         SetBtn.onClick.AddListener(MainPanelmanager.MainPanelctrl.Set);
         FoundBtn.onClick.AddListener(UiManager._Instance.InitFoundPanel);
         PackBtn.onClick.AddListener(UiManager._Instance.InitPackPanel);

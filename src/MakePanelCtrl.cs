@@ -866,6 +866,8 @@ public class MakePanelCtrl : MonoBehaviour
                         Ztime = Y;
                         MaxT = UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime;
                         iskeepTiem = false;
+                        te = 2;
+                        MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
 
                     }
                 }

@@ -116,7 +116,8 @@ public static class Tools
         {
             case 1:
             case 9:
-                go.tag = npc.Type == 1 ? "Res" : "Fish";
+                // 9类3是农田里的作物，其余9类是鱼塘
+                go.tag = npc.Type == 9 && npc.Category != 3 ? "Fish" : "Res";
                 BotanyInteraction res = go.GetComponent<BotanyInteraction>();
                 res.Id = npc.Id;
                 res.Type = npc.Type;
@@ -959,7 +960,8 @@ public static class Tools
     }
 
     /// <summary>
-    /// 取消建造: the building being placed goes and the build buttons with it.
+    /// 取消建造: the building being placed goes, a selected one is deselected as the build buttons
+    /// do, and the build buttons go.
     /// </summary>
     public static void BuilBtnBack()
     {
@@ -967,6 +969,12 @@ public static class Tools
         {
             Object.Destroy(UiManager._Instance.AtPresentObj.transform.parent.gameObject);
             UiManager._Instance.AtPresentObj = null;
+        }
+        else if (UiManager._Instance.OptForObject != null)
+        {
+            UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Building.GetComponent<MeshRenderer>().enabled = false;
+            UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().isTarget = false;
+            MaterColorEntity(UiManager._Instance.OptForObject);
         }
         UiManager._Instance.OptForObject = null;
         UiManager._Instance.BuildPanelManager.BuildPanelctrl.BtnFalse();

@@ -130,14 +130,14 @@ public class UiManager : MonoBehaviour
         List<MapProp> map = playerdata.AcctonCurretMap.FindAll(prop => prop.MapId == playerdata.AcctonMapId);
         foreach (MapProp prop in map)
         {
-            Tools.GenerateTWO(prop.GetIntID, prop.NpcId, new Vector3(prop.PositionX, prop.PositionY, prop.PositionZ), prop.RotationX, prop.RotationY, prop.RotationZ, WeaponRig, WeaponLeft, BackObj, 0);
+            Sow(Tools.GenerateTWO(prop.GetIntID, prop.NpcId, new Vector3(prop.PositionX, prop.PositionY, prop.PositionZ), prop.RotationX, prop.RotationY, prop.RotationZ, WeaponRig, WeaponLeft, BackObj, 0));
         }
         // 玩家建造的建筑, where no map object of theirs stands
         foreach (Architecture built in playerdata.PlayerArchitecture)
         {
             if (!map.Exists(prop => prop.NpcId == built.ID && prop.PositionX == built.x && prop.PositionY == built.y && prop.PositionZ == built.z))
             {
-                Tools.GenerateTWO(0, built.ID, new Vector3(built.x, built.y, built.z), built.Rotx, built.Roty, built.Rotz, null, null, null, 0);
+                Sow(Tools.GenerateTWO(0, built.ID, new Vector3(built.x, built.y, built.z), built.Rotx, built.Roty, built.Rotz, null, null, null, 0));
             }
         }
         // 重建点: each site of the loaded map's scene as it stands now, ruined or rebuilt
@@ -377,6 +377,33 @@ public class UiManager : MonoBehaviour
             playerdata.PlayerArchitecture.Add(record);
         }
         return record;
+    }
+
+    /// <summary>
+    /// 农田上还在长的作物: made again from the farm's record, growing for the time left since its
+    /// stamp, as FarmPanelCtrl plants it.
+    /// </summary>
+    private void Sow(GameObject farm)
+    {
+        if (farm == null || farm.tag != "Farm")
+        {
+            return;
+        }
+        Vector3 place = farm.transform.parent.position;
+        Architecture record = playerdata.PlayerArchitecture.Find(a => a.ID == farm.GetComponent<ObjectControlManager>().Id && a.x == place.x && a.y == place.y && a.z == place.z);
+        if (record == null || record.isManufacture != 1 || record.Farm == 0)
+        {
+            return;
+        }
+        GameObject crop = Tools.GenerateTWO(1, record.MakingObj, farm.transform.position, 0, 0, 0, null, null, null, 0);
+        crop.transform.SetParent(farm.transform);
+        BotanyInteraction grow = crop.GetComponent<BotanyInteraction>();
+        grow.CountDownNumber = (float)(record.MakingTime - (new System.TimeSpan(System.DateTime.UtcNow.Ticks).TotalSeconds - record.UpTime));
+        grow.isCountDown = false;
+        grow.CountFrequency = 1;
+        grow.AcquisitionID = record.MakingObj;
+        crop.GetComponent<Animator>().SetInteger("CountFrequency", grow.CountFrequency);
+        farm.GetComponent<BoxCollider>().enabled = false;
     }
 
     /// <summary>

@@ -48,7 +48,11 @@ public class WorkshopTests
         Assert.Equal(1, Tools.PropNum(101));
         Assert.Equal(95, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal("生产中", Play.Text(Make + "PFtips/ProductionBtn/Text"));
+        Play.Do("click " + Make + "BackBtn", "click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal("生产中", Play.Text(Make + "PFtips/ProductionBtn/Text"));
+        Assert.Equal("木板 × 1", Play.Text(Make + "PFtips/NameText"));
         Assert.Contains("\"正在生产中\"", Play.Do("click " + Make + "PFtips/ProductionBtn", "show"));
+        Assert.Equal(1, Tools.PropNum(101));
         Play.Do("wait 5");
         Assert.Equal(0.5f, Host.At(Make + "PFtips/JD").GetComponent<UnityEngine.UI.Image>().fillAmount, 1);
         Play.Do("wait 5.1");
@@ -63,13 +67,13 @@ public class WorkshopTests
     public void AFarmGrowsItsCropForHarvestIntoThePack()
     {
         Data slot = Play.GameWith(9502);
-        Grant(105, 3);
+        Grant(105, 6);
         Play.Walk(0.5f);
         Assert.Equal(8, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
         Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem");
         Assert.Equal("小麦", Play.Text(Farm + "PFtips/NameText"));
         Play.Do("click " + Farm + "PFtips/ProductionBtn");
-        Assert.Equal(0, Tools.PropNum(105));
+        Assert.Equal(3, Tools.PropNum(105));
         Assert.False(Host.At("Canvas/FarmPanel").activeSelf);
         BotanyInteraction crop = GameObject.Find("麦子").GetComponent<BotanyInteraction>();
         Assert.Equal(1, crop.CountFrequency);
@@ -78,6 +82,18 @@ public class WorkshopTests
         Assert.Equal(2, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
         Play.Do("click Canvas/MainPanel/Operation/Tool", "wait 1");
         Assert.Equal(3, Tools.PropNum(106));
+
+        // The plot is free at once; a crop still growing is there again after a restart.
+        Assert.Equal(8, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem", "click " + Farm + "PFtips/ProductionBtn");
+        Assert.Equal(1, slot.PlayerArchitecture.Find(a => a.ID == 9502).isManufacture);
+        Play.Start(Play.Folder);
+        Play.ToSlots();
+        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        crop = Host.At("农田/农田/麦子").GetComponent<BotanyInteraction>();
+        Assert.Equal(1, crop.CountFrequency);
+        Play.Do("wait 20");
+        Assert.Equal(2, crop.CountFrequency);
     }
 
     [Fact]

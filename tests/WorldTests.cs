@@ -101,7 +101,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void ABoltFliesToTheWolfAndTheRabbitRuns()
+    public void ABoltFliesToTheWolf()
     {
         Data slot = Play.GameWith(9603);
         slot.AcctonWeapon.Add(new AcctonWeapon { Id = 3 });
@@ -110,11 +110,21 @@ public class WorldTests
         Play.Walk(0.2f);
         Play.Do(Tool, "wait 0.35");
         Assert.Equal(20 - slot.AcctonArchive[0].Attack, GameObject.Find("狼").GetComponent<EnemyMoveAi>().Hp);
+    }
 
+    [Fact]
+    public void TheRabbitRunsFromAStandingPlayerWhoCrouchesOnlyByTheButton()
+    {
         Play.GameWith(9604);
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
         Play.Walk(0.2f);
         Play.Do("wait 1");
-        Assert.True(Vector3.Distance(GameObject.Find("兔子").transform.position, UiManager._Instance.player.transform.position) > 5);
+        Assert.True(Vector3.Distance(GameObject.Find("兔子").transform.position, player.transform.position) > 5);
+        Assert.Equal(4, player.speed);
+        Play.Do("click Canvas/MainPanel/Operation/SkillBtn");
+        Assert.Equal(2, player.speed);
+        Play.Do("click Canvas/MainPanel/Operation/SkillBtn");
+        Assert.Equal(4, player.speed);
         GameObject.Find("兔子").GetComponent<PreyMoveAi>().Hp = 0;
         Play.Do("wait 0.1");
         Assert.Equal(3, Tools.PropNum(106));
