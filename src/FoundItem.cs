@@ -13,7 +13,7 @@ public class FoundItem : MonoBehaviour
     }
 
     /// <summary>
-    /// The handler has no body, so a click changes nothing.
+    /// Chooses this map (str) and its kind (type) in the Found panel and lists the maps again.
     /// </summary>
     public void OnClick()
     {

@@ -17,7 +17,7 @@ public class MailBoxPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call instantiates one new row per mail under MailBox.
+    /// Each call clears the old rows and instantiates one new row per mail under MailBox.
     /// </summary>
     public void Refresh()
     {

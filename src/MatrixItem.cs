@@ -54,6 +54,8 @@ public class MatrixItem : MonoBehaviour {
                         // shifts to MapRes, and the position lives only in the archive.
                         if (DataManager._Instance.map[a].MapRes == SceneManager.GetActiveScene().name) {
                             UiManager._Instance.player.transform.position = loaction;
+                            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
+                            UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
                         } else {
                             Tools.MapShift (DataManager._Instance.map[a].MapRes);
                         }

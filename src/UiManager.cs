@@ -126,6 +126,8 @@ public class UiManager : MonoBehaviour
         player.transform.position = new Vector3(archive.PlaceX, archive.PlaceY, archive.PlaceZ);
         // 玩家的感知范围
         player.GetComponent<CapsuleCollider>().radius = 1.5f;
+        // 装备的宠物跟着玩家
+        Tools.GeneratePet(archive.Pet);
         player.transform.Find("Body").GetComponent<PlayerAction>();
         List<MapProp> map = playerdata.AcctonCurretMap.FindAll(prop => prop.MapId == playerdata.AcctonMapId);
         foreach (MapProp prop in map)

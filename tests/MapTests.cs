@@ -56,6 +56,9 @@ public class MapTests
         Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Arrays + "1");
         Assert.Equal(new Vector3(60, 2, 60), UiManager._Instance.player.transform.position);
         Assert.Equal(3, slot.AcctonArchive[0].PlayerPower);
+        Assert.Equal("3/100", Play.Text("Canvas/MainPanel/Top/Ep"));
+        Play.Walk(0.25f);
+        Assert.True(Vector3.Distance(new Vector3(60, 2, 60), UiManager._Instance.player.transform.position) > 0.9f);
 
         slot.AcctonArchive[0].PlayerPower = 100;
         UiManager._Instance.InitMatrixPanel();

@@ -23,6 +23,11 @@ public class WorldTests
         Assert.Equal(315, player.eulerAngles.y, 1);
         Play.Do("wait 1");
         Assert.InRange(Vector3.Distance(GameObject.Find("Pet").transform.position, player.position), 1, 1.6f);
+
+        Play.Start(Play.Folder);
+        Play.ToSlots();
+        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Assert.Equal(UiManager._Instance.player.transform, Host.At("Pet").GetComponent<PetMove>().player);
     }
 
     [Fact]
