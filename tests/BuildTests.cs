@@ -87,9 +87,7 @@ public class BuildTests
         Assert.True(root.GetChild(0).GetComponent<ObjectControlManager>().isTarget);
         Assert.Equal(root.GetChild(0).gameObject, UiManager._Instance.OptForObject);
 
-        Play.Start(Play.Folder);
-        Play.ToSlots();
-        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Play.Continue();
         Assert.Equal(new Vector3(31, 2, 45), GameObject.Find("储物箱").transform.position);
     }
 
@@ -99,13 +97,13 @@ public class BuildTests
         Data slot = Play.GameWith();
         UiManager._Instance.player.transform.position = new Vector3(40, 2, 39);
         Play.Do("wait 0.1");
-        Assert.Equal(13, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(13, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal("破旧的柜台", Play.Text("Canvas/ReBuildPanel/Bg/BuildName"));
         Assert.Equal("木材 × 5", Play.Text("Canvas/ReBuildPanel/Bg/Container/ReBuildItem(Clone)/Name"));
         Assert.Contains("\"材料不足，无法生产\"", Play.Do("click Canvas/ReBuildPanel/Bg/ReBuild", "show"));
         Grant(slot, 101, 5);
-        Play.Do("click Canvas/ReBuildPanel/Bg/BackBtn", "click Canvas/MainPanel/Operation/Tool", "click Canvas/ReBuildPanel/Bg/ReBuild");
+        Play.Do("click Canvas/ReBuildPanel/Bg/BackBtn", Play.Tool, "click Canvas/ReBuildPanel/Bg/ReBuild");
         Assert.Equal(0, Tools.PropNum(101));
         Assert.Equal(9204, slot.completed[0].Npcid);
         Assert.Equal(3, slot.AcctonArchive[0].Mw);
@@ -113,9 +111,7 @@ public class BuildTests
         Assert.Equal(new Vector3(40, 2, 40), GameObject.Find("客栈柜台").transform.position);
         Assert.Equal(GameObject.Find("客栈柜台"), UiManager._Instance.player.GetComponent<PlayerMoveAi>().go);
 
-        Play.Start(Play.Folder);
-        Play.ToSlots();
-        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Play.Continue();
         Assert.Equal(new Vector3(40, 2, 40), GameObject.Find("客栈柜台").transform.position);
     }
 }

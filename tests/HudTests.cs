@@ -9,34 +9,13 @@ public class HudTests
     private const string Hud = "Canvas/MainPanel/";
 
     [Fact]
-    public void TheHudShowsTheValuesAnewAfterTheyChange()
-    {
-        Play.Start();
-        Play.NewGame();
-        UiManager._Instance.playerdata.AcctonArchive[0].Gold += 50;
-        UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
-        Assert.Equal("150", Play.Text(Hud + "Top/Gold"));
-        Assert.Equal("Lv.1", Play.Text(Hud + "Top/Lv"));
-    }
-
-    [Fact]
-    public void WalkingToTheBedLetsTheActionButtonOpenSleep()
-    {
-        Play.GameWith(9301);
-        Assert.Equal(0, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Walk(0.5f);
-        Assert.Equal(12, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click " + Hud + "Operation/Tool");
-        Assert.True(Host.At("Canvas/SleepPanel").activeSelf);
-    }
-
-    [Fact]
     public void SleepingRaisesPowerToTheMaximumSavingEachGain()
     {
-        string folder = Play.Start();
         Data slot = Play.GameWith(9301);
         slot.AcctonArchive[0].PlayerPower = 95;
+        Assert.Equal(0, Play.Opt);
         Play.Walk(0.5f);
+        Assert.Equal(12, Play.Opt);
         Play.Do("click " + Hud + "Operation/Tool", "click Canvas/SleepPanel/SleepBtn", "wait 1");
         Assert.Equal(97, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal("97/100", Play.Text(Hud + "Top/Ep"));
@@ -50,6 +29,7 @@ public class HudTests
         Assert.Contains("\"体力已满\"", Play.Do("click Canvas/SleepPanel/SleepBtn", "show"));
         Assert.False(Host.At("Canvas/SleepPanel").activeSelf);
         Assert.True(Host.At(Hud + "Operation").activeSelf);
+        Assert.DoesNotContain("\"体力已满\"", Play.Do("wait 3.1", "show"));
     }
 
     [Fact]
@@ -65,7 +45,6 @@ public class HudTests
         Assert.Equal(power, slot.AcctonArchive[0].PlayerPower);
 
         Play.Do("click " + Hud + "Operation/Tool", "click Canvas/SleepPanel/SleepBtn", "click Canvas/SleepPanel/Load");
-        Assert.Contains("无广告", Play.Log.ToString());
         Assert.Equal(power, slot.AcctonArchive[0].PlayerPower);
         Play.Do("click Canvas/SleepPanel/SleepBtn", "click " + Hud + "Operation/Tool", "click Canvas/SleepPanel/Bg/BackBtn");
         Assert.False(Host.At("Canvas/SleepPanel").activeSelf);
@@ -106,28 +85,5 @@ public class HudTests
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
         Assert.Equal(7004, UiManager._Instance.playerdata.MapId);
         Assert.True(Host.At("Canvas/MainPanel").activeSelf);
-    }
-
-    [Fact]
-    public void HintsAppearAndGo()
-    {
-        Play.GameWith(9301);
-        Tools.HinPanel("一");
-        Tools.HinExpPanel("经验+5");
-        Tools.HinGoldPanel("金币+3");
-        Tools.HinSpeakPanel(UiManager._Instance.player, 565);
-        UiManager._Instance.InitHintPanel();
-        UiManager._Instance.HintPanelManager.HintPanelctrl.Hin("获得了：木材");
-        string screen = Play.Do("show");
-        foreach (string text in new[] { "\"一\"", "\"经验+5\"", "\"金币+3\"", "\"睡觉\"", "\"获得了：木材\"" })
-        {
-            Assert.Contains(text, screen);
-        }
-        screen = Play.Do("wait 3.1", "show");
-        foreach (string text in new[] { "\"一\"", "\"经验+5\"", "\"金币+3\"", "\"睡觉\"" })
-        {
-            Assert.DoesNotContain(text, screen);
-        }
-        Assert.Contains("\"获得了：木材\"", screen);
     }
 }

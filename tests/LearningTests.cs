@@ -12,8 +12,8 @@ public class LearningTests
     {
         Data slot = Play.GameWith(9701);
         Play.Walk(0.5f);
-        Assert.Equal(5, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(5, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal(3, Host.At(Books.TrimEnd('/')).transform.childCount);
         Assert.Equal(Color.white, Host.At(Books + "0/Icon").GetComponent<Image>().color);
         Assert.Equal("可以学习", Play.Text(Books + "1/Image/Text"));
@@ -39,7 +39,7 @@ public class LearningTests
     {
         Data slot = Play.GameWith(9702);
         Play.Walk(0.5f);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Play.Do(Play.Tool);
         Assert.Equal("种植入门", Play.Text("Canvas/StudyPanel/Bg/Title"));
         Assert.Contains("\"材料不足\"", Play.Do("click Canvas/StudyPanel/Bg/StudyBtn", "show"));
         slot.AcctonProp.Add(new AcctonProp { Id = 101, Num = 1, Quantity = 5 });
@@ -71,8 +71,8 @@ public class LearningTests
     {
         Data slot = Play.GameWith(9801);
         Play.Walk(0.5f);
-        Assert.Equal(3, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(3, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal("帮我收两次麦子吧", Play.Text("Canvas/TaskPanel/Bg/ShowTips"));
         Play.Do("click Canvas/TaskPanel/Bg/OBtn");
         Assert.Equal(1, slot.PlayrTask[0].State);

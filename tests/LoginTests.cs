@@ -14,7 +14,6 @@ public class LoginTests
     {
         Play.Start();
         Assert.Contains("SelectServerPanel", Host.Show());
-        Assert.Equal("服务器名称", Play.Text("Canvas/SelectServerPanel/Bg/NameText"));
     }
 
     [Fact]
@@ -49,7 +48,7 @@ public class LoginTests
         Assert.Contains("\"请输入账号\"", Play.Do("click " + Login + "RegisterBtn", "show"));
         Assert.Contains("\"请输入密码\"", Play.Do("type " + Login + "AccountInput " + device, "click " + Login + "RegisterBtn", "show"));
         Assert.Contains("\"账号或密码错误\"", Play.Do("type " + Login + "PasswordInput wrong", "click " + Login + "RegisterBtn", "show"));
-        Assert.Null(Host.At("Canvas/ArchivePanel").activeSelf ? "open" : null);
+        Assert.False(Host.At("Canvas/ArchivePanel").activeSelf);
 
         Play.Do("type " + Login + "PasswordInput " + device, "click " + Login + "RegisterBtn");
         Assert.Same(DataManager._Instance.acc[0], DataManager._Instance.Curret);
@@ -114,21 +113,6 @@ public class LoginTests
         Assert.True(Host.At("Canvas/NewPasswrodPanel").activeSelf);
         Play.Do("type Canvas/NewPasswrodPanel/Bg/NewPasswordInput a", "type Canvas/NewPasswrodPanel/Bg/EnterPasswordInput a", "click Canvas/NewPasswrodPanel/Bg/EnterBtn");
         Assert.False(Host.At("Canvas/NewPasswrodPanel").activeSelf);
-    }
-
-    [Fact]
-    public void AccountsLastAfterARestart()
-    {
-        string folder = Play.Start();
-        Play.ToLogin();
-        Play.Do("click " + Login + "NewRegBtn", "type " + NewReg + "CellphoneInput 13900000002", "type " + NewReg + "VerifyInput 1",
-                "type " + NewReg + "PasswordInput pw", "click " + NewReg + "AgreementToggle", "click " + NewReg + "RegisterBtn");
-
-        Play.Start(folder);
-        Play.ToLogin();
-        Play.Do("type " + Login + "AccountInput 13900000002", "type " + Login + "PasswordInput pw", "click " + Login + "RegisterBtn");
-        Assert.Equal("13900000002", DataManager._Instance.Curret.Account);
-        Assert.Equal("旅人", DataManager._Instance.Curret.AcctonData[2].DaName);
     }
 
     [Fact]

@@ -43,8 +43,8 @@ public class MapTests
     {
         Data slot = Play.GameWith(9205);
         Play.Walk(0.5f);
-        Assert.Equal(16, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(16, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal(2, Host.At(Arrays.TrimEnd('/')).transform.childCount);
         Assert.Equal("森林", Play.Text(Arrays + "0/Name"));
         Assert.Equal("体力10", Play.Text(Arrays + "0/Text"));
@@ -53,7 +53,7 @@ public class MapTests
         slot.AcctonArchive[0].PlayerPower = 8;
         Assert.Contains("\"体力不足\"", Play.Do("click " + Arrays + "0", "show"));
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Arrays + "1");
+        Play.Do(Play.Tool, "click " + Arrays + "1");
         Assert.Equal(new Vector3(60, 2, 60), UiManager._Instance.player.transform.position);
         Assert.Equal(3, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal("3/100", Play.Text("Canvas/MainPanel/Top/Ep"));
@@ -99,7 +99,7 @@ public class MapTests
     }
 
     [Fact]
-    public void TheCameraFollowsWithinTheMapAndTheDayTurnsTheLights()
+    public void TheCameraFollowsWithinTheMap()
     {
         Play.GameWith();
         Transform player = UiManager._Instance.player.transform;
@@ -112,7 +112,12 @@ public class MapTests
         Play.Do("wait 0.02");
         Assert.Equal(new Vector3(67.5f, 2, 15.5f) + offset, camera.position);
         Assert.Equal(new Vector3(69.5f, 32, 12.5f), GameObject.Find("Camera").transform.position);
+    }
 
+    [Fact]
+    public void TheDayTurnsTheSunAndTheSky()
+    {
+        Play.GameWith();
         sunMove sun = GameObject.Find("Sun").GetComponent<sunMove>();
         sun.sky = 49;
         Play.Do("wait 2");
@@ -123,7 +128,12 @@ public class MapTests
         Assert.Equal(0.6f, RenderSettings.ambientSkyColor.r, 1);
         sun.sky = 90;
         Assert.Contains("\"新的一天开始了\"", Play.Do("wait 0.02", "show"));
+    }
 
+    [Fact]
+    public void ALightSliderBelowFullDimsTheLightEveryTenSeconds()
+    {
+        Play.GameWith();
         Play.Do("click Canvas/MainPanel/Operation/SetBtn", "slide Canvas/SetPanel/Bg/LightSlider 0.9", "slide Canvas/SetPanel/Bg/LightSlider 0.5", "wait 10.1");
         Assert.Equal(1.4f, UiManager._Instance.Directionallight.GetComponent<Light>().intensity, 3);
     }

@@ -114,12 +114,8 @@ public class PackTests
         Data slot = Play.GameWith();
         Grant(101, 3);
         Grant(102, 1);
-        Play.Do("click Canvas/MainPanel/Top/HeadBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn", "click Canvas/AccoutDesPanel/Bg/Mount",
-                "click Canvas/GatherPanel/Bg/Tab3", "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0");
-        Assert.Equal(5001, slot.AcctonArchive[0].Pet);
-        Assert.Equal(4, slot.AcctonArchive[0].Petgrid);
-        Assert.Equal(UiManager._Instance.player.transform, GameObject.Find("Pet").GetComponent<PetMove>().player);
-
+        slot.AcctonArchive[0].Pet = 5001;
+        slot.AcctonArchive[0].Petgrid = 4;
         Play.Do("click Canvas/MainPanel/Operation/PackBtn", "drag " + Grids + "0/PackItem " + Pack + "PetG");
         Assert.Equal(3, slot.petGrid.Find(p => p.Number == 1).Quantity);
         Play.Do("drag " + Pack + "PetPack/Scroll View/Viewport/Content/0/PackPanelItem(Clone) " + Pack + "PetPack/Scroll View/Viewport/Content/2");
@@ -149,18 +145,16 @@ public class PackTests
         Data slot = Play.GameWith(9401);
         Grant(102, 4);
         Play.Walk(0.5f);
-        Assert.Equal(4, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "wait 0.1");
+        Assert.Equal(4, Play.Opt);
+        Play.Do(Play.Tool, "wait 0.1");
         Assert.True(UiManager._Instance.BoxOpen);
         Play.Do("drag " + Grids + "0/PackItem Canvas/BoxPanel/Bg/BoxG");
         Assert.Null(InGrid(1));
 
-        Play.Start(Play.Folder);
-        Play.ToSlots();
-        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Play.Continue();
         Assert.Equal(4, UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == 9401).prop[0].Quantity);
         Play.Walk(0.5f);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "wait 0.1");
+        Play.Do(Play.Tool, "wait 0.1");
         Assert.Equal("4", Play.Text("Canvas/BoxPanel/Bg/Scroll View/Viewport/Content/0/BoxItem/Quantity"));
         Play.Do("drag Canvas/BoxPanel/Bg/Scroll View/Viewport/Content/0/BoxItem " + Pack + "PackG");
         Assert.Equal(4, Tools.PropNum(102));

@@ -14,6 +14,12 @@ public static class Play
     /// <summary>What the game printed: Debug.Log and the exceptions the engine logged.</summary>
     public static StringWriter Log;
 
+    /// <summary>The HUD's action button pressed.</summary>
+    public const string Tool = "click Canvas/MainPanel/Operation/Tool";
+
+    /// <summary>What the action button does now.</summary>
+    public static int Opt { get { return UiManager._Instance.MainPanelManager.MainPanelctrl.Opt; } }
+
     /// <summary>The save folder of the game started last.</summary>
     public static string Folder;
 
@@ -59,11 +65,18 @@ public static class Play
         Do("click Canvas/RegisterPanel/Bg/EnterBtn");
     }
 
-    /// <summary>From the start into a new game in the first slot.</summary>
+    /// <summary>From the start into a new game in the first slot, or on with the game saved there.</summary>
     public static void NewGame()
     {
         ToSlots();
         Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+    }
+
+    /// <summary>Starts the game saved last again and goes on in its first slot.</summary>
+    public static void Continue()
+    {
+        Start(Folder);
+        NewGame();
     }
 
     /// <summary>
@@ -72,7 +85,7 @@ public static class Play
     /// </summary>
     public static Data GameWith(params int[] npcIds)
     {
-        string folder = Start();
+        Start();
         NewGame();
         Data slot = UiManager._Instance.playerdata;
         for (int i = 0; i < npcIds.Length; i++)
@@ -80,9 +93,7 @@ public static class Play
             slot.AcctonCurretMap.Add(new MapProp { MapId = slot.AcctonMapId, NpcId = npcIds[i], PositionX = 36 - 2.1213f * (i + 1), PositionY = 2, PositionZ = 38 + 2.1213f * (i + 1) });
         }
         Tools.UpdateAccount(DataManager._Instance.Curret);
-        Start(folder);
-        ToSlots();
-        Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Continue();
         return UiManager._Instance.playerdata;
     }
 

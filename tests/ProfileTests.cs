@@ -58,8 +58,8 @@ public class ProfileTests
     {
         Data slot = Play.GameWith(9101);
         Play.Walk(0.5f);
-        Assert.Equal(15, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(15, Play.Opt);
+        Play.Do(Play.Tool);
         const string Panel = "Canvas/FavorabilityPanel/Bg/";
         Assert.Equal("今天天气真好", Play.Text(Panel + "PlotText"));
         Assert.Equal("0 / 20", Play.Text(Panel + "PresentEXP"));

@@ -25,7 +25,7 @@ public class VillageTests
         slot.PlayrTask.Find(t => t.Id == 2).Number = 1;
         Play.Do("click Canvas/MailPanel/Bg/BackBtn", "click Canvas/MailBoxPanel/Bg/BackBtn");
         Play.Walk(0.5f);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Play.Do(Play.Tool);
         Assert.Equal("老陈的委托 1/1", Play.Text("Canvas/TaskPanel/Bg/PropTips"));
         Play.Do("click Canvas/TaskPanel/Bg/OBtn", "click Canvas/TaskPanel/Bg/BackBtn");
         Assert.Equal(3, slot.PlayrTask.Find(t => t.Id == 2).State);
@@ -45,8 +45,8 @@ public class VillageTests
     {
         Data slot = Play.GameWith(9901);
         Play.Walk(0.5f);
-        Assert.Equal(14, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(14, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal("土地公", Play.Text("Canvas/PrayPanel/Bg/Name"));
         Assert.Equal("金币", Play.Text("Canvas/PrayPanel/Bg/Tips"));
         Play.Do("click Canvas/PrayPanel/Bg/PrayBtn");
@@ -54,11 +54,11 @@ public class VillageTests
 
         slot.AcctonArchive[0].LV = 10;
         slot.AcctonArchive[0].Gold = 150;
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Play.Do(Play.Tool);
         Assert.Equal("可以祈祷", Play.Text("Canvas/PrayPanel/Bg/Tips"));
         Assert.Contains("\"材料不足，无法生产\"", Play.Do("click Canvas/PrayPanel/Bg/PrayBtn", "show"));
         slot.AcctonProp.Add(new AcctonProp { Id = 101, Num = 1, Quantity = 3 });
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click Canvas/PrayPanel/Bg/PrayBtn");
+        Play.Do(Play.Tool, "click Canvas/PrayPanel/Bg/PrayBtn");
         Assert.Equal(20, slot.AcctonArchive[0].MaxLV);
         Assert.Equal(50, slot.AcctonArchive[0].Gold);
         Assert.Equal(0, Tools.PropNum(101));
@@ -69,8 +69,8 @@ public class VillageTests
     {
         Data slot = Play.GameWith(9802);
         Play.Walk(0.5f);
-        Assert.Equal(10, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(10, Play.Opt);
+        Play.Do(Play.Tool);
         const string Goods = "Canvas/PedlarPanel/Bg/Scroll View/Viewport/Content/";
         Assert.Equal("苹果", Play.Text(Goods + "0/Name"));
         Assert.Equal("20金币", Play.Text(Goods + "0/Price"));
@@ -101,8 +101,8 @@ public class VillageTests
 
         UiManager._Instance.player.transform.position = new Vector3(45, 2, 34);
         Play.Do("wait 0.1");
-        Assert.Equal(18, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Assert.Equal(18, Play.Opt);
+        Play.Do(Play.Tool);
         Assert.Equal("苹果 × 1", Play.Text("Canvas/NpcRequirePanel/Bg/Number"));
         Play.Do("click Canvas/NpcRequirePanel/Bg/ServingBtn");
         Assert.Equal(115, slot.AcctonArchive[0].Gold);

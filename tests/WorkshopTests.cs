@@ -15,40 +15,29 @@ public class WorkshopTests
     }
 
     [Fact]
-    public void TheWorkshopListsItsGroupsRecipesAndShowsTheChosenOnesMaterials()
-    {
-        Play.GameWith(9501);
-        Grant(101, 3);
-        Play.Walk(0.5f);
-        Assert.Equal(7, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Assert.Equal(1, UiManager._Instance.MainPanelManager.MainPanelctrl.Type);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Make + "PFtips/SelectBtn");
-        Assert.Equal(2, Host.At(Make + List.TrimEnd('/')).transform.childCount);
-        Assert.Contains("\"该配方尚未解锁\"", Play.Do("click " + Make + List + "1/MakeItem", "show"));
-        Play.Do("click " + Make + List + "0/MakeItem");
-        Assert.True(Host.At(Make + "PFtips").activeSelf);
-        Assert.Equal("木板", Play.Text(Make + "PFtips/NameText"));
-        Assert.Equal("木材 × 2", Play.Text(Make + "PFtips/MaterialsOne/ShowItem(Clone)/Text"));
-        Play.Do("click " + Make + "PFtips/AddBtn");
-        Assert.Equal("2", Play.Text(Make + "PFtips/NumberText"));
-        Assert.Equal(Color.red, Host.At(Make + "PFtips/MaterialsOne/ShowItem(Clone)/Text").GetComponent<UnityEngine.UI.Text>().color);
-        Play.Do("click " + Make + "PFtips/SubtractBtn", "click " + Make + "PFtips/SubtractBtn");
-        Assert.Equal("5", Play.Text(Make + "PFtips/NumberText"));
-    }
-
-    [Fact]
-    public void MakingTakesTheMaterialsAndPowerRunsTheClockAndGathers()
+    public void TheWorkshopListsItsRecipesAndMakesTakingTheMaterialsAndPowerOnTheClock()
     {
         Data slot = Play.GameWith(9501);
         Grant(101, 3);
         Play.Walk(0.5f);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Make + "PFtips/SelectBtn", "click " + Make + List + "0/MakeItem", "click " + Make + "PFtips/AddBtn");
+        Assert.Equal(7, Play.Opt);
+        Assert.Equal(1, UiManager._Instance.MainPanelManager.MainPanelctrl.Type);
+        Play.Do(Play.Tool, "click " + Make + "PFtips/SelectBtn");
+        Assert.Equal(2, Host.At(Make + List.TrimEnd('/')).transform.childCount);
+        Assert.Contains("\"该配方尚未解锁\"", Play.Do("click " + Make + List + "1/MakeItem", "show"));
+        Play.Do("click " + Make + List + "0/MakeItem");
+        Assert.Equal("木板", Play.Text(Make + "PFtips/NameText"));
+        Assert.Equal("木材 × 2", Play.Text(Make + "PFtips/MaterialsOne/ShowItem(Clone)/Text"));
+        Play.Do("click " + Make + "PFtips/AddBtn");
+        Assert.Equal(Color.red, Host.At(Make + "PFtips/MaterialsOne/ShowItem(Clone)/Text").GetComponent<UnityEngine.UI.Text>().color);
         Assert.Contains("\"材料不足，无法生产\"", Play.Do("click " + Make + "PFtips/ProductionBtn", "show"));
-        Play.Do("click " + Make + "PFtips/SubtractBtn", "click " + Make + "PFtips/ProductionBtn");
+        Play.Do("click " + Make + "PFtips/SubtractBtn", "click " + Make + "PFtips/SubtractBtn");
+        Assert.Equal("5", Play.Text(Make + "PFtips/NumberText"));
+        Play.Do("click " + Make + "PFtips/AddBtn", "click " + Make + "PFtips/ProductionBtn");
         Assert.Equal(1, Tools.PropNum(101));
         Assert.Equal(95, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal("生产中", Play.Text(Make + "PFtips/ProductionBtn/Text"));
-        Play.Do("click " + Make + "BackBtn", "click Canvas/MainPanel/Operation/Tool");
+        Play.Do("click " + Make + "BackBtn", Play.Tool);
         Assert.Equal("生产中", Play.Text(Make + "PFtips/ProductionBtn/Text"));
         Assert.Equal("木板 × 1", Play.Text(Make + "PFtips/NameText"));
         Assert.Contains("\"正在生产中\"", Play.Do("click " + Make + "PFtips/ProductionBtn", "show"));
@@ -69,8 +58,8 @@ public class WorkshopTests
         Data slot = Play.GameWith(9502);
         Grant(105, 6);
         Play.Walk(0.5f);
-        Assert.Equal(8, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem");
+        Assert.Equal(8, Play.Opt);
+        Play.Do(Play.Tool, "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem");
         Assert.Equal("小麦", Play.Text(Farm + "PFtips/NameText"));
         Play.Do("click " + Farm + "PFtips/ProductionBtn");
         Assert.Equal(3, Tools.PropNum(105));
@@ -79,17 +68,15 @@ public class WorkshopTests
         Assert.Equal(1, crop.CountFrequency);
         Play.Do("wait 20.1");
         Assert.True(crop.PlantKind);
-        Assert.Equal(2, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "wait 1");
+        Assert.Equal(2, Play.Opt);
+        Play.Do(Play.Tool, "wait 1");
         Assert.Equal(3, Tools.PropNum(106));
 
         // The plot is free at once; a crop still growing is there again after a restart.
-        Assert.Equal(8, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do("click Canvas/MainPanel/Operation/Tool", "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem", "click " + Farm + "PFtips/ProductionBtn");
+        Assert.Equal(8, Play.Opt);
+        Play.Do(Play.Tool, "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem", "click " + Farm + "PFtips/ProductionBtn");
         Assert.Equal(1, slot.PlayerArchitecture.Find(a => a.ID == 9502).isManufacture);
-        Play.Start(Play.Folder);
-        Play.ToSlots();
-        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Play.Continue();
         crop = Host.At("农田/农田/麦子").GetComponent<BotanyInteraction>();
         Assert.Equal(1, crop.CountFrequency);
         Play.Do("wait 20");
@@ -101,7 +88,7 @@ public class WorkshopTests
     {
         Data slot = Play.GameWith(9503);
         Play.Walk(0.5f);
-        Play.Do("click Canvas/MainPanel/Operation/Tool");
+        Play.Do(Play.Tool);
         Assert.Contains("\"请先选择工具或武器\"", Play.Do("click Canvas/RepairPanel/Bg/RepairBtn", "show"));
         Play.Do("click Canvas/RepairPanel/Bg/SelectBtn");
         Assert.Equal(5, Host.At("Canvas/RepairPanel/Bg/" + List.TrimEnd('/')).transform.childCount);

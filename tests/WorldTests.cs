@@ -6,8 +6,6 @@ using Xunit;
 /// <summary>The player in the world: moving, gathering, fishing, fighting, NPCs, units and cutscenes.</summary>
 public class WorldTests
 {
-    private const string Tool = "click Canvas/MainPanel/Operation/Tool";
-
     [Fact]
     public void TheJoystickMovesAndTurnsThePlayerAndThePetFollows()
     {
@@ -17,6 +15,7 @@ public class WorldTests
                 "click Canvas/GatherPanel/Bg/Tab3", "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0",
                 "click Canvas/GatherPanel/Bg/BackBtn", "click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/BackBtn");
         Assert.Equal(5001, slot.AcctonArchive[0].Pet);
+        Assert.Equal(4, slot.AcctonArchive[0].Petgrid);
         Transform player = UiManager._Instance.player.transform;
         Play.Walk(1);
         Assert.InRange(Vector3.Distance(new Vector3(36 - 2.83f, 2, 38 + 2.83f), player.position), 0, 0.1f);
@@ -24,9 +23,7 @@ public class WorldTests
         Play.Do("wait 1");
         Assert.InRange(Vector3.Distance(GameObject.Find("Pet").transform.position, player.position), 1, 1.6f);
 
-        Play.Start(Play.Folder);
-        Play.ToSlots();
-        Play.Do("click Canvas/ArchivePanel/Bg/Scroll View/Viewport/Content/0", "click Canvas/ArchivePanel/Bg/StarGameBtn", "wait 3");
+        Play.Continue();
         Assert.Equal(UiManager._Instance.player.transform, Host.At("Pet").GetComponent<PetMove>().player);
     }
 
@@ -35,8 +32,8 @@ public class WorldTests
     {
         Data slot = Play.GameWith(9602);
         Play.Walk(0.4f);
-        Assert.Equal(2, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
-        Play.Do(Tool, "wait 1");
+        Assert.Equal(2, Play.Opt);
+        Play.Do(Play.Tool, "wait 1");
         Assert.Equal(0.34f, Host.At("Canvas/ReadPanel/Slider").GetComponent<UnityEngine.UI.Slider>().value, 1);
         Play.Walk(0.1f);
         Play.Do("wait 3");
@@ -44,7 +41,7 @@ public class WorldTests
         Assert.Equal(0, Tools.PropNum(105));
         Assert.Equal(100, slot.AcctonArchive[0].PlayerPower);
 
-        Play.Do(Tool, "wait 3");
+        Play.Do(Play.Tool, "wait 3");
         Assert.Equal(2, Tools.PropNum(105));
         Assert.Equal(97, slot.AcctonArchive[0].PlayerPower);
         Assert.Equal(5, slot.AcctonArchive[0].Exp);
@@ -64,9 +61,9 @@ public class WorldTests
         GameObject pond = Tools.GenerateTWO(0, 9605, player.transform.position + new Vector3(1.5f, 0, 0), 0, 0, 0, null, null, null, 0);
         Play.Do("wait 0.1");
         Assert.Equal(tree, player.go);
-        Play.Do(Tool, "wait 3.6");
+        Play.Do(Play.Tool, "wait 3.6");
         Assert.Equal(pond, player.go);
-        Assert.Equal(11, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Assert.Equal(11, Play.Opt);
     }
 
     [Fact]
@@ -74,14 +71,14 @@ public class WorldTests
     {
         Play.GameWith(9605);
         Play.Walk(0.5f);
-        Assert.Equal(11, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Assert.Equal(11, Play.Opt);
         PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
-        Play.Do(Tool, "wait 1", Tool, "wait 1");
+        Play.Do(Play.Tool, "wait 1", Play.Tool, "wait 1");
         Assert.Equal(0, Tools.PropNum(109));
 
-        Play.Do(Tool, "wait 0.5");
+        Play.Do(Play.Tool, "wait 0.5");
         Assert.Contains("\"鱼上钩了\"", Play.Do("wait " + player.Number, "show"));
-        Assert.Contains("\"钓到了鲫鱼 x 1\"", Play.Do(Tool, "wait 0.5", "show"));
+        Assert.Contains("\"钓到了鲫鱼 x 1\"", Play.Do(Play.Tool, "wait 0.5", "show"));
         Assert.Equal(1, Tools.PropNum(109));
     }
 
@@ -90,14 +87,14 @@ public class WorldTests
     {
         Data slot = Play.GameWith(9603);
         Play.Walk(0.6f);
-        Assert.Equal(1, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Assert.Equal(1, Play.Opt);
         Play.Do("wait 1");
         Assert.True(slot.AcctonArchive[0].Hp < 100);
         EnemyMoveAi wolf = GameObject.Find("狼").GetComponent<EnemyMoveAi>();
-        Play.Do(Tool, "wait 0.7");
+        Play.Do(Play.Tool, "wait 0.7");
         Assert.Equal(10, wolf.Hp);
         Assert.Equal(99, slot.AcctonArchive[0].PlayerPower);
-        Play.Do(Tool, "wait 0.7");
+        Play.Do(Play.Tool, "wait 0.7");
         Assert.Equal(0, wolf.Hp);
         Assert.Equal(2, Tools.PropNum(105));
         Assert.Equal(10, slot.AcctonArchive[0].Exp);
@@ -113,7 +110,7 @@ public class WorldTests
         slot.AcctonArchive[0].Weapon = 3;
         Tools.PlayerHurt();
         Play.Walk(0.2f);
-        Play.Do(Tool, "wait 0.35");
+        Play.Do(Play.Tool, "wait 0.35");
         Assert.Equal(20 - slot.AcctonArchive[0].Attack, GameObject.Find("狼").GetComponent<EnemyMoveAi>().Hp);
     }
 
@@ -180,7 +177,7 @@ public class WorldTests
         UiManager._Instance.player.transform.position = new Vector3(33, 2, 44);
         Play.Do("wait 1");
         Assert.Equal("村民", Play.Text("村民/Name"));
-        Assert.Equal(-1, UiManager._Instance.MainPanelManager.MainPanelctrl.Opt);
+        Assert.Equal(-1, Play.Opt);
         Vector3 stopped = villager.transform.position;
         Play.Do("wait 1");
         Assert.Equal(stopped, villager.transform.position);
@@ -237,7 +234,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void TheRulesOfHitsDropsAndSight()
+    public void TheSectorSightReachesItsAngleAndRadiusOnly()
     {
         Play.GameWith();
         Transform self = new GameObject("self").transform;
@@ -248,7 +245,12 @@ public class WorldTests
         Assert.False(SectorDetect.UmbrellaAttact(self, other, 60, 3));
         other.position = new Vector3(0, 0, 4);
         Assert.False(SectorDetect.UmbrellaAttact(self, other, 60, 3));
+    }
 
+    [Fact]
+    public void ADropFallsByItsRatio()
+    {
+        Play.GameWith();
         DataManager._Instance.drop[0].Ratio = 0;
         Assert.Null(Tools.DropOutTWO(0));
         DataManager._Instance.drop[0].Ratio = 100;
