@@ -366,15 +366,24 @@ public class UiManager : MonoBehaviour
     }
 
     /// <summary>
+    /// 建筑的记录: the building's Architecture record at its place, or null.
+    /// </summary>
+    private Architecture Built(ObjectControlManager building)
+    {
+        Vector3 place = building.transform.parent.position;
+        return playerdata.PlayerArchitecture.Find(a => a.ID == building.Id && a.x == place.x && a.y == place.y && a.z == place.z);
+    }
+
+    /// <summary>
     /// 建筑记录: the building's Architecture record at its place, made the first time a building
     /// that was not built by the player (a map's own) is worked at.
     /// </summary>
     private Architecture Record(ObjectControlManager building)
     {
-        Vector3 place = building.transform.parent.position;
-        Architecture record = playerdata.PlayerArchitecture.Find(a => a.ID == building.Id && a.x == place.x && a.y == place.y && a.z == place.z);
+        Architecture record = Built(building);
         if (record == null)
         {
+            Vector3 place = building.transform.parent.position;
             record = new Architecture { ID = building.Id, Grid = building.Grid, x = place.x, y = place.y, z = place.z };
             playerdata.PlayerArchitecture.Add(record);
         }
@@ -391,8 +400,7 @@ public class UiManager : MonoBehaviour
         {
             return;
         }
-        Vector3 place = farm.transform.parent.position;
-        Architecture record = playerdata.PlayerArchitecture.Find(a => a.ID == farm.GetComponent<ObjectControlManager>().Id && a.x == place.x && a.y == place.y && a.z == place.z);
+        Architecture record = Built(farm.GetComponent<ObjectControlManager>());
         if (record == null || record.isManufacture != 1 || record.Farm == 0)
         {
             return;

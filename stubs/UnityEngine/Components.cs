@@ -215,7 +215,7 @@ namespace UnityEngine
                 if ((layerMask & (1 << c.gameObject.layer)) == 0 || Going(c.transform)) continue;
                 Vector3 to = c.transform.position - origin;
                 float along = Vector3.Dot(to, dir);
-                float across = to.magnitude * to.magnitude - along * along;
+                float across = Vector3.Dot(to, to) - along * along;
                 float reach = c.reach + radius;
                 if (across > reach * reach) continue;
                 float distance = along - (float)Math.Sqrt(reach * reach - across);
