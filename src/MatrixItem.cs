@@ -50,9 +50,9 @@ public class MatrixItem : MonoBehaviour {
                         // account already holds the destination and the spent cost.
                         UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower = UiManager._Instance.playerdata.AcctonArchive [0].PlayerPower - DataManager._Instance.matrix [i].Ep;
                         Tools.UpdateAccount (DataManager._Instance.Curret);
-                        // In the same scene the player is moved directly. Otherwise the map
+                        // Within the player's map the player is moved directly. Otherwise the map
                         // shifts to MapRes, and the position lives only in the archive.
-                        if (DataManager._Instance.map[a].MapRes == SceneManager.GetActiveScene().name) {
+                        if (DataManager._Instance.map[a].Id == UiManager._Instance.playerdata.AcctonMapId) {
                             UiManager._Instance.player.transform.position = loaction;
                             UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
                             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();

@@ -856,18 +856,19 @@ public static class Tools
     }
 
     /// <summary>
-    /// 生成宠物: the pet follows the player (PetMove); the old one goes.
+    /// 生成宠物: the pet follows the player (PetMove); the one made before goes.
     /// </summary>
     public static void GeneratePet(int petId)
     {
         Pet pet = DataManager._Instance.pet.Find(p => p.Id == petId);
-        Object.Destroy(GameObject.Find("Pet"));
+        Object.Destroy(UiManager._Instance.pet);
         if (pet == null)
         {
             return;
         }
         GameObject go = Object.Instantiate(Resources.Load("Obj/Pet/" + pet.Model) as GameObject);
         go.name = "Pet";
+        UiManager._Instance.pet = go;
         go.transform.position = UiManager._Instance.player.transform.position;
         go.GetComponent<PetMove>().player = UiManager._Instance.player.transform;
         go.GetComponent<PetMove>().speed = pet.Speen;
@@ -961,7 +962,7 @@ public static class Tools
 
     /// <summary>
     /// 取消建造: the building being placed goes, a selected one is deselected as the build buttons
-    /// do, and the build buttons go.
+    /// do and goes back to its saved place, and the build buttons go.
     /// </summary>
     public static void BuilBtnBack()
     {
@@ -975,6 +976,7 @@ public static class Tools
             UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Building.GetComponent<MeshRenderer>().enabled = false;
             UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().isTarget = false;
             MaterColorEntity(UiManager._Instance.OptForObject);
+            UiManager._Instance.OptForObject.transform.parent.transform.localPosition = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos;
         }
         UiManager._Instance.OptForObject = null;
         UiManager._Instance.BuildPanelManager.BuildPanelctrl.BtnFalse();

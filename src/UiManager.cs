@@ -15,6 +15,7 @@ public class UiManager : MonoBehaviour
     public GameObject Directionallight;//平行光
     public string a;//设备标识
     public GameObject player;//当前玩家
+    public GameObject pet;//跟随的宠物
     public Data playerdata;//当前存档
     public float Light;//明度
     public string WeaponRig = "WeaponRig";//右手武器节点
@@ -142,11 +143,11 @@ public class UiManager : MonoBehaviour
                 Sow(Tools.GenerateTWO(0, built.ID, new Vector3(built.x, built.y, built.z), built.Rotx, built.Roty, built.Rotz, null, null, null, 0));
             }
         }
-        // 重建点: each site of the loaded map's scene as it stands now, ruined or rebuilt
+        // 重建点: each site of the player's map as it stands now, ruined or rebuilt
         foreach (Completed site in playerdata.completed)
         {
             MapReB row = DataManager._Instance.mapreb.Find(m => m.Id == site.Id);
-            if (DataManager._Instance.map.Find(m => m.Id == row.MapId).MapRes != scene.name) continue;
+            if (row.MapId != playerdata.AcctonMapId) continue;
             GameObject go = Tools.GenerateTWO(0, site.Npcid, new Vector3(row.PositionX, row.PositionY, row.PositionZ), row.RotationX, row.RotationY, row.RotationZ, null, null, null, 0);
             if (go != null) go.GetComponent<BuildAi>().ReBuildId = site.Id;
         }
@@ -498,7 +499,8 @@ public class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 信箱: the letters of the player's level arrive, then the box lists them.
+    /// 信箱: the letters of the player's level arrive, but for those whose task is handed in, then the
+    /// box lists them.
     /// </summary>
     public void InitMailBoxPanel()
     {
@@ -506,7 +508,8 @@ public class UiManager : MonoBehaviour
         foreach (Letter letter in DataManager._Instance.letter)
         {
             Archive archive = playerdata.AcctonArchive[0];
-            if (archive.LV >= letter.MinLv && archive.LV <= letter.MaxLv && !playerdata.maildata.Exists(m => m.Id == letter.Id))
+            if (archive.LV >= letter.MinLv && archive.LV <= letter.MaxLv && !playerdata.maildata.Exists(m => m.Id == letter.Id)
+                && !playerdata.PlayrTask.Exists(t => t.Id == letter.Id && t.State == 3))
             {
                 playerdata.maildata.Add(new MailData { Id = letter.Id, state = 0 });
             }

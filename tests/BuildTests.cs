@@ -81,7 +81,8 @@ public class BuildTests
         Assert.Equal(new Vector3(36, 2, 45), root.position);
         Play.Do("drag 储物箱/储物箱 30,2,45", "wait 0.1", "click " + Body + "BodyBtn1");
         Assert.Equal(new Vector3(31, 2, 45), new Vector3(slot.PlayerArchitecture[0].x, slot.PlayerArchitecture[0].y, slot.PlayerArchitecture[0].z));
-        Play.Do("click 储物箱/储物箱", "click " + Menu + "BackBtn");
+        Play.Do("click 储物箱/储物箱", "drag 储物箱/储物箱 33,2,47", "wait 0.1", "click " + Menu + "BackBtn");
+        Assert.Equal(new Vector3(31, 2, 45), root.position);
         Assert.False(root.Find("BuildingSize").GetComponent<MeshRenderer>().enabled);
         Play.Do("click 储物箱/储物箱");
         Assert.True(root.GetChild(0).GetComponent<ObjectControlManager>().isTarget);

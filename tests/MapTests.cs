@@ -74,7 +74,7 @@ public class MapTests
     [Fact]
     public void NewMapsPlaceTheirObjectsOrMakeTheirTerrain()
     {
-        Data slot = Play.GameWith();
+        Data slot = Play.GameWith(9301);
         Play.Do("click Canvas/MainPanel/Operation/FoundBtn");
         Assert.Equal(3, Host.At(Maps).transform.childCount);
         Play.Do("click Canvas/FoundPanel/Bg/CancelBtn");
@@ -85,6 +85,14 @@ public class MapTests
         Assert.Equal(7005, slot.AcctonMapId);
         Assert.Equal(new Vector3(40, 2, 40), GameObject.Find("森林传送阵").transform.position);
         Assert.Contains("\"NpcId\":9206", File.ReadAllText(Path.Combine(Play.Folder, "Accout.txt")));
+        Assert.DoesNotContain("破旧的柜台", Play.Do("show"));
+        // The forest's array → 家园, in the same scene: the home map is loaded
+        UiManager._Instance.player.transform.position = new Vector3(40, 2, 39);
+        Play.Do("wait 0.1", Play.Tool, "click " + Arrays + "0", "wait 3");
+        string home = Play.Do("show");
+        Assert.Contains("床 (", home);
+        Assert.DoesNotContain("森林传送阵", home);
+        Assert.Contains("\"AcctonMapId\":7004", File.ReadAllText(Path.Combine(Play.Folder, "Accout.txt")));
 
         // 荒野: 10 by 10 of 2 by 2 blocks, columns up to 3 high, from (20, 0, 20)
         Found(2);

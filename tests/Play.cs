@@ -80,14 +80,16 @@ public static class Play
     }
 
     /// <summary>
-    /// Into a new game whose home holds the given saved objects (worldnpc ids) beside the player, 3
-    /// apart toward the screen's right: the camera looks along yaw 225, so that is -x, +z.
+    /// Into a new game on its home map (家园, as founded) holding the given saved objects (worldnpc
+    /// ids) beside the player, 3 apart toward the screen's right: the camera looks along yaw 225, so
+    /// that is -x, +z.
     /// </summary>
     public static Data GameWith(params int[] npcIds)
     {
         Start();
         NewGame();
         Data slot = UiManager._Instance.playerdata;
+        slot.MapId = slot.AcctonMapId = 7004;
         for (int i = 0; i < npcIds.Length; i++)
         {
             slot.AcctonCurretMap.Add(new MapProp { MapId = slot.AcctonMapId, NpcId = npcIds[i], PositionX = 36 - 2.1213f * (i + 1), PositionY = 2, PositionZ = 38 + 2.1213f * (i + 1) });

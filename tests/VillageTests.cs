@@ -34,6 +34,8 @@ public class VillageTests
         Assert.Single(slot.maildata);
         Assert.False(Host.At("Canvas/MailPanel").activeSelf);
         Assert.Equal(1, Host.At(Letters.TrimEnd('/')).transform.childCount);
+        Play.Do("click Canvas/MailBoxPanel/Bg/BackBtn", "click Canvas/MainPanel/Operation/MailBtn");
+        Assert.Single(slot.maildata);
 
         Play.Do("click " + Letters + "0", "click Canvas/MailPanel/Bg/OFF");
         Assert.Equal(3, slot.maildata[0].state);

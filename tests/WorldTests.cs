@@ -13,7 +13,9 @@ public class WorldTests
         slot.AcctonPet.Add(new AcctonPet { Id = 5001, State = 2 });
         Play.Do("click Canvas/MainPanel/Top/HeadBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn", "click Canvas/AccoutDesPanel/Bg/Mount",
                 "click Canvas/GatherPanel/Bg/Tab3", "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0",
-                "click Canvas/GatherPanel/Bg/BackBtn", "click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/BackBtn");
+                "click Canvas/GatherPanel/Bg/BackBtn", "click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn");
+        Assert.Equal("Icon5001", Host.At("Canvas/AccoutDesPanel/Bg/Pet").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Play.Do("click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/BackBtn");
         Assert.Equal(5001, slot.AcctonArchive[0].Pet);
         Assert.Equal(4, slot.AcctonArchive[0].Petgrid);
         Transform player = UiManager._Instance.player.transform;
