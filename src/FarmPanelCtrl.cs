@@ -27,6 +27,7 @@ public class FarmPanelCtrl : MonoBehaviour
     public int Output;
     public bool AT;
     public int CId;
+    public int CNum;// 单个材料数
     public void Init()
     {
         FarmPanelmanager = this.gameObject.GetComponent<FarmPanelManager>();
@@ -110,6 +111,7 @@ public class FarmPanelCtrl : MonoBehaviour
             if(DataManager._Instance.farm[i].Id == str)
             {
                 CId = DataManager._Instance.farm[i].InAP;
+                CNum = DataManager._Instance.farm[i].InAPN;
                
                     // Total time scales with the amount, e.g. Number 3 with Time 20 gives GTime
                     // 60.
@@ -212,8 +214,8 @@ public class FarmPanelCtrl : MonoBehaviour
             }
             else
             {
-                // Consumes MaxNum × Number of material CId, e.g. MaxNum 1 and Number 3 take 3.
-                Tools.PlayerCosProp(CId, MaxNum * Number);
+                // Consumes Number × InAPN of material CId, as checked and shown, e.g. 3 × 2 takes 6.
+                Tools.PlayerCosProp(CId, CNum * Number);
                 for (int i = 0; i < DataManager._Instance.worldnpc.Count; i++)
                 {
                     if (DataManager._Instance.worldnpc[i].Id == Output)// 通过ID来获取制造物品的npcid外观

@@ -71,14 +71,15 @@ public class GatherPanelItem : MonoBehaviour
             {
                 if (DataManager._Instance.weapon[j].Id == ID)
                 {
-                    // Weapon type 2 strips every listener from the Tool button. Other types add
-                    // PlayerGo to it.
+                    // Weapon type 2 strips every listener from the Tool button. Other types leave
+                    // PlayerGo on it once.
                     if (DataManager._Instance.weapon[j].Type == 2)
                     {
                         UiManager._Instance.MainPanelManager.MainPanelview.Tool.onClick.RemoveAllListeners();
                     }
                     else
                     {
+                        UiManager._Instance.MainPanelManager.MainPanelview.Tool.onClick.RemoveAllListeners();
                         UiManager._Instance.MainPanelManager.MainPanelview.Tool.onClick.AddListener(UiManager._Instance.MainPanelManager.MainPanelctrl.PlayerGo);
                     }
                     for (int i = 0; i < DataManager._Instance.level.Count; i++)

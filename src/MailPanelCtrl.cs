@@ -91,8 +91,9 @@ public class MailPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Removal needs the player's task with this id to be at state 3. Any other state shows tip
-    /// 630. Without a matching task, nothing happens.
+    /// A declined mail (state 3) has no task and is removed at once. Otherwise removal needs the
+    /// player's task with this id to be at state 3. Any other state shows tip 630. Without a
+    /// matching task, nothing happens.
     /// </summary>
     public void DelMail()
     {
@@ -100,6 +101,14 @@ public class MailPanelCtrl : MonoBehaviour
         {
             if (UiManager._Instance.playerdata.maildata[i].Id == Id)
             {
+                if (UiManager._Instance.playerdata.maildata[i].state == 3)// 已拒绝
+                {
+                    UiManager._Instance.playerdata.maildata.Remove(UiManager._Instance.playerdata.maildata[i]);
+                    Tools.UpdateAccount(DataManager._Instance.Curret);
+                    UiManager._Instance.MailBoxPanelManager.MailBoxPanelctrl.Refresh();
+                    Back();
+                    break;
+                }
                 for (int j = 0; j < UiManager._Instance.playerdata.PlayrTask.Count; j++)
                 {
                     if (UiManager._Instance.playerdata.PlayrTask[j].Id == UiManager._Instance.playerdata.maildata[i].Id)

@@ -36,9 +36,14 @@ public class NewRegPanelCtrl : MonoBehaviour
             Tools.HinPanel(Tools.StrHin(606));
             return;
         }
-        if (NewRegPanelmanager.NewRegPanelview.PasswordInput.text == "" && NewRegPanelmanager.NewRegPanelview.EnterPasswordInput.text == "")
+        if (NewRegPanelmanager.NewRegPanelview.PasswordInput.text == "" || NewRegPanelmanager.NewRegPanelview.EnterPasswordInput.text == "")
         {
             Tools.HinPanel(Tools.StrHin(607));
+            return;
+        }
+        if (NewRegPanelmanager.NewRegPanelview.PasswordInput.text != NewRegPanelmanager.NewRegPanelview.EnterPasswordInput.text)// 两次密码不一致
+        {
+            Tools.HinPanel(Tools.StrHin(614));
             return;
         }
         if (!NewRegPanelmanager.NewRegPanelview.AgreementToggle.isOn)

@@ -115,6 +115,8 @@ public class PackPanelCtrl : MonoBehaviour
         {
             PackPanelmanager.PackPanelview.PetPack.gameObject.SetActive(false);
         }
+        // The slot counts are read again, since the pet storage may have grown since Init.
+        GetGridNum();
 
         // Every one of the MN positions gets an object. With MN 30 and GridNumber 20, slots 0 to
         // 19 are usable grids and 10 lock buttons follow with str 21 to 30.

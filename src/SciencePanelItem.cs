@@ -126,6 +126,7 @@ public class SciencePanelItem : MonoBehaviour
 
                                                 UiManager._Instance.playerdata.AcctonArchive[0].GuidePar = 0;
                                                 UiManager._Instance.playerdata.AcctonArchive[0].GuideId = UiManager._Instance.playerdata.AcctonArchive[0].GuideId + 1;
+                                                Tools.UpdateAccount(DataManager._Instance.Curret);
                                                 // The diary is refreshed again one second later,
                                                 // after the step change above.
                                                 Invoke("GuideR", 1.0f);

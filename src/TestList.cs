@@ -68,7 +68,8 @@ public class TestList : LoopList
         Book bo = preList[num];
         pre.GetComponent<SciencePanelItem>().str = bo.Id;
         // If bo.Id has no entry in AcctonBook, nothing below runs and the reused item keeps
-        // whatever it showed last.
+        // whatever it showed last. Otherwise each branch sets the icon's material and the
+        // background's colour, since a reused item may come from the other branch.
         for (int i = 0; i < UiManager._Instance.playerdata.AcctonBook.Count; i++)
         {
             if (bo.Id == UiManager._Instance.playerdata.AcctonBook[i].Id)
@@ -78,6 +79,7 @@ public class TestList : LoopList
                 {
                     (pre.transform.Find("Icon")).GetComponent<Image>().sprite = (Sprite)Tools.PlayerAccoutIcon(bo.IconId);
                     pre.transform.Find("Icon").GetComponent<Image>().color = Color.white;
+                    pre.transform.Find("Icon").GetComponent<Image>().material = null;
                     pre.transform.Find("Image").GetComponent<Image>().color = Color.clear;
                     pre.transform.Find("Image/Text").GetComponent<Text>().text = null;
                     // sta 2 means built, sta 1 means the talent level is reached, and sta 0 means
@@ -89,6 +91,7 @@ public class TestList : LoopList
                 {
                     (pre.transform.Find("Icon")).GetComponent<Image>().sprite = (Sprite)Tools.PlayerAccoutIcon(bo.IconId);
                     pre.transform.Find("Icon").GetComponent<Image>().material = MatGray;
+                    pre.transform.Find("Image").GetComponent<Image>().color = Color.white;
                     // Only the first archive entry's LV is compared, so AcctonArchive must not be
                     // empty. A level equal to TalentA counts as reached.
                     if (UiManager._Instance.playerdata.AcctonArchive[0].LV < bo.TalentA)

@@ -32,13 +32,18 @@ public class WhiteToPanelCtrl : MonoBehaviour
             Debug.Log("数量不能为空");
             return;
         }
-        // int.Parse throws on text that is not a whole number, so the only value check here is
-        // that the count is at least 1.
-        if (int.Parse(WhiteToPanelmanager.WhiteToPanelview.InputFieldNumber.text) < 1)
+        // Text that is not a whole number is refused, and the count must be at least 1.
+        int id, number;
+        if (!int.TryParse(WhiteToPanelmanager.WhiteToPanelview.InputFieldId.text, out id) || !int.TryParse(WhiteToPanelmanager.WhiteToPanelview.InputFieldNumber.text, out number))
+        {
+            Debug.Log("请输入数字");
+            return;
+        }
+        if (number < 1)
         {
             Debug.Log("数量不能小于1");
             return;
         }
-        Tools.PlayerGatherTWO(int.Parse(WhiteToPanelmanager.WhiteToPanelview.InputFieldId.text), int.Parse(WhiteToPanelmanager.WhiteToPanelview.InputFieldNumber.text));
+        Tools.PlayerGatherTWO(id, number);
     }
 }

@@ -32,6 +32,8 @@ public class LearningTests
         Play.Do("click Canvas/SciencePanel/Bg/PropBtn");
         Assert.Equal(6001, Host.At(Books + "0").GetComponent<SciencePanelItem>().str);
         Assert.False(Host.At(Books + "2").activeSelf);
+        Play.Do("click Canvas/SciencePanel/Bg/BuildBtn");
+        Assert.Null(Host.At(Books + "1/Icon").GetComponent<Image>().material);
     }
 
     [Fact]

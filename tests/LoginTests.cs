@@ -83,7 +83,8 @@ public class LoginTests
         Assert.Contains("\"请输入手机号\"", Play.Do("click " + NewReg + "GetBtn", "show"));
         Assert.Contains("\"验证码已发送\"", Play.Do("type " + NewReg + "CellphoneInput 13900000001", "click " + NewReg + "GetBtn", "show"));
         Assert.Contains("\"请输入验证码\"", Play.Do("click " + NewReg + "RegisterBtn", "show"));
-        Assert.Contains("\"请输入密码\"", Play.Do("type " + NewReg + "VerifyInput 1234", "click " + NewReg + "RegisterBtn", "show"));
+        Assert.Contains("\"请输入密码\"", Play.Do("type " + NewReg + "VerifyInput 1234", "type " + NewReg + "EnterPasswordInput pw", "click " + NewReg + "RegisterBtn", "show"));
+        Assert.Contains("\"两次输入的密码不一致\"", Play.Do("type " + NewReg + "PasswordInput px", "click " + NewReg + "RegisterBtn", "show"));
         Assert.Contains("\"请先同意用户协议\"", Play.Do("type " + NewReg + "PasswordInput pw", "type " + NewReg + "EnterPasswordInput pw", "click " + NewReg + "RegisterBtn", "show"));
         Assert.Contains("\"注册成功\"", Play.Do("click " + NewReg + "AgreementToggle", "click " + NewReg + "RegisterBtn", "show"));
         Assert.Contains("\"该账号已被注册\"", Play.Do("click " + NewReg + "RegisterBtn", "show"));

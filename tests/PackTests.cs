@@ -112,14 +112,16 @@ public class PackTests
     public void ThePetPackTakesItemsAndMovesThem()
     {
         Data slot = Play.GameWith();
-        Grant(101, 3);
+        Grant(103, 3);
         Grant(102, 1);
         slot.AcctonArchive[0].Pet = 5001;
-        slot.AcctonArchive[0].Petgrid = 4;
         Play.Do("click Canvas/MainPanel/Operation/PackBtn", "drag " + Grids + "0/PackItem " + Pack + "PetG");
+        Assert.Equal(4, slot.AcctonArchive[0].Petgrid);
         Assert.Equal(3, slot.petGrid.Find(p => p.Number == 1).Quantity);
         Play.Do("drag " + Pack + "PetPack/Scroll View/Viewport/Content/0/PackPanelItem(Clone) " + Pack + "PetPack/Scroll View/Viewport/Content/2");
-        Assert.Equal(101, slot.petGrid.Find(p => p.Number == 3).Id);
+        Assert.Equal(103, slot.petGrid.Find(p => p.Number == 3).Id);
+        Play.Do("click " + Pack + "PetPack/Scroll View/Viewport/Content/2/PackPanelItem(Clone)", "click " + Pack + "ResolutionBtn");
+        Assert.Equal(2, slot.petGrid.Find(p => p.Id == 105).Quantity);
     }
 
     [Fact]

@@ -40,6 +40,8 @@ public class VillageTests
         Play.Do("click " + Letters + "0", "click Canvas/MailPanel/Bg/OFF");
         Assert.Equal(3, slot.maildata[0].state);
         Assert.Contains("\"state\":3", System.IO.File.ReadAllText(System.IO.Path.Combine(Play.Folder, "Accout.txt")));
+        Play.Do("click Canvas/MailPanel/Bg/Del");
+        Assert.Empty(slot.maildata);
     }
 
     [Fact]

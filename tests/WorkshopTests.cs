@@ -62,7 +62,7 @@ public class WorkshopTests
         Play.Do(Play.Tool, "click " + Farm + "PFtips/SelectBtn", "click " + Farm + List + "0/MakeItem");
         Assert.Equal("小麦", Play.Text(Farm + "PFtips/NameText"));
         Play.Do("click " + Farm + "PFtips/ProductionBtn");
-        Assert.Equal(3, Tools.PropNum(105));
+        Assert.Equal(5, Tools.PropNum(105));
         Assert.False(Host.At("Canvas/FarmPanel").activeSelf);
         BotanyInteraction crop = GameObject.Find("麦子").GetComponent<BotanyInteraction>();
         Assert.Equal(1, crop.CountFrequency);

@@ -33,8 +33,15 @@ public class WorldTests
     public void GatheringRunsItsTimeThenFillsThePackAndMovingCancelsIt()
     {
         Data slot = Play.GameWith(9602);
+        // Weapons changed in the collection panel leave the action button one action.
+        Play.Do("click Canvas/MainPanel/Top/HeadBtn", "click Canvas/MessagePanel/Bg/PlayerAccoutBtn", "click Canvas/AccoutDesPanel/Bg/Mount", "click Canvas/GatherPanel/Bg/Tab5",
+                "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/2", "click Canvas/GatherPanel/Bg/Scroll View/Viewport/Content/0",
+                "click Canvas/GatherPanel/Bg/BackBtn", "click Canvas/AccoutDesPanel/Bg/BackBtn", "click Canvas/MessagePanel/Bg/BackBtn");
+        slot.AcctonArchive[0].PlayerPower = 0;
         Play.Walk(0.4f);
         Assert.Equal(2, Play.Opt);
+        Assert.Equal(2, Play.Do(Play.Tool, "show").Split("\"体力不足\"").Length);
+        slot.AcctonArchive[0].PlayerPower = 100;
         Play.Do(Play.Tool, "wait 1");
         Assert.Equal(0.34f, Host.At("Canvas/ReadPanel/Slider").GetComponent<UnityEngine.UI.Slider>().value, 1);
         Play.Walk(0.1f);
