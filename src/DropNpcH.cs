@@ -24,6 +24,8 @@ public class DropNpcH : MonoBehaviour
         _homePos = go.transform.position;
         _openPos = new Vector3(_homePos.x + p.x, _homePos.y + p.y, _homePos.z + p.z);
         gameObject.transform.position = _openPos;
+        // A drop that starts within 0.2 of home lands at once, at its start's x and z.
+        _tempPos = _openPos;
         // This is the fall time sqrt(2y/g) with g = 28, using the absolute start height rather
         // than the height above home. For example, y = 14 gives sqrt(1) = 1 second.
         jumpDuration = Mathf.Pow(2 * _openPos.y / _g, 0.5f);

@@ -37,10 +37,12 @@ public class EnemyMoveAi : MonoBehaviour
     void Update()
     {
         // Death handling runs once, guarded by isTrue. Over then starts a 10-second countdown to
-        // Destroy.
+        // Destroy. A dead enemy drops its target, so no check below starts a chase again.
         if (Hp <= 0)
         {
             IsFollow = false;
+            isYd = false;
+            Go = null;
             if (isTrue)
             {
                 //死亡
@@ -173,12 +175,12 @@ public class EnemyMoveAi : MonoBehaviour
         }
     }
     /// <summary>
-    /// Sets End roughly 5 units toward the enemy's right at y = 2. EnemtMover walks there before it
+    /// Sets End 5 units toward the enemy's right at y = 2. EnemtMover walks there before it
     /// resumes the chase.
     /// </summary>
     public void FindOther(GameObject ZD)
     {
-        Vector3 dir = new Vector3(transform.right.x, transform.position.y, transform.right.z);
+        Vector3 dir = new Vector3(transform.right.x, 0, transform.right.z);
         dir = dir.normalized;
         dir = dir * 5f;
         End = new Vector3(transform.position.x + dir.x, 2, transform.position.z + dir.z);
@@ -492,11 +494,10 @@ public class EnemyMoveAi : MonoBehaviour
             {
                 if (DataManager._Instance.dropnpc[j].Id == DieDropNpc)
                 {
-                    // Ratio is out of 10000. num is 0 to 9999 and the drop happens when Ratio >=
-                    // num, so Ratio 2500 gives 2501/10000, and Ratio 0 still drops 1 time in
-                    // 10000.
+                    // Ratio is out of 10000. num is 0 to 9999 and the drop happens when Ratio >
+                    // num, so Ratio 2500 gives 2500/10000, and Ratio 0 never drops.
                     int num = UnityEngine.Random.Range(0, 10000);
-                    if (DataManager._Instance.dropnpc[j].Ratio >= num)
+                    if (DataManager._Instance.dropnpc[j].Ratio > num)
                     {
                         GameObject createGo = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[j].NpcId, gameObject.transform.position, 0f, 0f, 0f, null, null, null, 0);
                         createGo.transform.position = gameObject.transform.position;

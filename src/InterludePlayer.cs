@@ -91,8 +91,9 @@ public class InterludePlayer : MonoBehaviour
         {
             if (other.gameObject.transform.name == "Player")
             {
-                // The camera switches to scripted mode before the seen check. The early return
-                // below switches it back when the plot is already recorded.
+                // The camera switches to scripted mode and position saving stops before the seen
+                // check. The early return below switches both back when the plot is already
+                // recorded.
                 UiManager._Instance.player.GetComponent<PlayerMoveAi>().isStorageLocation = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
                 UnityEngine.Camera.main.GetComponent<ScaleAndMove>().istrue = true;
@@ -107,6 +108,7 @@ public class InterludePlayer : MonoBehaviour
                             {
                                 UnityEngine.Camera.main.GetComponent<ScaleAndMove>().istrue = false;
                                 UnityEngine.Camera.main.GetComponent<MainCameraNove>().isPolat = true;
+                                UiManager._Instance.player.GetComponent<PlayerMoveAi>().isStorageLocation = true;
                                 return;
                             }
                         }

@@ -31,6 +31,7 @@ public class NpcMoveAi : MonoBehaviour
     /// </summary>
     private Transform NpcRoot;
     private Transform NpcNow;
+    private Quaternion NpcRot;// 转向主角前的朝向
     private Vector3 Open;
     private Vector3 End;
     private Vector3 Now;
@@ -74,7 +75,7 @@ public class NpcMoveAi : MonoBehaviour
                 // Speed 0 stops the walk animation while the NPC faces the player.
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
             NpcNow.transform.position = gameObject.transform.position;
-            NpcNow.transform.rotation = gameObject.transform.rotation;
+            NpcRot = gameObject.transform.rotation;
             gameObject.transform.LookAt(other.gameObject.transform);
                 Look = true;
           
@@ -87,7 +88,7 @@ public class NpcMoveAi : MonoBehaviour
         if (other.tag == "Role" && Hp > 0)
         {
             Look = false;
-            gameObject.transform.rotation = NpcNow.rotation;
+            gameObject.transform.rotation = NpcRot;
             // Patrol resumes only for NPCs with a positive Speed.
             if (Speed > 0)
             {
@@ -125,9 +126,9 @@ public class NpcMoveAi : MonoBehaviour
 
         if (RotisPlot)
         {
-            // Spins by Rotspeedplot degrees about the Rotdestination axis each frame. The turn
-            // ends only when the rotation equals the Euler angles of Rotdestination.
-            transform.Rotate(Rotdestination, Rotspeedplot);
+            // Turns by at most Rotspeedplot degrees a frame toward the Euler angles of
+            // Rotdestination. The turn ends when the rotation equals them.
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z), Rotspeedplot);
             if (gameObject.transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z))
             {
                 RotisPlot = false;

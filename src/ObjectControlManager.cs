@@ -1216,7 +1216,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
         gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
         if (isspeed)
         {
-            int a = UnityEngine.Random.Range(0, 3);
+            int a = UnityEngine.Random.Range(0, 4);
 
             if (a >= 0 && a < 1)
             {
@@ -1290,7 +1290,11 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             //地块掉落
             DieDropOut(Enemy[0].GetComponent<ObjectControlManager>().Id);
             // The defeated target's own lists are cleared, so it no longer holds anyone.
-            Enemy[0].GetComponent<ObjectControlManager>().Enemy.Clear();
+            // The target's Enemy is null once it dropped combat with an untagged target.
+            if (Enemy[0].GetComponent<ObjectControlManager>().Enemy != null)
+            {
+                Enemy[0].GetComponent<ObjectControlManager>().Enemy.Clear();
+            }
             Enemy[0].GetComponent<ObjectControlManager>().AttackTarget.Clear();
             for (int i = 0; i < AttackTarget.Count; i++)
             {

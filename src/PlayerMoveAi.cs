@@ -184,8 +184,8 @@ public class PlayerMoveAi : MonoBehaviour
             timeStorage -= Time.deltaTime;
             if(timeStorage<=0)
             {
-                StorageLocation();
                 isStorageLocation = false;
+                StorageLocation();
             }
         }
         if (Input.GetAxis("Vertical") != 0 || Input.GetAxis("Horizontal") != 0)
@@ -277,11 +277,10 @@ public class PlayerMoveAi : MonoBehaviour
         }
         if(RotisPlot)
         {
-            // Transform.Rotate(axis, angle) turns by Rotspeedplot degrees around Rotdestination
-            // used as an axis, once per frame.
-            transform.Rotate(Rotdestination, Rotspeedplot);
-            // Quaternion equality in Unity is a near-match on the dot product, so the spin stops
-            // only when the rotation comes within that tolerance of these Euler angles.
+            // Turns by at most Rotspeedplot degrees a frame toward the Euler angles Rotdestination.
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z), Rotspeedplot);
+            // Quaternion equality in Unity is a near-match on the dot product, so the turn stops
+            // once the rotation has reached these Euler angles.
             if (gameObject.transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z)){
                 RotisPlot = false;
             }
@@ -310,9 +309,8 @@ public class PlayerMoveAi : MonoBehaviour
                 DownCount = 100;
                 Tools.HinPanel(Tools.StrHin(517));
             }
-            // Auto-reset after 10 seconds without a pull. With Number = 9 or 10, the Number + 2
-            // window in Fish is cut off here at 10 s. DownCount is left at 0, which only matters
-            // again after FishNumber sets it.
+            // Auto-reset after 10 seconds without a pull, once the Number + 2 window in Fish has
+            // closed. DownCount is left at 0, which only matters again after FishNumber sets it.
             if (StrTime >= 10)
             {
                 isFishNumber = true;
@@ -1599,10 +1597,10 @@ public class PlayerMoveAi : MonoBehaviour
     /// </summary>
     public void FishNumber()
     {
-        // Random.Range with int arguments excludes the upper bound, so Number is 2 to 10 whole
-        // seconds. DownCount takes the same value so LateUpdate shows the bite hint at that
-        // moment.
-        Number = UnityEngine.Random.Range(2, 11);
+        // Random.Range with int arguments excludes the upper bound, so Number is 2 to 8 whole
+        // seconds and the Number + 2 window closes by the reset at 10 s. DownCount takes the same
+        // value so LateUpdate shows the bite hint at that moment.
+        Number = UnityEngine.Random.Range(2, 9);
         DownCount = Number;
         
         isFishNumber = false;

@@ -34,7 +34,7 @@ public class ScaleAndMove : MonoBehaviour
         }
         if (RotisPlot)
         {
-            transform.Rotate(Rotdestination, Rotspeedplot);
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z), Rotspeedplot);
             if (transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z))
             {
                 RotisPlot = false;

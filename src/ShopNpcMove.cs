@@ -76,9 +76,10 @@ public class ShopNpcMove : MonoBehaviour
 
         if (isGoOut)
         {
-            // isGoOut is set by Move when there is no entry path. GoOut clears it once the guest
-            // reaches the spawn point.
-            InvokeRepeating("GoOut", 1.5f, 20f);
+            // isGoOut is set by Move when there is no entry path. The walk out is started once:
+            // from 1.5 s on GoOut takes a step each frame until the guest reaches the spawn point.
+            isGoOut = false;
+            InvokeRepeating("GoOut", 1.5f, Time.deltaTime);
         }
     }
 

@@ -45,7 +45,11 @@ public class mouseDrag : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Physics.Raycast(clickRay, out posPoint, Mathf.Infinity, mask.value);//射线赋值给posPoint
+        // Without a hit on layer 8 the object stays where it is.
+        if (!Physics.Raycast(clickRay, out posPoint, Mathf.Infinity, mask.value))//射线赋值给posPoint
+        {
+            return;
+        }
 
         Vector3 target = posPoint.point;//射线点=终点
         Vector3 end = new Vector3(target.x, transform.position.y, target.z);

@@ -25,7 +25,13 @@ public class WorldTests
         Play.Do("wait 1");
         Assert.InRange(Vector3.Distance(GameObject.Find("Pet").transform.position, player.position), 1, 1.6f);
 
+        // The place is saved 10 s after the start and every 60 s after that.
+        Play.Do("wait 10");
+        Play.Walk(1);
+        Vector3 place = player.position;
+        Play.Do("wait 60");
         Play.Continue();
+        Assert.Equal(place, UiManager._Instance.player.transform.position);
         Assert.Equal(UiManager._Instance.player.transform, Host.At("Pet").GetComponent<PetMove>().player);
     }
 
@@ -89,6 +95,13 @@ public class WorldTests
         Assert.Contains("\"鱼上钩了\"", Play.Do("wait " + player.Number, "show"));
         Assert.Contains("\"钓到了鲫鱼 x 1\"", Play.Do(Play.Tool, "wait 0.5", "show"));
         Assert.Equal(1, Tools.PropNum(109));
+        // Whatever the bite time, a pull right after the bite lands the catch.
+        for (int i = 2; i <= 9; i++)
+        {
+            Play.Do(Play.Tool, "wait 0.5");
+            Play.Do("wait " + player.Number, Play.Tool, "wait 0.5");
+            Assert.Equal(i, Tools.PropNum(109));
+        }
     }
 
     [Fact]
@@ -107,6 +120,9 @@ public class WorldTests
         Assert.Equal(0, wolf.Hp);
         Assert.Equal(2, Tools.PropNum(105));
         Assert.Equal(10, slot.AcctonArchive[0].Exp);
+        // The dead wolf notices no one: the player crouches beside it.
+        Play.Do("click Canvas/MainPanel/Operation/SkillBtn", "wait 0.1");
+        Assert.Equal(2, UiManager._Instance.player.GetComponent<PlayerMoveAi>().speed);
         Play.Do("wait 10");
         Assert.DoesNotContain("狼 (", Play.Do("show"));
     }
@@ -190,6 +206,15 @@ public class WorldTests
         Vector3 stopped = villager.transform.position;
         Play.Do("wait 1");
         Assert.Equal(stopped, villager.transform.position);
+
+        // One that stands turns back to where it faced once the player goes.
+        GameObject head = Tools.GenerateTWO(0, 9801, new Vector3(30, 2, 36), 0, 0, 0, null, null, null, 0);
+        UiManager._Instance.player.transform.position = new Vector3(32, 2, 36);
+        Play.Do("wait 0.1");
+        Assert.Equal(90, head.transform.eulerAngles.y, 1);
+        UiManager._Instance.player.transform.position = new Vector3(50, 2, 50);
+        Play.Do("wait 0.1");
+        Assert.Equal(0, head.transform.eulerAngles.y, 1);
     }
 
     [Fact]
@@ -240,6 +265,25 @@ public class WorldTests
         Assert.True(Host.At("Canvas/MainPanel").activeSelf);
         Assert.Equal(1, slot.PlayerPlot.Single().ID);
         Assert.DoesNotContain("PlotArea1", Play.Do("click Canvas/MainPanel/Operation/Joystick/Stop", "show"));
+
+        // A cutscene's gradual turn ends at its angles.
+        PlayerMoveAi player = UiManager._Instance.player.GetComponent<PlayerMoveAi>();
+        player.Rotdestination = new Vector3(0, 90, 0);
+        player.Rotspeedplot = 7;
+        player.Rotplot();
+        Play.Do("wait 1");
+        Assert.False(player.RotisPlot);
+        Assert.Equal(90, player.transform.eulerAngles.y, 1);
+
+        // Walking into a plot seen before plays nothing, and the place is still saved.
+        GameObject again = new GameObject("PlotArea1");
+        again.transform.position = player.transform.position;
+        again.AddComponent<InterludePlayer>();
+        again.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+        Play.Walk(0.5f);
+        Play.Do("wait 60");
+        Assert.True(Host.At("Canvas/MainPanel").activeSelf);
+        Assert.Equal(player.transform.position.x, slot.AcctonArchive[0].PlaceX);
     }
 
     [Fact]

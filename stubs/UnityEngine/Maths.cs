@@ -106,6 +106,16 @@ namespace UnityEngine
 
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
+        /// <summary>Turns from toward to by at most maxDegreesDelta degrees, the shorter way.</summary>
+        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
+        {
+            Quaternion d = to * Inverse(from);
+            if (d.w < 0) d = new Quaternion(-d.x, -d.y, -d.z, -d.w);
+            float angle = (float)(2 * Math.Acos(Math.Min(d.w, 1f))) * Mathf.Rad2Deg;
+            if (angle <= maxDegreesDelta) return to;
+            return AngleAxis(maxDegreesDelta, new Vector3(d.x, d.y, d.z)) * from;
+        }
+
         public static Quaternion LookRotation(Vector3 forward)
         {
             Vector3 f = forward.normalized;
