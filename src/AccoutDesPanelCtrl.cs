@@ -27,7 +27,7 @@ public class AccoutDesPanelCtrl : MonoBehaviour
     /// Writes the fixed captions from the string table and blanks every value field. Mount, Pet and
     /// IconBtn sprites are not reset here.
     /// </summary>
-    public void Cle()
+    public void Clear()
     {
         AccoutDesPanelmanager.AccoutDesPanelview.Title.text = Tools.StrHin(37);
         AccoutDesPanelmanager.AccoutDesPanelview.Acc.text = Tools.StrHin(38);
@@ -52,7 +52,7 @@ public class AccoutDesPanelCtrl : MonoBehaviour
     {
         // Clearing first means the value fields stay blank, not stale, when no slot matches
         // AcctonDataId.
-        Cle();
+        Clear();
         for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
         {
             if (DataManager._Instance.Curret.AcctonDataId == DataManager._Instance.Curret.AcctonData[i].Id)

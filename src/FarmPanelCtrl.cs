@@ -14,7 +14,7 @@ public class FarmPanelCtrl : MonoBehaviour
     /// Panel state as the checks read it: 0 no recipe picked, 1 recipe shown, 2 producing, 3 output
     /// waiting to be taken. This file itself only ever sets it to 1.
     /// </summary>
-    public int te=0; // 生产 解锁 拿取物品
+    public int State=0; // 生产 解锁 拿取物品
     public int str;// 配方ID
     public int MaxNum = 1;// 单个产出数目
     public int GTime = 20;// 消耗时间
@@ -41,12 +41,12 @@ public class FarmPanelCtrl : MonoBehaviour
     // 刷新
     public void Refresh()
     {
-        if (te == 2)// 生产中不能改变配方
+        if (State == 2)// 生产中不能改变配方
         {
             Debug.Log("生产中不能改变配方");
             return;
         }
-        if (te == 3)
+        if (State == 3)
         {
             Debug.Log("拿出产物后才能进行新的生产");
             return;
@@ -100,7 +100,7 @@ public class FarmPanelCtrl : MonoBehaviour
     {
         // Expects str and Number to be set by the caller. Does nothing while producing or while
         // output waits.
-        if(te == 2 || te == 3)
+        if(State == 2 || State == 3)
         {
             return;
         }
@@ -160,8 +160,8 @@ public class FarmPanelCtrl : MonoBehaviour
                 }
             }
         }
-        // te becomes 1 whether or not str matched a farm row.
-        te = 1;
+        // State becomes 1 whether or not str matched a farm row.
+        State = 1;
     }
     /// <summary>
     /// Only the first child of each container is removed. RefreshTwo adds at most one child per
@@ -187,7 +187,7 @@ public class FarmPanelCtrl : MonoBehaviour
         
     }
     /// <summary>
-    /// Starts production only when a plot is set, te is 1 and AT is true. Otherwise it only logs.
+    /// Starts production only when a plot is set, State is 1 and AT is true. Otherwise it only logs.
     /// </summary>
     public void ProductionMake()
     {
@@ -195,17 +195,17 @@ public class FarmPanelCtrl : MonoBehaviour
         {
             return;
         }
-        if(te == 0)// 提示选择配方
+        if(State == 0)// 提示选择配方
         {
             Debug.Log("请先选择配方");
             return;
         }
-        if (te == 2)// 生产中
+        if (State == 2)// 生产中
         {
             Debug.Log("请稍等");
             return;
         }
-        if (te == 1)// 生产
+        if (State == 1)// 生产
         {
            
             if(AT == false)

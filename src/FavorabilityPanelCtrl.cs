@@ -23,7 +23,7 @@ public class FavorabilityPanelCtrl : MonoBehaviour
     public void Refresh(int str)
     {
         // Clears old text and reply buttons before the new ones are added.
-        omit();
+        Omit();
         FavorabilityPanelmanager.FavorabilityPanelview.Title.text = Tools.StrHin(44);
         for (int i = 0; i < DataManager._Instance.friend.Count; i++)
         {
@@ -131,7 +131,7 @@ public class FavorabilityPanelCtrl : MonoBehaviour
     /// <summary>
     /// Destroy is deferred, so childCount stays fixed during the loop.
     /// </summary>
-    public void omit()
+    public void Omit()
     {
         FavorabilityPanelmanager.FavorabilityPanelview.Name.text = "";
         FavorabilityPanelmanager.FavorabilityPanelview.PresentEXP.text = "";

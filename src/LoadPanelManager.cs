@@ -10,25 +10,25 @@ public class LoadPanelManager : MonoBehaviour
     /// Degrees per frame that the slider's Bg and Fg spin in opposite directions until loading
     /// completes.
     /// </summary>
-    public int m = 7;
+    public int SpinSpeed = 7;
 
     private AsyncOperation asyn;
     public float targetProgress;
-    public float NowP = 0;
+    public float NowProgress = 0;
 
     private bool isOK = false;
-    public Text currentSlider;
+    public Text progressText;
     public float currentProgress;
-    public float text;
+    public float shownProgress;
     /// <summary>
     /// Update reads the fields found here every frame.
     /// </summary>
     public void Init()
     {
-        currentSlider = transform.Find("Bg/Text").GetComponent<Text>();
+        progressText = transform.Find("Bg/Text").GetComponent<Text>();
         ToLoad = transform.Find("Bg/Slider").GetComponent<Slider>();
         ToLoad.value = 0;
-        NowP = 0;
+        NowProgress = 0;
         isOK = false;
     }
 
@@ -36,21 +36,21 @@ public class LoadPanelManager : MonoBehaviour
     {
         if (!isOK)
         {
-            ToLoad.transform.Find("Bg").gameObject.transform.Rotate(0, 0, m);
-            ToLoad.transform.Find("Fg").gameObject.transform.Rotate(0, 0, -m);
+            ToLoad.transform.Find("Bg").gameObject.transform.Rotate(0, 0, SpinSpeed);
+            ToLoad.transform.Find("Fg").gameObject.transform.Rotate(0, 0, -SpinSpeed);
         }
         if (currentProgress > 1.0f)
         {
-            text = 1.0f;
+            shownProgress = 1.0f;
         }
         else
         {
-            text = currentProgress;
+            shownProgress = currentProgress;
         }
 
         // Shows the displayed progress minus one point, capped at 1; 0.5 shows "49%" and a full
         // bar shows "99%".
-        currentSlider.text = ((text * 100) - 1).ToString("f0") + "%";
+        progressText.text = ((shownProgress * 100) - 1).ToString("f0") + "%";
     }
 
     public IEnumerator LoadScene(string name)
@@ -104,9 +104,9 @@ public class LoadPanelManager : MonoBehaviour
 
     public void SetProgress(float progress)
     {
-        NowP = Mathf.Clamp(progress, 0, 1);
+        NowProgress = Mathf.Clamp(progress, 0, 1);
         // A clamped value of exactly 1 stops the spinner in Update.
-        if (NowP == 1)
+        if (NowProgress == 1)
         {
             isOK = true;
         }

@@ -11,7 +11,7 @@ public class MakePanelCtrl : MonoBehaviour
     /// The production state is 0 when no recipe is chosen, 1 when a recipe is shown and ready, 2
     /// while producing, and 3 when finished and waiting to be collected.
     /// </summary>
-    public int te;//状态
+    public int State;//状态
     public int ANum, BNum, CNum, DNum;//材料个数
     public int AId, BId, CId, DId, OId;//材料ID，产出ID
     public int Ep;//耗体
@@ -50,12 +50,12 @@ public class MakePanelCtrl : MonoBehaviour
     {
         // In states 2 and 3 the selected-item highlight is kept, so a running or finished job
         // still shows its item.
-        if (te < 2)
+        if (State < 2)
         {
             MakePanelmanager.MakePanelview.SelectBtn.transform.GetChild(0).GetComponent<Image>().color = Color.clear;
         }
-        // te is set to 0 whatever the current state was.
-        te = 0;//如果是出于选择状态重置
+        // State is set to 0 whatever the current state was.
+        State = 0;//如果是出于选择状态重置
         MakePanelmanager.MakePanelview.PFtips.gameObject.SetActive(false);
         this.gameObject.SetActive(false);
         // Pausing the countdown here is harmless for a running job. Its progress is kept by the
@@ -82,7 +82,7 @@ public class MakePanelCtrl : MonoBehaviour
     //选择部件
     public void SelectBtn()
     {
-        if (te > 1)//如果是出于生产状态就跳出
+        if (State > 1)//如果是出于生产状态就跳出
         {
             return;
         }
@@ -95,13 +95,13 @@ public class MakePanelCtrl : MonoBehaviour
     public void Refresh()
     {
         //正在进行生产时无法刷新
-        if (te == 2)
+        if (State == 2)
         {
             Tools.HinPanel(Tools.StrHin(531));
             return;
         }
         //完成后需要获取领取
-        if (te == 3)
+        if (State == 3)
         {
             Tools.HinPanel(Tools.StrHin(532));
             return;
@@ -170,7 +170,7 @@ public class MakePanelCtrl : MonoBehaviour
     public void RefreshTwo()
     {
         // A running or finished job's display must not be replaced by a fresh recipe view.
-        if (te == 2 || te == 3)
+        if (State == 2 || State == 3)
         {
             return;
         }
@@ -335,9 +335,9 @@ public class MakePanelCtrl : MonoBehaviour
                 Poslocation(DataManager._Instance.makegroup[i]);
             }
         }
-        // te becomes 1 even when no recipe matched str. In that case the slots are simply left
+        // State becomes 1 even when no recipe matched str. In that case the slots are simply left
         // empty.
-        te = 1;
+        State = 1;
     }
 
     //设置位置
@@ -427,26 +427,26 @@ public class MakePanelCtrl : MonoBehaviour
     public void ProductionMake()
     {
         //需求部件未选择
-        if (te == 0)
+        if (State == 0)
         {
             Tools.HinPanel(Tools.StrHin(529));
             return;
         }
         //正在生产
-        if (te == 2)
+        if (State == 2)
         {
             Tools.HinPanel(Tools.StrHin(530));
             return;
         }
         //生产完成需要获取
-        if (te == 3)
+        if (State == 3)
         {
             // This pays out OId × the current Number. That is why ADD and Subtract refuse changes
             // outside state 1: Number must stay what it was when production started.
             Tools.PlayerGatherTWO(OId, Number);
-            // te must be 1 before RefreshTwo, because RefreshTwo returns at once in states 2 and
-            // 3. Storage(3) also sets te to 1, but only when a facility record matches.
-            te = 1;
+            // State must be 1 before RefreshTwo, because RefreshTwo returns at once in states 2 and
+            // 3. Storage(3) also sets State to 1, but only when a facility record matches.
+            State = 1;
             // Any order other than 0 or 1 clears the facility's job record and saves, so the
             // collected job is not restored on reload.
             Storage(3);
@@ -457,7 +457,7 @@ public class MakePanelCtrl : MonoBehaviour
         // Each branch checks only the flags for the recipe's InNum slots. On failure, it reports
         // the stamina shortfall (513) ahead of the material shortfall (524). An InNum other than
         // 2, 3 or 4 takes the single-material path.
-        if (te == 1)//没有任何状态时
+        if (State == 1)//没有任何状态时
         {
             if (InNum == 4)
             {
@@ -487,7 +487,7 @@ public class MakePanelCtrl : MonoBehaviour
                 // Stamina is deducted once per start as Ep × Number. For example, Ep 5 × 3 gives
                 // 15.
                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= Ep * Number;
-                te = 2;//生产状态
+                State = 2;//生产状态
                 MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
                 // Storage(1) stamps the real start time and starts the countdown. The matching
                 // facility record is what allows the job to survive a reload.
@@ -514,7 +514,7 @@ public class MakePanelCtrl : MonoBehaviour
                 Ztime = Number * MakeTime;
                 MaxT = Number * MakeTime;
                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= Ep * Number;
-                te = 2;//生产状态
+                State = 2;//生产状态
                 MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
                 Storage(1);
             }
@@ -538,7 +538,7 @@ public class MakePanelCtrl : MonoBehaviour
                 Ztime = Number * MakeTime;
                 MaxT = Number * MakeTime;
                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= Ep * Number;
-                te = 2;//生产状态
+                State = 2;//生产状态
                 MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
                 Storage(1);
             }
@@ -561,7 +561,7 @@ public class MakePanelCtrl : MonoBehaviour
                 Ztime = Number * MakeTime;
                 MaxT = Number * MakeTime;
                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= Ep * Number;
-                te = 2;//生产状态
+                State = 2;//生产状态
                 MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
                 Storage(1);
             }
@@ -609,7 +609,7 @@ public class MakePanelCtrl : MonoBehaviour
     {
         // Quantity is only adjustable in state 1. While producing or finished, Number must keep
         // the value that was charged and will be paid out.
-        if (te != 1)
+        if (State != 1)
         {
             return;
         }
@@ -626,7 +626,7 @@ public class MakePanelCtrl : MonoBehaviour
         MakePanelmanager.MakePanelview.NumberText.text = Number.ToString();
         MakePanelmanager.MakePanelview.LTime.text = Tools.StrHin(525) + (Number * MakeTime) + Tools.StrHin(526);
         MakePanelmanager.MakePanelview.CosEp.text = Tools.StrHin(555) + (Number * Ep);
-        // Each slot's first child must exist, which RefreshTwo ensures before te becomes 1. Each
+        // Each slot's first child must exist, which RefreshTwo ensures before State becomes 1. Each
         // slot's flag combines the material check with the stamina check for Number × Ep.
         if (InNum >= 1)
         {
@@ -723,7 +723,7 @@ public class MakePanelCtrl : MonoBehaviour
     }
     public void Subtract()
     {
-        if (te != 1)
+        if (State != 1)
         {
             return;
         }
@@ -851,7 +851,7 @@ public class MakePanelCtrl : MonoBehaviour
                     double nowT = T - UiManager._Instance.playerdata.PlayerArchitecture[i].UpTime;
                     if (nowT >= UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime)
                     {
-                        te = 3;
+                        State = 3;
                         MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(546);
                         MakePanelmanager.MakePanelview.LTime.text = Tools.StrHin(532);
                         MakePanelmanager.MakePanelview.CosEp.text = Tools.StrHin(532);
@@ -866,7 +866,7 @@ public class MakePanelCtrl : MonoBehaviour
                         Ztime = Y;
                         MaxT = UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime;
                         iskeepTiem = false;
-                        te = 2;
+                        State = 2;
                         MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(528);
 
                     }
@@ -875,12 +875,12 @@ public class MakePanelCtrl : MonoBehaviour
         }
     }
     /// <summary>
-    /// This puts the panel into the finished state (te 3) without calling Storage. It also leaves
+    /// This puts the panel into the finished state (State 3) without calling Storage. It also leaves
     /// the Artifact icon's color unchanged.
     /// </summary>
     public void Gather()
     {
-        te = 3;
+        State = 3;
         MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(546);
         MakePanelmanager.MakePanelview.LTime.text = Tools.StrHin(532);
         MakePanelmanager.MakePanelview.CosEp.text = Tools.StrHin(532);
@@ -902,7 +902,7 @@ public class MakePanelCtrl : MonoBehaviour
             // RefreshTwo or ReMakePanel.
             if (Ztime <= 0)
             {
-                te = 3;
+                State = 3;
                 MakePanelmanager.MakePanelview.ProductionBtn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(546);
                 MakePanelmanager.MakePanelview.LTime.text = Tools.StrHin(532);
                 MakePanelmanager.MakePanelview.CosEp.text = Tools.StrHin(532);
@@ -1124,7 +1124,7 @@ public class MakePanelCtrl : MonoBehaviour
                 if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
                 {
                     // Order 1 records the start of a job, order 0 marks it finished, and any other
-                    // value clears it. Each order also sets te so that the panel state follows the
+                    // value clears it. Each order also sets State so that the panel state follows the
                     // stored record.
                     if (order == 1)
                     {
@@ -1142,7 +1142,7 @@ public class MakePanelCtrl : MonoBehaviour
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = str;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingNumberObj = Number;
                         iskeepTiem = false;
-                        te = 2;
+                        State = 2;
                     }
                     else if (order == 0)
                     {
@@ -1151,7 +1151,7 @@ public class MakePanelCtrl : MonoBehaviour
                         UiManager._Instance.playerdata.PlayerArchitecture[i].isManufacture = 2;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = str;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingNumberObj = Number;
-                        te = 3;
+                        State = 3;
                     }
                     else
                     {
@@ -1160,7 +1160,7 @@ public class MakePanelCtrl : MonoBehaviour
                         // Clearing MakingObj and MakingNumberObj to 0 marks the facility as idle.
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = 0;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingNumberObj = 0;
-                        te = 1;
+                        State = 1;
                     }
                     //保存
                     Tools.UpdateAccount(DataManager._Instance.Curret);

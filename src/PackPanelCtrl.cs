@@ -211,7 +211,7 @@ public class PackPanelCtrl : MonoBehaviour
                 obj.GetComponent<PackPanelItem>().str = (int)UiManager._Instance.playerdata.petGrid[k].Id;
                 obj.GetComponent<PackPanelItem>().Num = a;
                 obj.GetComponent<PackPanelItem>().Their = 3;
-                obj.GetComponent<PackPanelItem>().iskia = true;
+                obj.GetComponent<PackPanelItem>().isShowZones = true;
                 obj.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
                 // If no prop entry has this id, the item keeps the prefab's sprite.
                 for (int m = 0; m < DataManager._Instance.prop.Count; m++)

@@ -48,7 +48,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     /// <summary>
     /// When false, OnDrag still moves the item but leaves the drop zones as they are.
     /// </summary>
-    public bool iskia = true;
+    public bool isShowZones = true;
 
     Vector3 PlayerPos;
     /// <summary>
@@ -117,7 +117,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         transform.position = Input.mousePosition;
 
         //拖动过程 如果是打开仓库后拖动物品
-        if (iskia == true)
+        if (isShowZones == true)
         {
             // This runs every drag frame. The drop zones of the other containers are shown and the
             // source's own zone is hidden, so raycasts can land on them. The chest zone shows only

@@ -33,13 +33,13 @@ public class RepairItem : MonoBehaviour
     private void OnChick()
     {
         // The controller keeps a single selection. Each click overwrites all five values and sets
-        // te to 1 before BackTwo and RefreshTwo run.
+        // State to 1 before BackTwo and RefreshTwo run.
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.Id = Id;
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.Type = Type;
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.Dp = Dp;
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.MaxDp = MaxDp;
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.IconId = IconId;
-        UiManager._Instance.RepairPanelManager.RepairPanelctrl.te = 1;
+        UiManager._Instance.RepairPanelManager.RepairPanelctrl.State = 1;
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.BackTwo();
         UiManager._Instance.RepairPanelManager.RepairPanelctrl.RefreshTwo();
     }

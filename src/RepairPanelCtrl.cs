@@ -17,10 +17,10 @@ public class RepairPanelCtrl : MonoBehaviour
     public int MaxDp = 1;
     public int IconId;
     /// <summary>
-    /// te 0 means no tool or weapon is selected. Both RefreshTwo and Repair stop with a prompt
+    /// State 0 means no tool or weapon is selected. Both RefreshTwo and Repair stop with a prompt
     /// while it is 0.
     /// </summary>
-    public int te;
+    public int State;
 
     public void Init()
     {
@@ -34,7 +34,7 @@ public class RepairPanelCtrl : MonoBehaviour
         Dp = 0;
         MaxDp = 1;
         IconId = 0;
-        te = 0;
+        State = 0;
         gameObject.SetActive(false);
     }
 
@@ -108,7 +108,7 @@ public class RepairPanelCtrl : MonoBehaviour
         }
         // Hints are checked in order: nothing selected, already full, then too little gold or
         // power. The first one that applies is the only one shown.
-        if(te == 0)
+        if(State == 0)
         {
             RepairPanelmanager.RepairPanelview.Tips.text = "请先选择工具或武器";
             return;
@@ -138,7 +138,7 @@ public class RepairPanelCtrl : MonoBehaviour
 
     public void Repair()
     {
-        if(te == 0)
+        if(State == 0)
         {
             RepairPanelmanager.RepairPanelview.Tips.text = "请先选择工具或武器";
             return;

@@ -20,7 +20,7 @@ public class SleepPanelCtrl : MonoBehaviour
     public float SleepTime = 1.0f;
     public bool isSleep;
 
-    public int m;
+    public int Power;
     public void Init()
     {
         SleepPanelmanager = this.gameObject.GetComponent<SleepPanelManager>();
@@ -143,10 +143,10 @@ public class SleepPanelCtrl : MonoBehaviour
                 {
                     // Power rises by 2 per second, capped at MaxEp. Example: 97 of 100 becomes 99
                     // after one second and 100 after the next.
-                    m = UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower + 2;
-                    if (m < MaxEp)
+                    Power = UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower + 2;
+                    if (Power < MaxEp)
                     {
-                        UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower = m;
+                        UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower = Power;
                     }
                     else
                     {
