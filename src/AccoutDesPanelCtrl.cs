@@ -214,11 +214,11 @@ public class AccoutDesPanelCtrl : MonoBehaviour
         {
             if (AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).GetComponent<FriendItem>().FID == FriendID)
             {
-                AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).transform.Find("Image").gameObject.SetActive(true);
+                AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).Find("Image").gameObject.SetActive(true);
             }
             else
             {
-                AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).transform.Find("Image").gameObject.SetActive(false);
+                AccoutDesPanelmanager.AccoutDesPanelview.Content.transform.GetChild(i).Find("Image").gameObject.SetActive(false);
 
             }
         }

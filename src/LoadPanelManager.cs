@@ -36,8 +36,8 @@ public class LoadPanelManager : MonoBehaviour
     {
         if (!isOK)
         {
-            ToLoad.transform.Find("Bg").gameObject.transform.Rotate(0, 0, SpinSpeed);
-            ToLoad.transform.Find("Fg").gameObject.transform.Rotate(0, 0, -SpinSpeed);
+            ToLoad.transform.Find("Bg").Rotate(0, 0, SpinSpeed);
+            ToLoad.transform.Find("Fg").Rotate(0, 0, -SpinSpeed);
         }
         if (currentProgress > 1.0f)
         {

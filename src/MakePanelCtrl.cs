@@ -350,38 +350,38 @@ public class MakePanelCtrl : MonoBehaviour
         switch (make.InNum)
         {
             case 1:
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.transform.localPosition = new Vector3(-620, -50, 0);
+                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.localPosition = new Vector3(-620, -50, 0);
                 MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.SetActive(false);
                 MakePanelmanager.MakePanelview.MaterialsThree.gameObject.SetActive(false);
                 MakePanelmanager.MakePanelview.MaterialsFour.gameObject.SetActive(false);
                 break;
             case 2:
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.transform.localPosition = new Vector3(-700, -50, 0);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.transform.localPosition = new Vector3(-550, -50, 0);
+                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.localPosition = new Vector3(-700, -50, 0);
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.localPosition = new Vector3(-550, -50, 0);
                 MakePanelmanager.MakePanelview.MaterialsThree.gameObject.SetActive(false);
                 MakePanelmanager.MakePanelview.MaterialsFour.gameObject.SetActive(false);
                 break;
             case 3:
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.transform.localPosition = new Vector3(-620, 20, 0);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.transform.localPosition = new Vector3(-700, -120, 0);
-                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.transform.localPosition = new Vector3(-550, -120, 0);
+                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.localPosition = new Vector3(-620, 20, 0);
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.localPosition = new Vector3(-700, -120, 0);
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.localPosition = new Vector3(-550, -120, 0);
                 MakePanelmanager.MakePanelview.MaterialsFour.gameObject.SetActive(false);
                 break;
             case 4:
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsFour.gameObject.gameObject.SetActive(true);
-                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.transform.localPosition = new Vector3(-700, 20, 0);
-                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.transform.localPosition = new Vector3(-550, 20, 0);
-                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.transform.localPosition = new Vector3(-700, -120, 0);
-                MakePanelmanager.MakePanelview.MaterialsFour.gameObject.transform.localPosition = new Vector3(-550, -120, 0);
+                MakePanelmanager.MakePanelview.MaterialsOne.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsTwo.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsThree.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsFour.gameObject.SetActive(true);
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.localPosition = new Vector3(-700, 20, 0);
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.localPosition = new Vector3(-550, 20, 0);
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.localPosition = new Vector3(-700, -120, 0);
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.localPosition = new Vector3(-550, -120, 0);
                 break;
 
         }
@@ -630,17 +630,17 @@ public class MakePanelCtrl : MonoBehaviour
         // slot's flag combines the material check with the stamina check for Number × Ep.
         if (InNum >= 1)
         {
-            MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * ANum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * ANum).ToString();
             if (!Tools.PlayerPackMackNumber(AId, Number * ANum))
             {
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 AT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     AT = true;
@@ -653,17 +653,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 2)
         {
-            MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * BNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * BNum).ToString();
             if (!Tools.PlayerPackMackNumber(BId, Number * BNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 BT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     BT = true;
@@ -676,17 +676,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 3)
         {
-            MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * CNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * CNum).ToString();
             if (!Tools.PlayerPackMackNumber(CId, Number * CNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 CT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     CT = true;
@@ -699,17 +699,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 4)
         {
-            MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * DNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * DNum).ToString();
             if (!Tools.PlayerPackMackNumber(DId, Number * DNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 DT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     DT = true;
@@ -743,17 +743,17 @@ public class MakePanelCtrl : MonoBehaviour
         //状态是否符合接下来的消耗
         if (InNum >= 1)
         {
-            MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * ANum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * ANum).ToString();
             if (!Tools.PlayerPackMackNumber(AId, Number * ANum))
             {
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 AT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     AT = true;
@@ -766,17 +766,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 2)
         {
-            MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * BNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * BNum).ToString();
             if (!Tools.PlayerPackMackNumber(BId, Number * BNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 BT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     BT = true;
@@ -789,17 +789,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 3)
         {
-            MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * CNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * CNum).ToString();
             if (!Tools.PlayerPackMackNumber(CId, Number * CNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 CT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     CT = true;
@@ -812,17 +812,17 @@ public class MakePanelCtrl : MonoBehaviour
         }
         if (InNum >= 4)
         {
-            MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().text = (Number * DNum).ToString();
+            MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().text = (Number * DNum).ToString();
             if (!Tools.PlayerPackMackNumber(DId, Number * DNum))
             {
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.GetComponent<Image>().color = Color.gray;
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.red;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
                 DT = false;
             }
             else
             {
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.GetComponent<Image>().color = Color.white;
-                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).transform.Find("Text").GetComponent<Text>().color = Color.black;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+                MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
                     DT = true;

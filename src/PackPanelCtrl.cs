@@ -61,11 +61,11 @@ public class PackPanelCtrl : MonoBehaviour
             {
                 // The slot is child Xuan - 1 of the list, and its first child is the item object
                 // placed there by RefreshTwo.
-                PackPanelmanager.PackPanelview.Content.transform.GetChild(Xuan - 1).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                PackPanelmanager.PackPanelview.Content.transform.GetChild(Xuan - 1).GetChild(0).Find("Image").gameObject.SetActive(false);
             }
             else if (Type == 3)
             {
-                PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(Xuan - 1).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(Xuan - 1).GetChild(0).Find("Image").gameObject.SetActive(false);
             }
             UiManager._Instance.PropShowPanelManager.PropShowPanelctrl.Back();
             Xuan = 0;
@@ -201,14 +201,14 @@ public class PackPanelCtrl : MonoBehaviour
             for (int k = 0; k < UiManager._Instance.playerdata.petGrid.Count; k++)
             {
                 GameObject obj = Instantiate(PackPanelmanager.PackPanelview.PackPanelItem);
-                int a = (int)UiManager._Instance.playerdata.petGrid[k].Number - 1;
-                obj.transform.SetParent(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).transform);
+                int a = UiManager._Instance.playerdata.petGrid[k].Number - 1;
+                obj.transform.SetParent(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a));
                 // SetParent keeps the world transform, so the item is snapped onto the slot
                 // position and its local scale is reset to 1.
                 obj.transform.position = obj.transform.parent.transform.position;
                 obj.transform.Find("Quantity").GetComponent<Text>().text = UiManager._Instance.playerdata.petGrid[k].Quantity.ToString();
                 obj.tag = "PetItem";
-                obj.GetComponent<PackPanelItem>().str = (int)UiManager._Instance.playerdata.petGrid[k].Id;
+                obj.GetComponent<PackPanelItem>().str = UiManager._Instance.playerdata.petGrid[k].Id;
                 obj.GetComponent<PackPanelItem>().Num = a;
                 obj.GetComponent<PackPanelItem>().Their = 3;
                 obj.GetComponent<PackPanelItem>().isShowZones = true;
@@ -247,12 +247,12 @@ public class PackPanelCtrl : MonoBehaviour
 
         for (int i = 0; i < UiManager._Instance.playerdata.AcctonProp.Count; i++)
         {
-            int num = (int)UiManager._Instance.playerdata.AcctonProp[i].Num - 1;
+            int num = UiManager._Instance.playerdata.AcctonProp[i].Num - 1;
             GameObject obj = Instantiate(PackPanelmanager.PackPanelview.PackPanelItem);
-            obj.GetComponent<PackPanelItem>().str = (int)UiManager._Instance.playerdata.AcctonProp[i].Id;
+            obj.GetComponent<PackPanelItem>().str = UiManager._Instance.playerdata.AcctonProp[i].Id;
             obj.GetComponent<PackPanelItem>().Num = num;
             obj.GetComponent<PackPanelItem>().Their = 1;
-            obj.transform.SetParent(PackPanelmanager.PackPanelview.Content.transform.GetChild(num).transform);
+            obj.transform.SetParent(PackPanelmanager.PackPanelview.Content.transform.GetChild(num));
             obj.transform.position = obj.transform.parent.transform.position;
             obj.transform.Find("Quantity").GetComponent<Text>().text = UiManager._Instance.playerdata.AcctonProp[i].Quantity.ToString();
             obj.name = "PackItem";
@@ -389,16 +389,16 @@ public class PackPanelCtrl : MonoBehaviour
                 {
                     // This reads the item in the clicked slot, so that slot is expected to hold
                     // one.
-                    if (!PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).transform.Find("Image").gameObject.activeSelf)
+                    if (!PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).Find("Image").gameObject.activeSelf)
                     {
-                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).transform.Find("Image").gameObject.SetActive(true);
+                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).Find("Image").gameObject.SetActive(true);
                         Xuan = d + 1;
                         Tools.ShowProp(PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).GetComponent<PackPanelItem>().str);
 
                     }
                     else
                     {
-                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).Find("Image").gameObject.SetActive(false);
                         Xuan = 0;
                         UiManager._Instance.PropShowPanelManager.PropShowPanelctrl.Back();
                     }
@@ -408,7 +408,7 @@ public class PackPanelCtrl : MonoBehaviour
                 {
                     if (PackPanelmanager.PackPanelview.Content.transform.GetChild(d).childCount > 0)
                     {
-                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                        PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).Find("Image").gameObject.SetActive(false);
                     }
                 }
             }
@@ -418,7 +418,7 @@ public class PackPanelCtrl : MonoBehaviour
                 {
                     if (PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(d).childCount > 0)
                     {
-                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(d).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(d).GetChild(0).Find("Image").gameObject.SetActive(false);
                     }
                 }
             }
@@ -431,16 +431,16 @@ public class PackPanelCtrl : MonoBehaviour
             {
                 if(a==str)
                 {
-                    if (!PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).transform.Find("Image").gameObject.activeSelf)
+                    if (!PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.activeSelf)
                     {
-                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).transform.Find("Image").gameObject.SetActive(true);
+                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.SetActive(true);
                         Xuan = a + 1;
                         Tools.ShowProp(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).GetComponent<PackPanelItem>().str);
 
                     }
                     else
                     {
-                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.SetActive(false);
                         Xuan = 0;
                         UiManager._Instance.PropShowPanelManager.PropShowPanelctrl.Back();
                     }
@@ -448,7 +448,7 @@ public class PackPanelCtrl : MonoBehaviour
                 {
                     if (PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).childCount > 0)
                     {
-                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                        PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.SetActive(false);
                     }
                 }
             }
@@ -457,7 +457,7 @@ public class PackPanelCtrl : MonoBehaviour
             {
                 if (PackPanelmanager.PackPanelview.Content.transform.GetChild(a).childCount > 0)
                 {
-                    PackPanelmanager.PackPanelview.Content.transform.GetChild(a).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                    PackPanelmanager.PackPanelview.Content.transform.GetChild(a).GetChild(0).Find("Image").gameObject.SetActive(false);
                 }
             }
         }
@@ -517,7 +517,7 @@ public class PackPanelCtrl : MonoBehaviour
                             {
                                 // An empty slot has no item child. The first one found is passed
                                 // as a 0-based index, while Xuan stays 1-based.
-                                if (PackPanelmanager.PackPanelview.Content.transform.GetChild(j).transform.childCount < 1)
+                                if (PackPanelmanager.PackPanelview.Content.transform.GetChild(j).childCount < 1)
                                 {
                                     Tools.ResolutionPlayer(Xuan, j);
                                     UiManager._Instance.PackPanelManager.PackPanelctrl.Cancel();
@@ -546,7 +546,7 @@ public class PackPanelCtrl : MonoBehaviour
                         {
                             for (int j = 0; j < NowPetNum; j++)
                             {
-                                if (PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(j).transform.childCount < 1)
+                                if (PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(j).childCount < 1)
                                 {
                                     Tools.ResolutionPet(Xuan, j);
                                     UiManager._Instance.PackPanelManager.PackPanelctrl.Cancel();
@@ -623,12 +623,12 @@ public class PackPanelCtrl : MonoBehaviour
 
             if (Type == 1)
             {
-                PackPanelmanager.PackPanelview.Content.transform.GetChild(Xuan - 1).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                PackPanelmanager.PackPanelview.Content.transform.GetChild(Xuan - 1).GetChild(0).Find("Image").gameObject.SetActive(false);
 
             }
             else if (Type == 3)
             {
-                PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(Xuan - 1).GetChild(0).transform.Find("Image").gameObject.SetActive(false);
+                PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(Xuan - 1).GetChild(0).Find("Image").gameObject.SetActive(false);
             }
             Xuan = 0;
             UiManager._Instance.PropShowPanelManager.PropShowPanelctrl.Back();

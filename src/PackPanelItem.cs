@@ -194,7 +194,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     bool KG = false;
                     for (int i = 0; i < UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 
@@ -265,7 +265,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // PetGrid.Number i + 1, and the outer loop stops at that first free slot.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 
@@ -475,7 +475,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // i + 1.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 
@@ -545,7 +545,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // i + 1.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 
@@ -670,7 +670,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // the first free pack slot.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 
@@ -728,7 +728,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // above the drop zone, not from BuildID.
                     for (int i = 0; i < UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.childCount; i++)
                     {
-                        if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).transform.childCount < 1)
+                        if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
                             KG = true;
 

@@ -95,12 +95,12 @@ public class SciencePanelItem : MonoBehaviour
                                     UiManager._Instance.playerdata.AcctonArchive[0].Cn = UiManager._Instance.playerdata.AcctonArchive[0].Cn + this.Cn;
                                 }
                                 Tools.UpdateAccount(DataManager._Instance.Curret);
-                                this.gameObject.transform.Find("Icon").GetComponent<Image>().color = Color.white;
-                                this.gameObject.transform.Find("Icon").GetComponent<Image>().material = null;
+                                this.transform.Find("Icon").GetComponent<Image>().color = Color.white;
+                                this.transform.Find("Icon").GetComponent<Image>().material = null;
                                 // The overlay is cleared and its text emptied so the entry no
                                 // longer looks locked.
-                                this.gameObject.transform.Find("Image").GetComponent<Image>().color = Color.clear;
-                                this.gameObject.transform.Find("Image/Text").GetComponent<Text>().text = null;
+                                this.transform.Find("Image").GetComponent<Image>().color = Color.clear;
+                                this.transform.Find("Image/Text").GetComponent<Text>().text = null;
                                 this.sta = 2;
 
                                 // Only the guide entry matching the current GuideId is checked,
@@ -160,10 +160,10 @@ public class SciencePanelItem : MonoBehaviour
                                     UiManager._Instance.playerdata.AcctonArchive[0].Cn = UiManager._Instance.playerdata.AcctonArchive[0].Cn + this.Cn;
                                 }
                                 Tools.UpdateAccount(DataManager._Instance.Curret);
-                                this.gameObject.transform.Find("Icon").GetComponent<Image>().color = Color.white;
-                                this.gameObject.transform.Find("Icon").GetComponent<Image>().material = null;
-                                this.gameObject.transform.Find("Image").GetComponent<Image>().color = Color.clear;
-                                this.gameObject.transform.Find("Image/Text").GetComponent<Text>().text = null;
+                                this.transform.Find("Icon").GetComponent<Image>().color = Color.white;
+                                this.transform.Find("Icon").GetComponent<Image>().material = null;
+                                this.transform.Find("Image").GetComponent<Image>().color = Color.clear;
+                                this.transform.Find("Image/Text").GetComponent<Text>().text = null;
                                 this.sta = 2;
                                 for (int z = 0; z < DataManager._Instance.guide.Count; z++)
                                 {
