@@ -252,7 +252,7 @@ public class FarmPanelCtrl : MonoBehaviour
                 }
                 //4.将这条数据写入存档
                 Storage(1);
-                UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
                 for (int i = 0; i < DataManager._Instance.guide.Count; i++)
                 {

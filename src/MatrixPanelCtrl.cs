@@ -27,7 +27,7 @@ public class MatrixPanelCtrl : MonoBehaviour
                     GameObject obj = Instantiate(MatrixPanelmanager.MatrixPanelview.MatrixItem, MatrixPanelmanager.MatrixPanelview.Content.transform);
                     obj.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.MapName(DataManager._Instance.matrix[i].MapId));
                     obj.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(555) + DataManager._Instance.matrix[i].Ep;
-                    obj.transform.GetComponent<MatrixItem>().ID = DataManager._Instance.matrix[i].Id;
+                    obj.GetComponent<MatrixItem>().ID = DataManager._Instance.matrix[i].Id;
                 }
                 else
                 {
@@ -40,7 +40,7 @@ public class MatrixPanelCtrl : MonoBehaviour
                                 GameObject obj = Instantiate(MatrixPanelmanager.MatrixPanelview.MatrixItem, MatrixPanelmanager.MatrixPanelview.Content.transform);
                                 obj.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.MapName(DataManager._Instance.matrix[i].MapId));
                                 obj.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(555) + DataManager._Instance.matrix[i].Ep;
-                                obj.transform.GetComponent<MatrixItem>().ID = DataManager._Instance.matrix[i].Id;
+                                obj.GetComponent<MatrixItem>().ID = DataManager._Instance.matrix[i].Id;
                                 break;
                             }
                             else
@@ -48,7 +48,7 @@ public class MatrixPanelCtrl : MonoBehaviour
                                 GameObject obj = Instantiate(MatrixPanelmanager.MatrixPanelview.MatrixItem, MatrixPanelmanager.MatrixPanelview.Content.transform);
                                 obj.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(562);
                                 obj.transform.Find("Text").GetComponent<Text>().text = null;
-                                obj.transform.GetComponent<MatrixItem>().ID = 0;
+                                obj.GetComponent<MatrixItem>().ID = 0;
                                 break;
                             }
                         }

@@ -24,7 +24,7 @@ public class NpcRequirePanelCtrl : MonoBehaviour
         }
       
 
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go == null)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go == null)
         {
             Back();
             return;
@@ -50,12 +50,12 @@ public class NpcRequirePanelCtrl : MonoBehaviour
             }
         }
         Tools.UpdateAccount(DataManager._Instance.Curret);
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().DoThing(0, 0);
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().DoThing(0, 0);
         Back();
     }
     public void Refuse()
     {
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().DoThing(DineTime, 1);
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().DoThing(DineTime, 1);
         Back();
     }
     public void Serving()
@@ -67,7 +67,7 @@ public class NpcRequirePanelCtrl : MonoBehaviour
                 if (Tools.PlayerPackMackNumber(DataManager._Instance.innmenu[i].PropId, DataManager._Instance.innmenu[i].PropNum))
                 {
                     
-                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().isGoods = false;
+                    UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<ShopNpcMove>().isGoods = false;
                     Tools.PlayerCosProp(DataManager._Instance.innmenu[i].PropId,DataManager._Instance.innmenu[i].PropNum);
                     UiManager._Instance.playerdata.AcctonArchive[0].Gold += DataManager._Instance.innmenu[i].Gold;
                     for (int j = 0; j < DataManager._Instance.guide.Count; j++)
@@ -148,7 +148,7 @@ public class NpcRequirePanelCtrl : MonoBehaviour
 
                     DineTime = DataManager._Instance.innmenu[i].Time;
 
-                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<Animator>().SetBool("Repast", true);
+                    UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<Animator>().SetBool("Repast", true);
                     Debug.Log(DineTime);
 
                     Refuse();

@@ -137,8 +137,8 @@ public class PackPanelCtrl : MonoBehaviour
                     obj.tag = "Grid";
                     // GridItem.Id is the 0-based slot index, while Xuan stores the same slot plus
                     // one.
-                    obj.transform.GetComponent<GridItem>().Id = p;
-                    obj.transform.GetComponent<GridItem>().Type = 3;
+                    obj.GetComponent<GridItem>().Id = p;
+                    obj.GetComponent<GridItem>().Type = 3;
                 }
             }
         }
@@ -159,8 +159,8 @@ public class PackPanelCtrl : MonoBehaviour
                 obj.name = string.Format("Grid{0}", o);
                 obj.transform.name = string.Format("Grid{0}", o);
                 obj.tag = "Grid";
-                obj.transform.GetComponent<GridItem>().Id = o;
-                obj.transform.GetComponent<GridItem>().Type = 1;
+                obj.GetComponent<GridItem>().Id = o;
+                obj.GetComponent<GridItem>().Type = 1;
             }
         }
 
@@ -205,7 +205,7 @@ public class PackPanelCtrl : MonoBehaviour
                 obj.transform.SetParent(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a));
                 // SetParent keeps the world transform, so the item is snapped onto the slot
                 // position and its local scale is reset to 1.
-                obj.transform.position = obj.transform.parent.transform.position;
+                obj.transform.position = obj.transform.parent.position;
                 obj.transform.Find("Quantity").GetComponent<Text>().text = UiManager._Instance.playerdata.petGrid[k].Quantity.ToString();
                 obj.tag = "PetItem";
                 obj.GetComponent<PackPanelItem>().str = UiManager._Instance.playerdata.petGrid[k].Id;
@@ -253,7 +253,7 @@ public class PackPanelCtrl : MonoBehaviour
             obj.GetComponent<PackPanelItem>().Num = num;
             obj.GetComponent<PackPanelItem>().Their = 1;
             obj.transform.SetParent(PackPanelmanager.PackPanelview.Content.transform.GetChild(num));
-            obj.transform.position = obj.transform.parent.transform.position;
+            obj.transform.position = obj.transform.parent.position;
             obj.transform.Find("Quantity").GetComponent<Text>().text = UiManager._Instance.playerdata.AcctonProp[i].Quantity.ToString();
             obj.name = "PackItem";
             obj.tag = "PackItem";

@@ -188,15 +188,15 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 //放在仓库 放在(仓库位置标签)
                 if (go.tag.Equals("BoxG"))
                 {
-                    // KG records that a free chest slot was found. A free slot is a child of
+                    // freeSlot records that a free chest slot was found. A free slot is a child of
                     // Content with no children, and its index i gives the 1-based position i + 1,
                     // e.g. index 2 becomes position 3.
-                    bool KG = false;
+                    bool freeSlot = false;
                     for (int i = 0; i < UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.childCount; i++)
                     {
                         if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.AcctonProp.Count; a++)
                             {
@@ -214,7 +214,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                                         // The target chest is the one whose ID equals the str of
                                         // the BoxPanelCtrl two levels above the drop zone, so the
                                         // zone must stay at that depth.
-                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.transform.parent.GetComponent<BoxPanelCtrl>().str)
+                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().str)
                                         {
                                             UiManager._Instance.playerdata.PlayerArchitecture[r].prop.Add(acctonProp);
                                             // The record is removed only after the new record has
@@ -245,9 +245,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         }
                     }
                     // With no free slot the item snaps back and the data stays unchanged.
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else
@@ -260,14 +260,14 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PetG"))
                 {
                     //放在(灵物包裹位置标签)
-                    bool KG = false;
+                    bool freeSlot = false;
                     // Same move into the pet bag. The first free pet slot index i becomes
                     // PetGrid.Number i + 1, and the outer loop stops at that first free slot.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.childCount; i++)
                     {
                         if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.AcctonProp.Count; a++)
                             {
@@ -301,9 +301,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         }
                         
                     }
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else
@@ -319,7 +319,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     int Gamenumber = Num;
                     // Dropped on a slot: Tools.InProp gets this item's zero-based position and the
                     // slot's GridItem.Id.
-                    int id= go.transform.GetComponent<GridItem>().Id;
+                    int id= go.GetComponent<GridItem>().Id;
 
                     Tools.InProp(Gamenumber, id);
 
@@ -334,13 +334,13 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PackItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.transform.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().str == str)
                     {
                         //传入参数
                         int Gamenumber = Num;
                         // Same id as the target, so the two stacks go to Tools.MergeProp, with
                         // this item's position first.
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.MergeProp(Gamenumber, id);
 
@@ -357,7 +357,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         //传入参数
                         int Gamenumber = Num;
                         // Different ids go to Tools.HanWeiPackProp with the same argument order.
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.HanWeiPackProp(Gamenumber, id);
 
@@ -422,14 +422,14 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 if (go.tag.Equals("BoxItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.transform.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().str == str)
                     {
                         //传入参数
                         int Gamenumber = Num;
                         // Chest stacks: the same id merges through Tools.MergeBoxProp, different
                         // ids go to Tools.HanWeiBoxProp. BuildID tells Tools which chest holds
                         // both positions.
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.MergeBoxProp(Gamenumber, id, BuildID);
 
@@ -442,7 +442,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     {
                         //传入参数
                         int Gamenumber = Num;
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.HanWeiBoxProp(Gamenumber, id, BuildID);
 
@@ -457,7 +457,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     //传入参数
                     int Gamenumber = Num;
                     // Tools.InBoxProp also gets the chest's BuildID.
-                    int id = go.transform.GetComponent<GridItem>().Id;
+                    int id = go.GetComponent<GridItem>().Id;
 
                     Tools.InBoxProp(Gamenumber, id, BuildID);
 
@@ -469,7 +469,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PackG"))
                 {
                     //放在(包裹位置标签)
-                    bool KG = false;
+                    bool freeSlot = false;
                     // Chest to pack. Takes the first free pack slot i, finds the chest by BuildID
                     // and its record by Num + 1, then moves the record into AcctonProp at position
                     // i + 1.
@@ -477,7 +477,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     {
                         if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.PlayerArchitecture.Count; a++)
                             {
@@ -525,9 +525,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
                     }
 
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else
@@ -540,14 +540,14 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PetG"))
                 {
                     //放在(灵物包裹位置标签)
-                    bool KG = false;
+                    bool freeSlot = false;
                     // Chest to pet bag, using the same search; the record lands as PetGrid.Number
                     // i + 1.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.childCount; i++)
                     {
                         if (UiManager._Instance.PackPanelManager.PackPanelview.Pet_Prop.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.PlayerArchitecture.Count; a++)
                             {
@@ -593,9 +593,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         }
 
                     }
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else
@@ -616,13 +616,13 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 if (go.tag.Equals("PetItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.transform.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().str == str)
                     {
                         //传入参数
                         int Gamenumber = Num;
                         // Pet-bag stacks: the same id merges through Tools.MergePetProp, otherwise
                         // Tools.HanWeiPetProp is used.
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.MergePetProp(Gamenumber, id);
 
@@ -636,7 +636,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     {
                         //传入参数
                         int Gamenumber = Num;
-                        int id = go.transform.GetComponent<PackPanelItem>().Num;
+                        int id = go.GetComponent<PackPanelItem>().Num;
 
                         Tools.HanWeiPetProp(Gamenumber, id);
 
@@ -652,7 +652,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     //传入参数
                     int Gamenumber = Num;
                     // Tools.InPetProp gets this zero-based position and the slot's Id.
-                    int id = go.transform.GetComponent<GridItem>().Id;
+                    int id = go.GetComponent<GridItem>().Id;
 
                     Tools.InPetProp(Gamenumber, id);
 
@@ -665,14 +665,14 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PackG"))
                 {
                     //放在(包裹位置标签)
-                    bool KG = false;
+                    bool freeSlot = false;
                     // Pet bag to pack: the PetGrid with Number Num + 1 becomes an AcctonProp at
                     // the first free pack slot.
                     for (int i = 0; i < UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.childCount; i++)
                     {
                         if (UiManager._Instance.PackPanelManager.PackPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.petGrid.Count; a++)
                             {
@@ -708,9 +708,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         }
 
                     }
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else
@@ -723,14 +723,14 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("BoxG"))
                 {
                     //放在(仓库位置标签)
-                    bool KG = false;
+                    bool freeSlot = false;
                     // Pet bag to chest. The chest is again read from the BoxPanelCtrl two levels
                     // above the drop zone, not from BuildID.
                     for (int i = 0; i < UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.childCount; i++)
                     {
                         if (UiManager._Instance.BoxPanelManager.BoxPanelview.Content.transform.GetChild(i).childCount < 1)
                         {
-                            KG = true;
+                            freeSlot = true;
 
                             for (int a = 0; a < UiManager._Instance.playerdata.petGrid.Count; a++)
                             {
@@ -744,7 +744,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
                                     for (int r = 0; r < UiManager._Instance.playerdata.PlayerArchitecture.Count; r++)
                                     {
-                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.transform.parent.GetComponent<BoxPanelCtrl>().str)
+                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().str)
                                         {
                                             UiManager._Instance.playerdata.PlayerArchitecture[r].prop.Add(acctonProp);
                                             UiManager._Instance.playerdata.petGrid.Remove(UiManager._Instance.playerdata.petGrid[a]);
@@ -769,9 +769,9 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                         }
 
                     }
-                    if (KG)
+                    if (freeSlot)
                     {
-                        KG = false;
+                        freeSlot = false;
                         Destroy(gameObject);
                     }
                     else

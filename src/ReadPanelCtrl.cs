@@ -82,7 +82,7 @@ public class ReadPanelCtrl : MonoBehaviour
     {
         // Clears the animator bool named by Tm.Action, so ReadCountDown must have set Tm before
         // this is called.
-        UiManager._Instance.player.transform.Find("Body").transform.GetComponent<Animator>().SetBool(Tm.Action, false);
+        UiManager._Instance.player.transform.Find("Body").GetComponent<Animator>().SetBool(Tm.Action, false);
         gameObject.SetActive(false);
     }
 

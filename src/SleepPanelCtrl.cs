@@ -33,8 +33,8 @@ public class SleepPanelCtrl : MonoBehaviour
         // Refresh also clears isSleep and requests a new reward ad, so LateUpdate stops adding
         // power once the panel is left.
         Refresh();
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<SleepTree>().Sleep(0);
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = false;
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<SleepTree>().Sleep(0);
         SleepPanelmanager.SleepPanelview.Load.gameObject.SetActive(false);
         UiManager._Instance.MainPanelManager.MainPanelctrl.IsSleep(0);
         UiManager._Instance.player.transform.Find("Body").gameObject.SetActive(true);
@@ -70,8 +70,8 @@ public class SleepPanelCtrl : MonoBehaviour
             SleepPanelmanager.SleepPanelview.Load.gameObject.SetActive(true);
             UiManager._Instance.MainPanelManager.MainPanelctrl.IsSleep(1);
             UiManager._Instance.player.transform.Find("Body").gameObject.SetActive(false);
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = true;
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<SleepTree>().Sleep(1);
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = true;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<SleepTree>().Sleep(1);
             isSleep = true;
             // Only the current guide step counts. When it has Type 6, each start of sleep adds one
             // to GuidePar. Reaching Par resets GuidePar to 0 and moves GuideId to the next step.
