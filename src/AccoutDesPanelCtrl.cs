@@ -144,15 +144,15 @@ public class AccoutDesPanelCtrl : MonoBehaviour
     /// Value 3 only shows a hint. Any other value opens the gather panel and passes the value on
     /// unchanged.
     /// </summary>
-    public void Particulars(int str)
+    public void Particulars(int type)
     {
-        if(str == 3)
+        if(type == 3)
         {
              Tools.HinPanel(Tools.StrHin(661));
             return;
         }
         UiManager._Instance.InitGatherPanel();
-        UiManager._Instance.GatherPanelManager.GatherPanelctrl.Refresh(str);
+        UiManager._Instance.GatherPanelManager.GatherPanelctrl.Refresh(type);
     }
     public void Head()
     {

@@ -20,7 +20,7 @@ public class ArchiveItem : MonoBehaviour
         // Copies this slot's Type, str and Name into the archive panel controller before Refresh,
         // so Refresh sees the clicked slot.
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.type = Type;
-        UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.str = str;
+        UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.ArchiveId = str;
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.Name = Name;
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.Refresh();
 

@@ -17,7 +17,7 @@ public class ArchivePanelCtrl : MonoBehaviour
     /// Id of the chosen slot, matched against AcctonData[i].Id. It also decides which list item
     /// Refresh paints red.
     /// </summary>
-    public int str = -1;
+    public int ArchiveId = -1;
     public string Name;
     public void Init()
     {
@@ -43,7 +43,7 @@ public class ArchivePanelCtrl : MonoBehaviour
             gameObject.SetActive(false);
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {
-                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.str)
+                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.ArchiveId)
                 {
                     // Type 1 marks the slot as used, so Refresh lists it by DaName instead of the
                     // empty-slot caption.
@@ -211,7 +211,7 @@ public class ArchivePanelCtrl : MonoBehaviour
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {
 
-                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.str)
+                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.ArchiveId)
                 {
                     DataManager._Instance.Curret.AcctonDataId = DataManager._Instance.Curret.AcctonData[i].Id;
                     gameObject.SetActive(false);
@@ -249,7 +249,7 @@ public class ArchivePanelCtrl : MonoBehaviour
             item.GetComponent<ArchiveItem>().Type = DataManager._Instance.Curret.AcctonData[i].Type;
             item.GetComponent<ArchiveItem>().str = DataManager._Instance.Curret.AcctonData[i].Id;
             item.GetComponent<ArchiveItem>().Name = DataManager._Instance.Curret.AcctonData[i].DaName;
-            if(str == DataManager._Instance.Curret.AcctonData[i].Id)
+            if(ArchiveId == DataManager._Instance.Curret.AcctonData[i].Id)
             {
                 item.transform.Find("Image").GetComponent<Image>().color = Color.red; 
             }
@@ -294,7 +294,7 @@ public class ArchivePanelCtrl : MonoBehaviour
             gameObject.SetActive(false);
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {
-                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.str)
+                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.ArchiveId)
                 {
                     DataManager._Instance.Curret.AcctonData[i].Type = 1;
                     DataManager._Instance.Curret.AcctonDataId = DataManager._Instance.Curret.AcctonData[i].Id;
@@ -438,7 +438,7 @@ public class ArchivePanelCtrl : MonoBehaviour
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {
 
-                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.str)
+                if (DataManager._Instance.Curret.AcctonData[i].Id == ArchivePanelmanager.ArchivePanelctrl.ArchiveId)
                 {
                     DataManager._Instance.Curret.AcctonDataId = DataManager._Instance.Curret.AcctonData[i].Id;
                     Debug.Log(DataManager._Instance.Curret.AcctonDataId);

@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 储物箱: the grids of the box building str (its Architecture record) and the items it holds;
+/// 储物箱: the grids of the box building BuildID (its Architecture record) and the items it holds;
 /// items are dragged between it and the pack (PackPanelItem), and clicking one selects it.
 /// </summary>
 public class BoxPanelCtrl : MonoBehaviour
 {
     public BoxPanelManager BoxPanelmanager;
-    public int str;//箱子的建筑ID
+    public int BuildID;//箱子的建筑ID
     public int Type;
     public int Number;
     public int Xuan;//选中的格子 从1起
@@ -27,7 +27,7 @@ public class BoxPanelCtrl : MonoBehaviour
 
     private Architecture Box()
     {
-        return UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == str);
+        return UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == BuildID);
     }
 
     /// <summary>
@@ -68,10 +68,10 @@ public class BoxPanelCtrl : MonoBehaviour
             GameObject obj = Instantiate(BoxPanelmanager.BoxPanelview.PackPanelItem, content.GetChild(prop.Num - 1));
             obj.name = "BoxItem";
             obj.tag = "BoxItem";
-            obj.GetComponent<PackPanelItem>().str = prop.Id;
+            obj.GetComponent<PackPanelItem>().PropId = prop.Id;
             obj.GetComponent<PackPanelItem>().Num = prop.Num - 1;
             obj.GetComponent<PackPanelItem>().Their = 2;
-            obj.GetComponent<PackPanelItem>().BuildID = str;
+            obj.GetComponent<PackPanelItem>().BuildID = BuildID;
             obj.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(prop.Id));
             obj.transform.Find("Quantity").GetComponent<Text>().text = prop.Quantity.ToString();
             obj.transform.Find("Image").gameObject.SetActive(prop.Num == Xuan);

@@ -43,9 +43,9 @@ public class BuildPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// 类别str的建筑: the buildings (item rows) of that type.
+    /// 类别type的建筑: the buildings (item rows) of that type.
     /// </summary>
-    public void RefreshTwo(int str)
+    public void RefreshTwo(int type)
     {
         BuildPanelView view = BuildPanelmanager.BuildPanelview;
         for (int i = 0; i < view.Content.transform.childCount; i++)
@@ -55,7 +55,7 @@ public class BuildPanelCtrl : MonoBehaviour
         foreach (Item item in DataManager._Instance.item)
         {
             WorldNpc npc = DataManager._Instance.worldnpc.Find(w => w.Id == item.ObjectId);
-            if (npc == null || item.Type != str)
+            if (npc == null || item.Type != type)
             {
                 continue;
             }

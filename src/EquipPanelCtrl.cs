@@ -48,10 +48,10 @@ public class EquipPanelCtrl : MonoBehaviour
         }
     }
 
-    private void Item(int str, int id, int sta, int name, int icon, bool worn)
+    private void Item(int type, int id, int sta, int name, int icon, bool worn)
     {
         GameObject item = Instantiate(EquipItem, Content.transform);
-        item.GetComponent<EquipItem>().str = str;
+        item.GetComponent<EquipItem>().str = type;
         item.GetComponent<EquipItem>().id = id;
         item.GetComponent<EquipItem>().sta = sta;
         item.GetComponent<EquipItem>().type = worn ? 1 : 0;

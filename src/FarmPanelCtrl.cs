@@ -15,7 +15,7 @@ public class FarmPanelCtrl : MonoBehaviour
     /// waiting to be taken. This file itself only ever sets it to 1.
     /// </summary>
     public int State=0; // 生产 解锁 拿取物品
-    public int str;// 配方ID
+    public int FarmId;// 配方ID
     public int MaxNum = 1;// 单个产出数目
     public int GTime = 20;// 消耗时间
     /// <summary>
@@ -98,7 +98,7 @@ public class FarmPanelCtrl : MonoBehaviour
    // 刷新二次
     public void RefreshTwo()
     {
-        // Expects str and Number to be set by the caller. Does nothing while producing or while
+        // Expects FarmId and Number to be set by the caller. Does nothing while producing or while
         // output waits.
         if(State == 2 || State == 3)
         {
@@ -108,7 +108,7 @@ public class FarmPanelCtrl : MonoBehaviour
         MakeAmount();
         for (int i = 0; i < DataManager._Instance.farm.Count; i++)
         {
-            if(DataManager._Instance.farm[i].Id == str)
+            if(DataManager._Instance.farm[i].Id == FarmId)
             {
                 CId = DataManager._Instance.farm[i].InAP;
                 CNum = DataManager._Instance.farm[i].InAPN;
@@ -160,7 +160,7 @@ public class FarmPanelCtrl : MonoBehaviour
                 }
             }
         }
-        // State becomes 1 whether or not str matched a farm row.
+        // State becomes 1 whether or not FarmId matched a farm row.
         State = 1;
     }
     /// <summary>
@@ -260,7 +260,7 @@ public class FarmPanelCtrl : MonoBehaviour
                     // this recipe. Reaching Par resets the counter and moves to the next step.
                     if (DataManager._Instance.guide[i].Id == UiManager._Instance.playerdata.AcctonArchive[0].GuideId)
                     {
-                        if (DataManager._Instance.guide[i].Type == 3 && str == DataManager._Instance.guide[i].ObjId)
+                        if (DataManager._Instance.guide[i].Type == 3 && FarmId == DataManager._Instance.guide[i].ObjId)
                         {
                             UiManager._Instance.playerdata.AcctonArchive[0].GuidePar += 1;
                             UiManager._Instance.MainPanelManager.MainPanelctrl.DiaryR();
@@ -302,7 +302,7 @@ public class FarmPanelCtrl : MonoBehaviour
                 {
                     for (int k = 0; k < DataManager._Instance.farm.Count; k++)
                     {
-                        if (DataManager._Instance.farm[k].Id == this.str)
+                        if (DataManager._Instance.farm[k].Id == this.FarmId)
                         {
                             FarmTime = DataManager._Instance.farm[k].Time;
                             System.DateTime nowTime = System.DateTime.UtcNow;

@@ -17,20 +17,20 @@ public class FavorabilityPanelCtrl : MonoBehaviour
         this.gameObject.SetActive(false);
     }
     /// <summary>
-    /// str is the character's NpcId. Only the first friend row with that NpcId is used. Without a
+    /// npcId is the character's NpcId. Only the first friend row with that NpcId is used. Without a
     /// saved Frienddata entry, the panel shows only the name and icon.
     /// </summary>
-    public void Refresh(int str)
+    public void Refresh(int npcId)
     {
         // Clears old text and reply buttons before the new ones are added.
         Omit();
         FavorabilityPanelmanager.FavorabilityPanelview.Title.text = Tools.StrHin(44);
         for (int i = 0; i < DataManager._Instance.friend.Count; i++)
         {
-            if(DataManager._Instance.friend[i].NpcId == str)
+            if(DataManager._Instance.friend[i].NpcId == npcId)
             {
                 FavorabilityPanelmanager.FavorabilityPanelview.Name.text = "";
-                FavorabilityPanelmanager.FavorabilityPanelview.Name.text = Tools.StrHin(Tools.PlayerName(str));
+                FavorabilityPanelmanager.FavorabilityPanelview.Name.text = Tools.StrHin(Tools.PlayerName(npcId));
 
                 FavorabilityPanelmanager.FavorabilityPanelview.HeadIcon.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.friend[i].NpcId);
                

@@ -10,7 +10,7 @@ public class GatherPanelCtrl : MonoBehaviour
     public GatherPanelManager GatherPanelmanager;
     public GameObject Content;//列表
     public GameObject GatherPanelItem;//预制件
-    public int str;//类型
+    public int Type;//类型
 
     public void Init()
     {
@@ -31,16 +31,16 @@ public class GatherPanelCtrl : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public void Refresh(int str)
+    public void Refresh(int type)
     {
-        this.str = str;
+        this.Type = type;
         for (int i = 0; i < Content.transform.childCount; i++)
         {
             Destroy(Content.transform.GetChild(i).gameObject);
         }
         Data data = UiManager._Instance.playerdata;
         Archive archive = data.AcctonArchive[0];
-        switch (str)
+        switch (type)
         {
             case 1:
                 foreach (AcctonSuit s in data.AcctonSuit)
@@ -83,7 +83,7 @@ public class GatherPanelCtrl : MonoBehaviour
     private void Item(int id, int state, int name, int icon, bool chosen)
     {
         GameObject item = Instantiate(GatherPanelItem, Content.transform);
-        item.GetComponent<GatherPanelItem>().str = str;
+        item.GetComponent<GatherPanelItem>().Type = Type;
         item.GetComponent<GatherPanelItem>().ID = id;
         item.GetComponent<GatherPanelItem>().stade = state;
         item.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(name);

@@ -4,13 +4,13 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Equip button for the collection panel. str picks the slot: 1 clothing, 2 vehicle, 3 pet, 4 back
+/// Equip button for the collection panel. Type picks the slot: 1 clothing, 2 vehicle, 3 pet, 4 back
 /// item, 5 weapon. Other nonzero values clear Tool. Writes the live player data.
 /// </summary>
 public class GatherPanelItem : MonoBehaviour
 {
     public Button End;
-    public int str;
+    public int Type;
     public int stade;
     public int ID;
     void Start()
@@ -20,26 +20,26 @@ public class GatherPanelItem : MonoBehaviour
     }
     public void OnChick()
     {
-        // stade 1 and str 0 ignore the click. Re-equipping the current item returns before saving.
+        // stade 1 and Type 0 ignore the click. Re-equipping the current item returns before saving.
         if (stade == 1) return;
         #region zhuangbei
-        if (str == 0)
+        if (Type == 0)
         {
             return;
         }
         #endregion
         #region shangpu
-        if(str == 1)
+        if(Type == 1)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Clothing == ID) return;
             UiManager._Instance.playerdata.AcctonArchive[0].Clothing = ID;
         }
-        else if(str== 2)
+        else if(Type== 2)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Car == ID) return;
             UiManager._Instance.playerdata.AcctonArchive[0].Car = ID;
         }
-        else if(str == 3)
+        else if(Type == 3)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Pet == ID) return;
             UiManager._Instance.playerdata.AcctonArchive[0].Pet = ID;
@@ -58,12 +58,12 @@ public class GatherPanelItem : MonoBehaviour
             }
             Tools.GeneratePet(UiManager._Instance.playerdata.AcctonArchive[0].Pet);
         }
-        else if(str == 4)
+        else if(Type == 4)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Back == ID) return;
             UiManager._Instance.playerdata.AcctonArchive[0].Back = ID;
         }
-        else if (str == 5)
+        else if (Type == 5)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Weapon == ID) return;
             UiManager._Instance.playerdata.AcctonArchive[0].Weapon = ID;
@@ -105,7 +105,7 @@ public class GatherPanelItem : MonoBehaviour
 
         Tools.UpdateAccount(DataManager._Instance.Curret);
         UiManager._Instance.AccoutDesPanelManager.AccoutDesPanelctrl.Refresh();
-        UiManager._Instance.GatherPanelManager.GatherPanelctrl.Refresh(str);
+        UiManager._Instance.GatherPanelManager.GatherPanelctrl.Refresh(Type);
         UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
         Tools.PlayerHZ();
         Tools.PlayerHurt();

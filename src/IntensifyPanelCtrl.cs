@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class IntensifyPanelCtrl : MonoBehaviour
 {
     public IntensifyPanelManager IntensifyPanelmanager;
-    public int str;//类型
+    public int Type;//类型
     public int Id;//装备id
     public int lv;//装备等级
     public int Icon;//图标
@@ -49,10 +49,10 @@ public class IntensifyPanelCtrl : MonoBehaviour
         }
     }
 
-    private void Item(int str, int id, int lv, int icon)
+    private void Item(int type, int id, int lv, int icon)
     {
         GameObject item = Instantiate(IntensifyPanelmanager.IntensifyPanelview.IntensifyItem, IntensifyPanelmanager.IntensifyPanelview.Content.transform);
-        item.GetComponent<IntensifyItem>().str = str;
+        item.GetComponent<IntensifyItem>().str = type;
         item.GetComponent<IntensifyItem>().Id = id;
         item.GetComponent<IntensifyItem>().lv = lv;
         item.GetComponent<IntensifyItem>().Icon = icon;
@@ -68,9 +68,9 @@ public class IntensifyPanelCtrl : MonoBehaviour
     /// <summary>
     /// 当前强化: the cost and chance of the next level.
     /// </summary>
-    public void PresentRefresh(int str, int id, int lv, int icon)
+    public void PresentRefresh(int type, int id, int lv, int icon)
     {
-        this.str = str;
+        this.Type = type;
         Id = id;
         this.lv = lv;
         Icon = icon;
@@ -144,8 +144,8 @@ public class IntensifyPanelCtrl : MonoBehaviour
         if (Random.Range(0, 100) < row.Rate)
         {
             lv += 1;
-            if (str == 1) UiManager._Instance.playerdata.AcctonWeapon.Find(w => w.Id == Id).Lv = lv;
-            else if (str == 2) UiManager._Instance.playerdata.AcctonSuit.Find(w => w.Id == Id).Lv = lv;
+            if (Type == 1) UiManager._Instance.playerdata.AcctonWeapon.Find(w => w.Id == Id).Lv = lv;
+            else if (Type == 2) UiManager._Instance.playerdata.AcctonSuit.Find(w => w.Id == Id).Lv = lv;
             else UiManager._Instance.playerdata.AcctonBack.Find(w => w.Id == Id).Lv = lv;
             Tools.HinPanel(Tools.StrHin(706));
         }

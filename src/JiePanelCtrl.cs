@@ -9,7 +9,7 @@ public class JiePanelCtrl : MonoBehaviour
     /// 1 selects unlocking one more bag slot. Any other value selects clearing ShortcutB, which
     /// costs 200.
     /// </summary>
-    public int Str;
+    public int Type;
 
     public void Init()
     {
@@ -25,13 +25,13 @@ public class JiePanelCtrl : MonoBehaviour
     /// Price depends on the current slot count: 15→20, 16→50, 17→80, 18→100, 19→150 crystals. Any
     /// other count leaves NumTips empty.
     /// </summary>
-    public void Refresh(int str)
+    public void Refresh(int type)
     {
         JiePanelmanager.JiePanelview.ShowTips.text = "";
         JiePanelmanager.JiePanelview.NumTips.text = "";
 
-        Str = str;
-        if (str == 1)
+        Type = type;
+        if (type == 1)
         {
             JiePanelmanager.JiePanelview.ShowTips.text = Tools.StrHin(544);
             switch (UiManager._Instance.playerdata.AcctonArchive[0].GridNumber)
@@ -56,7 +56,7 @@ public class JiePanelCtrl : MonoBehaviour
     /// </summary>
     public void EnterOk()
     {
-        if (Str == 1)
+        if (Type == 1)
         {
             if (UiManager._Instance.playerdata.AcctonArchive[0].Crystal >= int.Parse(JiePanelmanager.JiePanelview.NumTips.text))
             {

@@ -21,7 +21,7 @@ public class MakeItem : MonoBehaviour {
     void OnChick(){
         // Type 1 fills the farm panel and ignores state. Other types use the make panel.
         if (type == 1) {
-            UiManager._Instance.FarmPanelManager.FarmPanelctrl.str = this.id;
+            UiManager._Instance.FarmPanelManager.FarmPanelctrl.FarmId = this.id;
             // Quantity resets to 1 on each pick. The fields are set before BackTwo and RefreshTwo
             // so they read the new values.
             UiManager._Instance.FarmPanelManager.FarmPanelctrl.Number = 1;
@@ -32,7 +32,7 @@ public class MakeItem : MonoBehaviour {
         } else {
             // State 2 can be picked, and state 1 only shows a hint. Any other state does nothing.
             if(state == 2){
-                UiManager._Instance.MakePanelManager.MakePanelctrl.str = this.id;
+                UiManager._Instance.MakePanelManager.MakePanelctrl.MakeId = this.id;
                 UiManager._Instance.MakePanelManager.MakePanelctrl.Number = 1;
                 UiManager._Instance.MakePanelManager.MakePanelctrl.MaxNum = this.MaxNum;
                 UiManager._Instance.MakePanelManager.MakePanelctrl.BackTwo ();

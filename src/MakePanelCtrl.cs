@@ -5,7 +5,7 @@ public class MakePanelCtrl : MonoBehaviour
 {
     public MakePanelManager MakePanelmanager;
 
-    public int str;//制造ID
+    public int MakeId;//制造ID
     public int Number;//制造数量
     /// <summary>
     /// The production state is 0 when no recipe is chosen, 1 when a recipe is shown and ready, 2
@@ -180,7 +180,7 @@ public class MakePanelCtrl : MonoBehaviour
         MakeAmount();
         for (int i = 0; i < DataManager._Instance.makegroup.Count; i++)
         {
-            if (DataManager._Instance.makegroup[i].Id == str)
+            if (DataManager._Instance.makegroup[i].Id == MakeId)
             {
                 AId = DataManager._Instance.makegroup[i].InAP;
                 BId = DataManager._Instance.makegroup[i].InBP;
@@ -335,7 +335,7 @@ public class MakePanelCtrl : MonoBehaviour
                 Poslocation(DataManager._Instance.makegroup[i]);
             }
         }
-        // State becomes 1 even when no recipe matched str. In that case the slots are simply left
+        // State becomes 1 even when no recipe matched MakeId. In that case the slots are simply left
         // empty.
         State = 1;
     }
@@ -571,7 +571,7 @@ public class MakePanelCtrl : MonoBehaviour
                 {
                     if (DataManager._Instance.guide[i].Type == 2)
                     {
-                        if (str == DataManager._Instance.guide[i].ObjId)
+                        if (MakeId == DataManager._Instance.guide[i].ObjId)
                         {
                             // Progress counts production starts, not items. Making 5 at once adds
                             // 1 here.
@@ -925,7 +925,7 @@ public class MakePanelCtrl : MonoBehaviour
     {
         Replacement();
         MakeAmount();
-        str = numberId.MakingObj;
+        MakeId = numberId.MakingObj;
         for (int i = 0; i < DataManager._Instance.makegroup.Count; i++)
         {
             if (DataManager._Instance.makegroup[i].Id == numberId.MakingObj)
@@ -1139,7 +1139,7 @@ public class MakePanelCtrl : MonoBehaviour
                         // MakingTime is stored in seconds as Number × MakeTime. CurrentTime
                         // compares this value with the real elapsed time.
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime = Number * MakeTime;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = str;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = MakeId;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingNumberObj = Number;
                         iskeepTiem = false;
                         State = 2;
@@ -1149,7 +1149,7 @@ public class MakePanelCtrl : MonoBehaviour
                         // The finished state keeps the recipe and count, so they remain on record
                         // for the collection.
                         UiManager._Instance.playerdata.PlayerArchitecture[i].isManufacture = 2;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = str;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = MakeId;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingNumberObj = Number;
                         State = 3;
                     }

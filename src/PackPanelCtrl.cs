@@ -208,7 +208,7 @@ public class PackPanelCtrl : MonoBehaviour
                 obj.transform.position = obj.transform.parent.position;
                 obj.transform.Find("Quantity").GetComponent<Text>().text = UiManager._Instance.playerdata.petGrid[k].Quantity.ToString();
                 obj.tag = "PetItem";
-                obj.GetComponent<PackPanelItem>().str = UiManager._Instance.playerdata.petGrid[k].Id;
+                obj.GetComponent<PackPanelItem>().PropId = UiManager._Instance.playerdata.petGrid[k].Id;
                 obj.GetComponent<PackPanelItem>().Num = a;
                 obj.GetComponent<PackPanelItem>().Their = 3;
                 obj.GetComponent<PackPanelItem>().isShowZones = true;
@@ -249,7 +249,7 @@ public class PackPanelCtrl : MonoBehaviour
         {
             int num = UiManager._Instance.playerdata.AcctonProp[i].Num - 1;
             GameObject obj = Instantiate(PackPanelmanager.PackPanelview.PackPanelItem);
-            obj.GetComponent<PackPanelItem>().str = UiManager._Instance.playerdata.AcctonProp[i].Id;
+            obj.GetComponent<PackPanelItem>().PropId = UiManager._Instance.playerdata.AcctonProp[i].Id;
             obj.GetComponent<PackPanelItem>().Num = num;
             obj.GetComponent<PackPanelItem>().Their = 1;
             obj.transform.SetParent(PackPanelmanager.PackPanelview.Content.transform.GetChild(num));
@@ -378,14 +378,14 @@ public class PackPanelCtrl : MonoBehaviour
     }
 
     //点击药物装备的具体信息
-    public void ExpurgatePlayer(int str)
+    public void ExpurgatePlayer(int num)
     {
         if (Type == 1)
         {
             for (int d = 0; d < NowPackNum; d++)
             {
 
-                if (d == str)
+                if (d == num)
                 {
                     // This reads the item in the clicked slot, so that slot is expected to hold
                     // one.
@@ -393,7 +393,7 @@ public class PackPanelCtrl : MonoBehaviour
                     {
                         PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).Find("Image").gameObject.SetActive(true);
                         Xuan = d + 1;
-                        Tools.ShowProp(PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).GetComponent<PackPanelItem>().str);
+                        Tools.ShowProp(PackPanelmanager.PackPanelview.Content.transform.GetChild(d).GetChild(0).GetComponent<PackPanelItem>().PropId);
 
                     }
                     else
@@ -429,13 +429,13 @@ public class PackPanelCtrl : MonoBehaviour
         {
             for (int a=0;a< PackPanelmanager.PackPanelview.Pet_Prop.transform.childCount;a++)
             {
-                if(a==str)
+                if(a==num)
                 {
                     if (!PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.activeSelf)
                     {
                         PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).Find("Image").gameObject.SetActive(true);
                         Xuan = a + 1;
-                        Tools.ShowProp(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).GetComponent<PackPanelItem>().str);
+                        Tools.ShowProp(PackPanelmanager.PackPanelview.Pet_Prop.transform.GetChild(a).GetChild(0).GetComponent<PackPanelItem>().PropId);
 
                     }
                     else
@@ -638,13 +638,13 @@ public class PackPanelCtrl : MonoBehaviour
 
 
     /// <summary>
-    /// A str of 1 clears shortcut A, and any other value clears shortcut B. The stored grid is
+    /// A type of 1 clears shortcut A, and any other value clears shortcut B. The stored grid is
     /// cleared together with the item id, then the change is saved and both the pack and the main
     /// panel icons are redrawn.
     /// </summary>
-    public void Shortcut(int str)
+    public void Shortcut(int type)
     {
-        if(str==1)
+        if(type==1)
         {
             UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA = 0;
             UiManager._Instance.playerdata.AcctonArchive[0].ShortcutAGrid = 0;

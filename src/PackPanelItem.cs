@@ -13,7 +13,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     /// <summary>
     /// 物品ID
     /// </summary>
-    public int str;
+    public int PropId;
     /// <summary>
     /// 面板 1包裹 2仓库 3灵物包裹
     /// </summary>
@@ -65,13 +65,13 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         end.onClick.AddListener(OnChick);
         // Only AcctonArchive[0] is read. The quick-use slots hold item ids, not positions, so
         // every item with this id is locked.
-        if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA == str)
+        if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA == PropId)
         {
             gameObject.GetComponent<PackPanelItem>().enabled = false;
             gameObject.GetComponent<Image>().color = Color.red;
             gameObject.tag = "Untagged";
         }
-        if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB == str)
+        if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB == PropId)
         {
             gameObject.GetComponent<PackPanelItem>().enabled = false;
             gameObject.tag = "Untagged";
@@ -211,10 +211,10 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
                                     for (int r=0;r< UiManager._Instance.playerdata.PlayerArchitecture.Count; r++)
                                     {
-                                        // The target chest is the one whose ID equals the str of
+                                        // The target chest is the one whose ID equals the BuildID of
                                         // the BoxPanelCtrl two levels above the drop zone, so the
                                         // zone must stay at that depth.
-                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().str)
+                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().BuildID)
                                         {
                                             UiManager._Instance.playerdata.PlayerArchitecture[r].prop.Add(acctonProp);
                                             // The record is removed only after the new record has
@@ -334,7 +334,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 else if (go.tag.Equals("PackItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().PropId == PropId)
                     {
                         //传入参数
                         int Gamenumber = Num;
@@ -376,13 +376,13 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                     // drop takes it out of B and a second drop puts it in A. This drop never puts
                     // the id in both.
                     SetParentAndPosition(transform, nowParent);
-                    if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB == str)
+                    if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB == PropId)
                     {
                         UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB = 0;
                     }
                     else
                     {
-                        UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA = str;
+                        UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA = PropId;
                     }
                     Tools.UpdateAccount(DataManager._Instance.Curret);
                     UiManager._Instance.PackPanelManager.PackPanelctrl.Cancel();
@@ -395,13 +395,13 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 {
                     // Mirror of ShowA with the two slots swapped.
                     SetParentAndPosition(transform, nowParent);
-                    if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA == str)
+                    if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA == PropId)
                     {
                         UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA = 0;
                     }
                     else
                     {
-                        UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB = str;
+                        UiManager._Instance.playerdata.AcctonArchive[0].ShortcutB = PropId;
                     }
                     Tools.UpdateAccount(DataManager._Instance.Curret);
                     UiManager._Instance.PackPanelManager.PackPanelctrl.Cancel();
@@ -422,7 +422,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 if (go.tag.Equals("BoxItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().PropId == PropId)
                     {
                         //传入参数
                         int Gamenumber = Num;
@@ -616,7 +616,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
                 if (go.tag.Equals("PetItem"))
                 {
                     //放在(操作位置标签)
-                    if (go.GetComponent<PackPanelItem>().str == str)
+                    if (go.GetComponent<PackPanelItem>().PropId == PropId)
                     {
                         //传入参数
                         int Gamenumber = Num;
@@ -744,7 +744,7 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 
                                     for (int r = 0; r < UiManager._Instance.playerdata.PlayerArchitecture.Count; r++)
                                     {
-                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().str)
+                                        if (UiManager._Instance.playerdata.PlayerArchitecture[r].ID == go.transform.parent.parent.GetComponent<BoxPanelCtrl>().BuildID)
                                         {
                                             UiManager._Instance.playerdata.PlayerArchitecture[r].prop.Add(acctonProp);
                                             UiManager._Instance.playerdata.petGrid.Remove(UiManager._Instance.playerdata.petGrid[a]);

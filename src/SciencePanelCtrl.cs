@@ -2,14 +2,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 科技: the books of one type (str) in a recycled list (TestList); Science 0 shows the building
+/// 科技: the books of one type (BookType) in a recycled list (TestList); Science 0 shows the building
 /// drawings and 1 the item recipes. Picking one (SciencePanelItem) marks it and shows what it
 /// builds or makes and what that costs.
 /// </summary>
 public class SciencePanelCtrl : MonoBehaviour
 {
     public SciencePanelManager SciencePanelmanager;
-    public int str = 1;//书的类型
+    public int BookType = 1;//书的类型
     public int Science;//0 建筑 1 道具
     public int isBuild;//选中的建筑图纸
     public int isProp;//选中的道具配方
@@ -42,7 +42,7 @@ public class SciencePanelCtrl : MonoBehaviour
     /// </summary>
     public void Show(int type, int science)
     {
-        str = type;
+        BookType = type;
         Science = science;
         Name.text = "";
         Cost.text = "";

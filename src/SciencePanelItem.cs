@@ -9,7 +9,7 @@ public class SciencePanelItem : MonoBehaviour
     //要监听的按钮的控件
     public Button End;
     //要赋值的值
-    public int str;
+    public int BookId;
     /// <summary>
     /// 1 marks an entry that Open may unlock; Open sets it to 2, and any other value makes Open do
     /// nothing.
@@ -29,13 +29,13 @@ public class SciencePanelItem : MonoBehaviour
     //这个类的方法
     public void OnChick()
     {
-        // Science 0 selects the build tree; any other value selects the prop tree. str is stored
+        // Science 0 selects the build tree; any other value selects the prop tree. BookId is stored
         // as the selection and Open runs before the refresh calls, so they see any unlock Open
         // just made.
         if (UiManager._Instance.SciencePanelManager.SciencePanelctrl.Science == 0)
         {
             //如果是建造科技不是道具科技数据就在建造赋值
-            UiManager._Instance.SciencePanelManager.SciencePanelctrl.isBuild = str;
+            UiManager._Instance.SciencePanelManager.SciencePanelctrl.isBuild = BookId;
 
             Open();
 
@@ -45,7 +45,7 @@ public class SciencePanelItem : MonoBehaviour
         }
         else
         {
-            UiManager._Instance.SciencePanelManager.SciencePanelctrl.isProp = str;
+            UiManager._Instance.SciencePanelManager.SciencePanelctrl.isProp = BookId;
             Open();
             UiManager._Instance.SciencePanelManager.SciencePanelctrl.RefreshProp();
             UiManager._Instance.SciencePanelManager.SciencePanelctrl.RePropShow();
@@ -63,7 +63,7 @@ public class SciencePanelItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlocks the book entry whose Id equals str: marks the player's copy state 2, pays Cn, saves,
+    /// Unlocks the book entry whose Id equals BookId: marks the player's copy state 2, pays Cn, saves,
     /// shows the icon as unlocked and sets sta to 2 so later clicks do nothing. Type 1 entries need
     /// a player level of at least TalentA; type 2 entries do not.
     /// </summary>
@@ -74,7 +74,7 @@ public class SciencePanelItem : MonoBehaviour
         {
             for (int i = 0; i < DataManager._Instance.book.Count; i++)
             {
-                if (DataManager._Instance.book[i].Id == this.str)
+                if (DataManager._Instance.book[i].Id == this.BookId)
                 {
                     if (DataManager._Instance.book[i].Type == 1)
                     {
@@ -86,7 +86,7 @@ public class SciencePanelItem : MonoBehaviour
 
                         for (int y = 0; y < UiManager._Instance.playerdata.AcctonBook.Count; y++)
                         {
-                            if (UiManager._Instance.playerdata.AcctonBook[y].Id == this.str)
+                            if (UiManager._Instance.playerdata.AcctonBook[y].Id == this.BookId)
                             {
                                 UiManager._Instance.playerdata.AcctonBook[y].state = 2;
 
@@ -151,7 +151,7 @@ public class SciencePanelItem : MonoBehaviour
                     {
                         for (int y = 0; y < UiManager._Instance.playerdata.AcctonBook.Count; y++)
                         {
-                            if (UiManager._Instance.playerdata.AcctonBook[y].Id == this.str)
+                            if (UiManager._Instance.playerdata.AcctonBook[y].Id == this.BookId)
                             {
                                 UiManager._Instance.playerdata.AcctonBook[y].state = 2;
 

@@ -24,7 +24,7 @@ public class TestList : LoopList
         preList.Clear();
         for (int i = 0; i < DataManager._Instance.book.Count; i++)
         {
-            if (DataManager._Instance.book[i].Type == UiManager._Instance.SciencePanelManager.SciencePanelctrl.str)
+            if (DataManager._Instance.book[i].Type == UiManager._Instance.SciencePanelManager.SciencePanelctrl.BookType)
             {
                 // Each match becomes a new Book with its fields copied, so preList holds its own
                 // entries rather than the DataManager.book items.
@@ -66,7 +66,7 @@ public class TestList : LoopList
     protected override void updatePre(Transform pre, int num)
     {
         Book bo = preList[num];
-        pre.GetComponent<SciencePanelItem>().str = bo.Id;
+        pre.GetComponent<SciencePanelItem>().BookId = bo.Id;
         // If bo.Id has no entry in AcctonBook, nothing below runs and the reused item keeps
         // whatever it showed last. Otherwise each branch sets the icon's material and the
         // background's colour, since a reused item may come from the other branch.

@@ -338,7 +338,7 @@ public class UiManager : MonoBehaviour
         InitPackPanel();
         bool first = Open(ref BoxPanelManager, "BoxPanel");
         if (first) BoxPanelManager.Init();
-        BoxPanelManager.BoxPanelctrl.str = box.Id;
+        BoxPanelManager.BoxPanelctrl.BuildID = box.Id;
         BoxPanelManager.BoxPanelctrl.Refresh();
         BoxPanelManager.BoxPanelctrl.Invoke("RefreshTwo", 0.05f);
         BoxOpen = true;

@@ -30,7 +30,7 @@ public class LearningTests
         Assert.True(Host.At(Books + "1/IconB").activeSelf);
 
         Play.Do("click Canvas/SciencePanel/Bg/PropBtn");
-        Assert.Equal(6001, Host.At(Books + "0").GetComponent<SciencePanelItem>().str);
+        Assert.Equal(6001, Host.At(Books + "0").GetComponent<SciencePanelItem>().BookId);
         Assert.False(Host.At(Books + "2").activeSelf);
         Play.Do("click Canvas/SciencePanel/Bg/BuildBtn");
         Assert.Null(Host.At(Books + "1/Icon").GetComponent<Image>().material);

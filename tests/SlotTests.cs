@@ -16,7 +16,7 @@ public class SlotTests
         Play.ToSlots();
         Play.Do("click " + Slots + "1");
         Assert.Equal(new[] { Color.white, Color.red, Color.white }, new[] { 0, 1, 2 }.Select(i => Host.At(Slots + i + "/Image").GetComponent<UnityEngine.UI.Image>().color).ToArray());
-        Assert.Equal(2, UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.str);
+        Assert.Equal(2, UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.ArchiveId);
     }
 
     [Fact]
