@@ -25,7 +25,7 @@ public class FarmPanelCtrl : MonoBehaviour
     public int FarmTime = 20;// 制造时间 注：生产类型的全部都为20
     public int Number;
     public int Output;
-    public bool AT;
+    public bool AEnough;
     public int CId;
     public int CNum;// 单个材料数
     public void Init()
@@ -142,17 +142,17 @@ public class FarmPanelCtrl : MonoBehaviour
                         The.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.farm[i].InAP)) + " × " + (Number * DataManager._Instance.farm[i].InAPN);
                         The.transform.localPosition = Vector3.zero;
                         The.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[d].IconId);
-                        // AT gates ProductionMake. If no prop matches InAP, AT keeps its value
-                        // from the previous call.
+                        // AEnough gates ProductionMake. If no prop matches InAP, AEnough keeps its
+                        // value from the previous call.
                         if (!Tools.PlayerPackMackNumber(DataManager._Instance.prop[d].Id, Number * DataManager._Instance.farm[i].InAPN))
                         {
                             The.transform.Find("Text").GetComponent<Text>().color = Color.red;
-                            AT = false;
+                            AEnough = false;
                         }
                         else
                         {
                             The.transform.Find("Text").GetComponent<Text>().color = Color.black;
-                            AT = true;
+                            AEnough = true;
                         }
 
                         break;
@@ -187,7 +187,7 @@ public class FarmPanelCtrl : MonoBehaviour
         
     }
     /// <summary>
-    /// Starts production only when a plot is set, State is 1 and AT is true. Otherwise it only logs.
+    /// Starts production only when a plot is set, State is 1 and AEnough is true. Otherwise it only logs.
     /// </summary>
     public void ProductionMake()
     {
@@ -208,7 +208,7 @@ public class FarmPanelCtrl : MonoBehaviour
         if (State == 1)// 生产
         {
            
-            if(AT == false)
+            if(AEnough == false)
             {
                 Debug.Log("背包材料不足");
             }

@@ -20,7 +20,7 @@ public class MakePanelCtrl : MonoBehaviour
     /// is checked as well, it is false when stamina is short. ProductionMake reads only the first
     /// InNum of these flags, so a slot the recipe does not use can keep a stale value.
     /// </summary>
-    public bool AT, BT, CT, DT;
+    public bool AEnough, BEnough, CEnough, DEnough;
 
     public int MaxNum = 1;//最大默认
     public int MakeTime = 100;//时间
@@ -224,12 +224,12 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                AT = false;
+                                AEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.white;
-                                AT = true;
+                                AEnough = true;
                             }
                             break;
                         }
@@ -251,12 +251,12 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                BT = false;
+                                BEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.white;
-                                BT = true;
+                                BEnough = true;
                             }
                             break;
                         }
@@ -278,12 +278,12 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                CT = false;
+                                CEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.white;
-                                CT = true;
+                                CEnough = true;
                             }
                             break;
                         }
@@ -305,12 +305,12 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                DT = false;
+                                DEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.white;
-                                DT = true;
+                                DEnough = true;
                             }
                             break;
                         }
@@ -321,10 +321,10 @@ public class MakePanelCtrl : MonoBehaviour
                 // Ep × Number.
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < Ep * Number)
                 {
-                    AT = false;
-                    BT = false;
-                    CT = false;
-                    DT = false;
+                    AEnough = false;
+                    BEnough = false;
+                    CEnough = false;
+                    DEnough = false;
                     MakePanelmanager.MakePanelview.CosEp.color = Color.red;
                 }
                 else
@@ -461,7 +461,7 @@ public class MakePanelCtrl : MonoBehaviour
         {
             if (InNum == 4)
             {
-                if (!(AT && BT && CT && DT))
+                if (!(AEnough && BEnough && CEnough && DEnough))
                 {
                     if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < Ep * Number)
                     {
@@ -495,7 +495,7 @@ public class MakePanelCtrl : MonoBehaviour
             }
             else if (InNum == 3)
             {
-                if (!(AT && BT && CT))
+                if (!(AEnough && BEnough && CEnough))
                 {
                     if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < Ep * Number)
                     {
@@ -520,7 +520,7 @@ public class MakePanelCtrl : MonoBehaviour
             }
             else if (InNum == 2)
             {
-                if (!(AT && BT))
+                if (!(AEnough && BEnough))
                 {
                     if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < Ep * Number)
                     {
@@ -544,7 +544,7 @@ public class MakePanelCtrl : MonoBehaviour
             }
             else
             {
-                if (!AT)
+                if (!AEnough)
                 {
                     if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < Ep * Number)
                     {
@@ -635,7 +635,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                AT = false;
+                AEnough = false;
             }
             else
             {
@@ -643,11 +643,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    AT = true;
+                    AEnough = true;
                 }
                 else
                 {
-                    AT = false;
+                    AEnough = false;
                 }
             }
         }
@@ -658,7 +658,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                BT = false;
+                BEnough = false;
             }
             else
             {
@@ -666,11 +666,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    BT = true;
+                    BEnough = true;
                 }
                 else
                 {
-                    BT = false;
+                    BEnough = false;
                 }
             }
         }
@@ -681,7 +681,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                CT = false;
+                CEnough = false;
             }
             else
             {
@@ -689,11 +689,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    CT = true;
+                    CEnough = true;
                 }
                 else
                 {
-                    CT = false;
+                    CEnough = false;
                 }
             }
         }
@@ -704,7 +704,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                DT = false;
+                DEnough = false;
             }
             else
             {
@@ -712,11 +712,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    DT = true;
+                    DEnough = true;
                 }
                 else
                 {
-                    DT = false;
+                    DEnough = false;
                 }
             }
         }
@@ -748,7 +748,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                AT = false;
+                AEnough = false;
             }
             else
             {
@@ -756,11 +756,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsOne.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    AT = true;
+                    AEnough = true;
                 }
                 else
                 {
-                    AT = false;
+                    AEnough = false;
                 }
             }
         }
@@ -771,7 +771,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                BT = false;
+                BEnough = false;
             }
             else
             {
@@ -779,11 +779,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsTwo.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    BT = true;
+                    BEnough = true;
                 }
                 else
                 {
-                    BT = false;
+                    BEnough = false;
                 }
             }
         }
@@ -794,7 +794,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                CT = false;
+                CEnough = false;
             }
             else
             {
@@ -802,11 +802,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsThree.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    CT = true;
+                    CEnough = true;
                 }
                 else
                 {
-                    CT = false;
+                    CEnough = false;
                 }
             }
         }
@@ -817,7 +817,7 @@ public class MakePanelCtrl : MonoBehaviour
             {
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).GetComponent<Image>().color = Color.gray;
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.red;
-                DT = false;
+                DEnough = false;
             }
             else
             {
@@ -825,11 +825,11 @@ public class MakePanelCtrl : MonoBehaviour
                 MakePanelmanager.MakePanelview.MaterialsFour.transform.GetChild(0).Find("Text").GetComponent<Text>().color = Color.black;
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower >= Number * Ep)
                 {
-                    DT = true;
+                    DEnough = true;
                 }
                 else
                 {
-                    DT = false;
+                    DEnough = false;
                 }
             }
         }
@@ -972,7 +972,7 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                AT = false;
+                                AEnough = false;
                             }
                             else
                             {
@@ -981,11 +981,11 @@ public class MakePanelCtrl : MonoBehaviour
                                 // check below multiplies by the saved count instead.
                                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < DataManager._Instance.makegroup[i].CostEp * Number)
                                 {
-                                    AT = false;
+                                    AEnough = false;
                                 }
                                 else
                                 {
-                                    AT = true;
+                                    AEnough = true;
                                 }
                             }
                             break;
@@ -1008,18 +1008,18 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                BT = false;
+                                BEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.black;
                                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < DataManager._Instance.makegroup[i].CostEp * Number)
                                 {
-                                    BT = false;
+                                    BEnough = false;
                                 }
                                 else
                                 {
-                                    BT = true;
+                                    BEnough = true;
                                 }
                             }
 
@@ -1043,18 +1043,18 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                CT = false;
+                                CEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.black;
                                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < DataManager._Instance.makegroup[i].CostEp * Number)
                                 {
-                                    CT = false;
+                                    CEnough = false;
                                 }
                                 else
                                 {
-                                    CT = true;
+                                    CEnough = true;
                                 }
                             }
 
@@ -1078,18 +1078,18 @@ public class MakePanelCtrl : MonoBehaviour
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.red;
                                 go.GetComponent<Image>().color = Color.gray;
-                                DT = false;
+                                DEnough = false;
                             }
                             else
                             {
                                 go.transform.Find("Text").GetComponent<Text>().color = Color.black;
                                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < DataManager._Instance.makegroup[i].CostEp * Number)
                                 {
-                                    DT = false;
+                                    DEnough = false;
                                 }
                                 else
                                 {
-                                    DT = true;
+                                    DEnough = true;
                                 }
                             }
 
@@ -1100,10 +1100,10 @@ public class MakePanelCtrl : MonoBehaviour
                 //耗体
                 if (UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower < DataManager._Instance.makegroup[i].CostEp * numberId.MakingNumberObj)
                 {
-                    AT = false;
-                    BT = false;
-                    CT = false;
-                    DT = false;
+                    AEnough = false;
+                    BEnough = false;
+                    CEnough = false;
+                    DEnough = false;
                     MakePanelmanager.MakePanelview.CosEp.color = Color.red;
                 }
                 else { MakePanelmanager.MakePanelview.CosEp.color = Color.white; }

@@ -11,14 +11,14 @@ public class PrayPanelCtrl : MonoBehaviour
     public PrayPanelManager PrayPanelmanager;
 
     /// <summary>
-    /// AT to DT are true only when Refresh found the A to D item in prop and PlayerPackMackNumber
-    /// accepted its id and count (the green row). PrayGo trusts these flags and does not re-check
-    /// the pack, so they stay stale until Refresh runs again.
+    /// AEnough to DEnough are true only when Refresh found the A to D item in prop and
+    /// PlayerPackMackNumber accepted its id and count (the green row). PrayGo trusts these flags and
+    /// does not re-check the pack, so they stay stale until Refresh runs again.
     /// </summary>
-    public bool AT = false;
-    public bool BT = false;
-    public bool CT = false;
-    public bool DT = false;
+    public bool AEnough = false;
+    public bool BEnough = false;
+    public bool CEnough = false;
+    public bool DEnough = false;
 
     public void Init()
     {
@@ -90,7 +90,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                AT = true;
+                                AEnough = true;
                             }
                             // Stops at the first prop with a matching Id, so duplicate ids still
                             // give one row per slot.
@@ -112,7 +112,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                BT = true;
+                                BEnough = true;
                             }
                             break;
                         }
@@ -132,7 +132,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                CT = true;
+                                CEnough = true;
                             }
                             break;
                         }
@@ -152,7 +152,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                DT = true;
+                                DEnough = true;
                             }
                             break;
                         }
@@ -176,7 +176,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                AT = true;
+                                AEnough = true;
                             }
                             break;
                         }
@@ -196,7 +196,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                BT = true;
+                                BEnough = true;
                             }
                             break;
                         }
@@ -216,7 +216,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                CT = true;
+                                CEnough = true;
                             }
                             break;
                         }
@@ -240,7 +240,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                AT = true;
+                                AEnough = true;
                             }
                             break;
                         }
@@ -260,7 +260,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                BT = true;
+                                BEnough = true;
                             }
                             break;
                         }
@@ -284,7 +284,7 @@ public class PrayPanelCtrl : MonoBehaviour
                             else
                             {
                                 showitem.GetComponent<Image>().color = Color.green;
-                                AT = true;
+                                AEnough = true;
                             }
                             break;
                         }
@@ -301,10 +301,10 @@ public class PrayPanelCtrl : MonoBehaviour
     }
     public void Eliminate()
     {
-        AT = false;
-        BT = false;
-        CT = false;
-        DT = false;
+        AEnough = false;
+        BEnough = false;
+        CEnough = false;
+        DEnough = false;
         // These are emptied so that a cap with no matching deity does not keep showing the
         // previous deity's name, tip and portrait.
         PrayPanelmanager.PrayPanelview.Name.text = null;
@@ -352,7 +352,7 @@ public class PrayPanelCtrl : MonoBehaviour
                         {
                             // Gold and items are taken only when every listed slot is flagged.
                             // Nothing is deducted on the refusal path.
-                            if (AT == true && BT == true && CT == true && DT == true)
+                            if (AEnough == true && BEnough == true && CEnough == true && DEnough == true)
                             {
                                 UiManager._Instance.playerdata.AcctonArchive[0].Gold -= DataManager._Instance.praygods[i].Gold;
                                 Tools.PlayerCosProp(DataManager._Instance.praygods[i].InAP, DataManager._Instance.praygods[i].InAPN);
@@ -402,7 +402,7 @@ public class PrayPanelCtrl : MonoBehaviour
                         }
                         else if (DataManager._Instance.praygods[i].InNum == 3)
                         {
-                            if (AT == true && BT == true && CT == true)
+                            if (AEnough == true && BEnough == true && CEnough == true)
                             {
                                 UiManager._Instance.playerdata.AcctonArchive[0].Gold -= DataManager._Instance.praygods[i].Gold;
                                 Tools.PlayerCosProp(DataManager._Instance.praygods[i].InAP, DataManager._Instance.praygods[i].InAPN);
@@ -420,7 +420,7 @@ public class PrayPanelCtrl : MonoBehaviour
                         }
                         else if (DataManager._Instance.praygods[i].InNum == 2)
                         {
-                            if (AT == true && BT == true)
+                            if (AEnough == true && BEnough == true)
                             {
                                 UiManager._Instance.playerdata.AcctonArchive[0].Gold -= DataManager._Instance.praygods[i].Gold;
                                 Tools.PlayerCosProp(DataManager._Instance.praygods[i].InAP, DataManager._Instance.praygods[i].InAPN);
@@ -437,7 +437,7 @@ public class PrayPanelCtrl : MonoBehaviour
                         }
                         else if (DataManager._Instance.praygods[i].InNum == 1)
                         {
-                            if (AT == true)
+                            if (AEnough == true)
                             {
                                 UiManager._Instance.playerdata.AcctonArchive[0].Gold -= DataManager._Instance.praygods[i].Gold;
                                 Tools.PlayerCosProp(DataManager._Instance.praygods[i].InAP, DataManager._Instance.praygods[i].InAPN);

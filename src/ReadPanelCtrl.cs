@@ -12,7 +12,7 @@ public class ReadPanelCtrl : MonoBehaviour
     public ReadPanelManager ReadPanelmanager;
     private float time;
     private bool isDownTime;
-    private Toil Tm;
+    private Toil toil;
     private GameObject ReadGo;
 
     public void Init()
@@ -35,7 +35,7 @@ public class ReadPanelCtrl : MonoBehaviour
             ReadPanelmanager.ReadPanelview.Slider.gameObject.SetActive(true);
         }
         ReadGo = go;
-        Tm = T;
+        toil = T;
         isDownTime = true;
     }
 
@@ -45,7 +45,7 @@ public class ReadPanelCtrl : MonoBehaviour
         {
             // CostTime is passed in again every frame. Progress is kept in the time field, not in
             // t.
-            CountDownTime(Tm.CostTime, ReadGo);
+            CountDownTime(toil.CostTime, ReadGo);
         }
     }
 
@@ -80,9 +80,9 @@ public class ReadPanelCtrl : MonoBehaviour
 
     public void Back()
     {
-        // Clears the animator bool named by Tm.Action, so ReadCountDown must have set Tm before
+        // Clears the animator bool named by toil.Action, so ReadCountDown must have set toil before
         // this is called.
-        UiManager._Instance.player.transform.Find("Body").GetComponent<Animator>().SetBool(Tm.Action, false);
+        UiManager._Instance.player.transform.Find("Body").GetComponent<Animator>().SetBool(toil.Action, false);
         gameObject.SetActive(false);
     }
 
