@@ -61,20 +61,20 @@ public class FarmPanelCtrl : MonoBehaviour
             // MakeItem left at prefab defaults.
             for (int i = 0; i < DataManager._Instance.farm.Count; i++)
             {
-                GameObject A = Instantiate(FarmPanelmanager.FarmPanelview.Grid, FarmPanelmanager.FarmPanelview.Content.transform);
-                GameObject M = Instantiate(FarmPanelmanager.FarmPanelview.MakeItem, A.transform);
+                GameObject grid = Instantiate(FarmPanelmanager.FarmPanelview.Grid, FarmPanelmanager.FarmPanelview.Content.transform);
+                GameObject item = Instantiate(FarmPanelmanager.FarmPanelview.MakeItem, grid.transform);
                 for (int a = 0; a < DataManager._Instance.prop.Count; a++)
                 {
                     if (DataManager._Instance.prop[a].Id == DataManager._Instance.farm[i].OutP)
                     {
-                        M.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(DataManager._Instance.prop[a].NameTX);
-                        M.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[a].IconId);
-                        M.GetComponent<MakeItem>().id = DataManager._Instance.farm[i].Id;
-                        M.GetComponent<MakeItem>().MaxNum = DataManager._Instance.farm[i].MaxNum;
-                        M.GetComponent<MakeItem>().type = 1;
+                        item.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(DataManager._Instance.prop[a].NameTX);
+                        item.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[a].IconId);
+                        item.GetComponent<MakeItem>().id = DataManager._Instance.farm[i].Id;
+                        item.GetComponent<MakeItem>().MaxNum = DataManager._Instance.farm[i].MaxNum;
+                        item.GetComponent<MakeItem>().type = 1;
                         // output carries the row's NpcId, not the product's prop id.
                         // ProductionMake matches Output against worldnpc Id.
-                        M.GetComponent<MakeItem>().output = DataManager._Instance.farm[i].NpcId;
+                        item.GetComponent<MakeItem>().output = DataManager._Instance.farm[i].NpcId;
                         break;
                     }
                 }
@@ -124,12 +124,12 @@ public class FarmPanelCtrl : MonoBehaviour
                     if (DataManager._Instance.prop[a].Id == DataManager._Instance.farm[i].OutP)// 输入数据
                     {
                         FarmPanelmanager.FarmPanelview.NameText.text = Tools.StrHin(DataManager._Instance.prop[a].NameTX);
-                        GameObject The = Instantiate(FarmPanelmanager.FarmPanelview.ShowItem, FarmPanelmanager.FarmPanelview.Artifact.transform);
-                        The.transform.Find("Text").GetComponent<Text>().text = "";
-                        The.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[a].IconId);
-                        The.GetComponent<Image>().color = Color.gray;
+                        GameObject show = Instantiate(FarmPanelmanager.FarmPanelview.ShowItem, FarmPanelmanager.FarmPanelview.Artifact.transform);
+                        show.transform.Find("Text").GetComponent<Text>().text = "";
+                        show.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[a].IconId);
+                        show.GetComponent<Image>().color = Color.gray;
                         FarmPanelmanager.FarmPanelview.SelectBtn.transform.GetChild(0).GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[a].IconId);
-                        The.transform.localPosition = Vector3.zero;
+                        show.transform.localPosition = Vector3.zero;
                         break;
                     }
                 }
@@ -137,21 +137,21 @@ public class FarmPanelCtrl : MonoBehaviour
                 {
                     if (DataManager._Instance.prop[d].Id == DataManager._Instance.farm[i].InAP)// 材料数
                     {
-                        GameObject The = Instantiate(FarmPanelmanager.FarmPanelview.ShowItem, FarmPanelmanager.FarmPanelview.MaterialsTwo.transform);
+                        GameObject show = Instantiate(FarmPanelmanager.FarmPanelview.ShowItem, FarmPanelmanager.FarmPanelview.MaterialsTwo.transform);
                         // The shown count is Number × InAPN, e.g. 3 × 2 shows "× 6".
-                        The.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.farm[i].InAP)) + " × " + (Number * DataManager._Instance.farm[i].InAPN);
-                        The.transform.localPosition = Vector3.zero;
-                        The.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[d].IconId);
+                        show.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.farm[i].InAP)) + " × " + (Number * DataManager._Instance.farm[i].InAPN);
+                        show.transform.localPosition = Vector3.zero;
+                        show.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[d].IconId);
                         // AEnough gates ProductionMake. If no prop matches InAP, AEnough keeps its
                         // value from the previous call.
                         if (!Tools.PlayerPackMackNumber(DataManager._Instance.prop[d].Id, Number * DataManager._Instance.farm[i].InAPN))
                         {
-                            The.transform.Find("Text").GetComponent<Text>().color = Color.red;
+                            show.transform.Find("Text").GetComponent<Text>().color = Color.red;
                             AEnough = false;
                         }
                         else
                         {
-                            The.transform.Find("Text").GetComponent<Text>().color = Color.black;
+                            show.transform.Find("Text").GetComponent<Text>().color = Color.black;
                             AEnough = true;
                         }
 
@@ -221,13 +221,13 @@ public class FarmPanelCtrl : MonoBehaviour
                     if (DataManager._Instance.worldnpc[i].Id == Output)// 通过ID来获取制造物品的npcid外观
                     {
                         Vector3 V3 = this.Farm.transform.position;
-                        GameObject A = Tools.GenerateTWO(1, DataManager._Instance.worldnpc[i].Id, V3, 0, 0, 0, null, null, null, 0);
-                        A.transform.SetParent(this.Farm.transform);
-                        A.GetComponent<BotanyInteraction>().CountDownNumber = GTime;
-                        A.GetComponent<BotanyInteraction>().isCountDown = false;
-                        A.GetComponent<BotanyInteraction>().CountFrequency = 1;
-                        A.GetComponent<BotanyInteraction>().AcquisitionID = Output;
-                        A.GetComponent<Animator>().SetInteger("CountFrequency", A.GetComponent<BotanyInteraction>().CountFrequency);
+                        GameObject plant = Tools.GenerateTWO(1, DataManager._Instance.worldnpc[i].Id, V3, 0, 0, 0, null, null, null, 0);
+                        plant.transform.SetParent(this.Farm.transform);
+                        plant.GetComponent<BotanyInteraction>().CountDownNumber = GTime;
+                        plant.GetComponent<BotanyInteraction>().isCountDown = false;
+                        plant.GetComponent<BotanyInteraction>().CountFrequency = 1;
+                        plant.GetComponent<BotanyInteraction>().AcquisitionID = Output;
+                        plant.GetComponent<Animator>().SetInteger("CountFrequency", plant.GetComponent<BotanyInteraction>().CountFrequency);
                         // Child names must match exactly. Disabling these colliders and the plot's
                         // own takes them out of raycasts and collisions while the crop sits on the
                         // plot.

@@ -80,37 +80,37 @@ public class FavorabilityPanelCtrl : MonoBehaviour
                                     {
                                         if (DataManager._Instance.friendreply[p].AskId == UiManager._Instance.playerdata.Frienddata[j].AskId)
                                         {
-                                            GameObject the = Instantiate(FavorabilityPanelmanager.FavorabilityPanelview.FavoranilityItem, FavorabilityPanelmanager.FavorabilityPanelview.OptionObject.transform);
-                                            the.GetComponent<FavoranilityItem>().Id = DataManager._Instance.friend[i].Id; // 好感礼品所在角色ID
-                                            the.GetComponent<FavoranilityItem>().Exp = DataManager._Instance.friendreply[p].Exp; // 增加好感
-                                            the.GetComponent<FavoranilityItem>().Ep = DataManager._Instance.friendreply[p].Ep; // 增加语气值
-                                            the.GetComponent<FavoranilityItem>().Prop = DataManager._Instance.friendreply[p].Prop; //增加道具
+                                            GameObject option = Instantiate(FavorabilityPanelmanager.FavorabilityPanelview.FavoranilityItem, FavorabilityPanelmanager.FavorabilityPanelview.OptionObject.transform);
+                                            option.GetComponent<FavoranilityItem>().Id = DataManager._Instance.friend[i].Id; // 好感礼品所在角色ID
+                                            option.GetComponent<FavoranilityItem>().Exp = DataManager._Instance.friendreply[p].Exp; // 增加好感
+                                            option.GetComponent<FavoranilityItem>().Ep = DataManager._Instance.friendreply[p].Ep; // 增加语气值
+                                            option.GetComponent<FavoranilityItem>().Prop = DataManager._Instance.friendreply[p].Prop; //增加道具
                                             // The prop area opens only when Prop is above 0. With
                                             // Exp of 0 or below, it shows icon 1 and no text. With
                                             // Prop 0, the area keeps its prefab state.
                                             if (DataManager._Instance.friendreply[p].Prop > 0)//有道具话
                                             {
-                                                the.transform.Find("Image").gameObject.SetActive(true);
+                                                option.transform.Find("Image").gameObject.SetActive(true);
                                                 if(DataManager._Instance.friendreply[p].Exp > 0)
                                                 {
-                                                    the.transform.Find("Image/Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.friendreply[p].Prop));
-                                                    the.transform.Find("Image/Text").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.friendreply[p].Prop)) + " x " + DataManager._Instance.friendreply[p].PropN;
+                                                    option.transform.Find("Image/Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.friendreply[p].Prop));
+                                                    option.transform.Find("Image/Text").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.friendreply[p].Prop)) + " x " + DataManager._Instance.friendreply[p].PropN;
                                                 }
                                                 else
                                                 {
-                                                    the.transform.Find("Image/Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(1);
-                                                    the.transform.Find("Image/Text").GetComponent<Text>().text = null;
+                                                    option.transform.Find("Image/Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(1);
+                                                    option.transform.Find("Image/Text").GetComponent<Text>().text = null;
                                                 }
                                                 
 
                                             }
 
-                                            the.GetComponent<FavoranilityItem>().Num = DataManager._Instance.friendreply[p].PropN; // 道具减少值 一般为1
-                                            the.GetComponent<FavoranilityItem>().Text = DataManager._Instance.friendreply[p].AnswerTX; // 角色的话
-                                            the.GetComponent<FavoranilityItem>().NpcId = DataManager._Instance.friend[i].NpcId; // 刷新使用
-                                            the.GetComponent<FavoranilityItem>().MaxExp = DataManager._Instance.friendship[k].MaxExp; // 经验上限
-                                            the.GetComponent<FavoranilityItem>().Lv = DataManager._Instance.friendship[k].Lv; // lv值
-                                            the.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(DataManager._Instance.friendreply[p].ReplyTX);
+                                            option.GetComponent<FavoranilityItem>().Num = DataManager._Instance.friendreply[p].PropN; // 道具减少值 一般为1
+                                            option.GetComponent<FavoranilityItem>().Text = DataManager._Instance.friendreply[p].AnswerTX; // 角色的话
+                                            option.GetComponent<FavoranilityItem>().NpcId = DataManager._Instance.friend[i].NpcId; // 刷新使用
+                                            option.GetComponent<FavoranilityItem>().MaxExp = DataManager._Instance.friendship[k].MaxExp; // 经验上限
+                                            option.GetComponent<FavoranilityItem>().Lv = DataManager._Instance.friendship[k].Lv; // lv值
+                                            option.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(DataManager._Instance.friendreply[p].ReplyTX);
                                         }
                                     }
                                     

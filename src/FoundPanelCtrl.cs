@@ -158,9 +158,9 @@ public class FoundPanelCtrl : MonoBehaviour
         Cancel();
         for (int i = 0; i < DataManager._Instance.map.Count; i++)
         {
-            GameObject A = Instantiate(FoundPanelmanager.FoundPanelview.FoundItem, FoundPanelmanager.FoundPanelview.Content.transform);
-            A.GetComponent<FoundItem>().str = DataManager._Instance.map[i].Id;
-            A.GetComponent<FoundItem>().type = DataManager._Instance.map[i].Type;
+            GameObject item = Instantiate(FoundPanelmanager.FoundPanelview.FoundItem, FoundPanelmanager.FoundPanelview.Content.transform);
+            item.GetComponent<FoundItem>().str = DataManager._Instance.map[i].Id;
+            item.GetComponent<FoundItem>().type = DataManager._Instance.map[i].Type;
             if(ID == DataManager._Instance.map[i].Id)
             {
                 Debug.LogFormat("选中了" + DataManager._Instance.map[i].Id);

@@ -196,15 +196,15 @@ public class MakePanelCtrl : MonoBehaviour
                     if (DataManager._Instance.prop[y].Id == DataManager._Instance.makegroup[i].OutP)
                     {
                         MakePanelmanager.MakePanelview.NameText.text = Tools.StrHin(DataManager._Instance.prop[y].NameTX);
-                        GameObject gog = Instantiate(MakePanelmanager.MakePanelview.ShowItem, MakePanelmanager.MakePanelview.Artifact.transform);
-                        gog.transform.Find("Text").GetComponent<Text>().text = "";
-                        gog.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
-                        gog.GetComponent<Image>().color = Color.gray;
+                        GameObject artifact = Instantiate(MakePanelmanager.MakePanelview.ShowItem, MakePanelmanager.MakePanelview.Artifact.transform);
+                        artifact.transform.Find("Text").GetComponent<Text>().text = "";
+                        artifact.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
+                        artifact.GetComponent<Image>().color = Color.gray;
                         //更改
                         MakePanelmanager.MakePanelview.SelectBtn.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
                         MakePanelmanager.MakePanelview.SelectBtn.transform.Find("Prop").GetComponent<Image>().color = Color.white;
 
-                        gog.transform.localPosition = Vector3.zero;
+                        artifact.transform.localPosition = Vector3.zero;
                         break;
                     }
                 }
@@ -861,9 +861,8 @@ public class MakePanelCtrl : MonoBehaviour
                     else
                     {
                         // The cast truncates the elapsed time, so the remaining time rounds up to
-                        // whole seconds. In the example above, Y = 300 - 120 = 180.
-                        int Y = UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime - (int)nowT;
-                        Ztime = Y;
+                        // whole seconds. In the example above, Ztime = 300 - 120 = 180.
+                        Ztime = UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime - (int)nowT;
                         MaxT = UiManager._Instance.playerdata.PlayerArchitecture[i].MakingTime;
                         iskeepTiem = false;
                         State = 2;
@@ -945,14 +944,14 @@ public class MakePanelCtrl : MonoBehaviour
                         // The output count shown here is OutPN × the panel's Number, not × the
                         // saved MakingNumberObj.
                         MakePanelmanager.MakePanelview.NameText.text = Tools.StrHin(DataManager._Instance.prop[y].NameTX) + " × " + (DataManager._Instance.makegroup[i].OutPN * Number).ToString();
-                        GameObject gog = Instantiate(MakePanelmanager.MakePanelview.ShowItem, MakePanelmanager.MakePanelview.Artifact.transform);
-                        gog.transform.Find("Text").GetComponent<Text>().text = "";
-                        gog.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
-                        gog.GetComponent<Image>().color = Color.gray;
+                        GameObject artifact = Instantiate(MakePanelmanager.MakePanelview.ShowItem, MakePanelmanager.MakePanelview.Artifact.transform);
+                        artifact.transform.Find("Text").GetComponent<Text>().text = "";
+                        artifact.GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
+                        artifact.GetComponent<Image>().color = Color.gray;
                         //更改
                         MakePanelmanager.MakePanelview.SelectBtn.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(DataManager._Instance.prop[y].IconId);
                         MakePanelmanager.MakePanelview.SelectBtn.transform.Find("Prop").GetComponent<Image>().color = Color.white;
-                        gog.transform.localPosition = Vector3.zero;
+                        artifact.transform.localPosition = Vector3.zero;
                         break;
                     }
                 }

@@ -47,63 +47,63 @@ public class PedlarPanelCtrl : MonoBehaviour
                 // four rows in the order A, B, C, D.
                 if (DataManager._Instance.pedlar[i].APropId != 0)
                 {
-                    GameObject GameObj1 = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
-                    GameObj1.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].APropId));
-                    GameObj1.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].APropId));
-                    GameObj1.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].APropNum.ToString();
+                    GameObject item = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
+                    item.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].APropId));
+                    item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].APropId));
+                    item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].APropNum.ToString();
                     // The gold number comes first, followed by the text for id 106. AGold 120
                     // gives "120" and then that text.
-                    GameObj1.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].AGold + Tools.StrHin(106);
+                    item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].AGold + Tools.StrHin(106);
                     // All rows from one record share the same Id. PropId is what tells them apart.
-                    GameObj1.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
-                    GameObj1.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
-                    GameObj1.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].APropId;
-                    GameObj1.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].APropNum;
-                    GameObj1.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].AGold;
+                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
+                    item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].APropId;
+                    item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].APropNum;
+                    item.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].AGold;
                     // Init runs after every field is set, so it sees this slot's values.
-                    GameObj1.GetComponent<PedlarItem>().Init();
+                    item.GetComponent<PedlarItem>().Init();
                 }
                 if (DataManager._Instance.pedlar[i].BPropId != 0)
                 {
-                    GameObject GameObj1 = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
-                    GameObj1.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].BPropId));
-                    GameObj1.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].BPropId));
-                    GameObj1.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BPropNum.ToString();
-                    GameObj1.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BGold + Tools.StrHin(106);
-                    GameObj1.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
-                    GameObj1.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
-                    GameObj1.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].BPropId;
-                    GameObj1.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].BPropNum;
-                    GameObj1.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].BGold;
-                    GameObj1.GetComponent<PedlarItem>().Init();
+                    GameObject item = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
+                    item.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].BPropId));
+                    item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].BPropId));
+                    item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BPropNum.ToString();
+                    item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BGold + Tools.StrHin(106);
+                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
+                    item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].BPropId;
+                    item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].BPropNum;
+                    item.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].BGold;
+                    item.GetComponent<PedlarItem>().Init();
                 }
                 if (DataManager._Instance.pedlar[i].CPropId != 0)
                 {
-                    GameObject GameObj1 = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
-                    GameObj1.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].CPropId));
-                    GameObj1.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].CPropId));
-                    GameObj1.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CPropNum.ToString();
-                    GameObj1.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CGold + Tools.StrHin(106);
-                    GameObj1.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
-                    GameObj1.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
-                    GameObj1.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].CPropId;
-                    GameObj1.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].CPropNum;
-                    GameObj1.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].CGold;
-                    GameObj1.GetComponent<PedlarItem>().Init();
+                    GameObject item = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
+                    item.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].CPropId));
+                    item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].CPropId));
+                    item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CPropNum.ToString();
+                    item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CGold + Tools.StrHin(106);
+                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
+                    item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].CPropId;
+                    item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].CPropNum;
+                    item.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].CGold;
+                    item.GetComponent<PedlarItem>().Init();
                 }
                 if (DataManager._Instance.pedlar[i].DPropId != 0)
                 {
-                    GameObject GameObj1 = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
-                    GameObj1.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].DPropId));
-                    GameObj1.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].DPropId));
-                    GameObj1.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DPropNum.ToString();
-                    GameObj1.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DGold + Tools.StrHin(106);
-                    GameObj1.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
-                    GameObj1.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
-                    GameObj1.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].DPropId;
-                    GameObj1.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].DPropNum;
-                    GameObj1.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].DGold;
-                    GameObj1.GetComponent<PedlarItem>().Init();
+                    GameObject item = Instantiate(PedlarPanelmanager.PedlarPanelview.PedlarItem, PedlarPanelmanager.PedlarPanelview.Content.transform);
+                    item.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.pedlar[i].DPropId));
+                    item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].DPropId));
+                    item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DPropNum.ToString();
+                    item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DGold + Tools.StrHin(106);
+                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
+                    item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].DPropId;
+                    item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].DPropNum;
+                    item.GetComponent<PedlarItem>().Gold = DataManager._Instance.pedlar[i].DGold;
+                    item.GetComponent<PedlarItem>().Init();
                 }
                 // Only the first record with this NpcId is shown. Later records with the same
                 // NpcId are never read.
