@@ -5,7 +5,7 @@ using System;
 public class ArchiveItem : MonoBehaviour
 {
     public int Type;
-    public int str;
+    public int ArchiveId;
     public string Name;
     Button Btn;
     // Start is called before the first frame update
@@ -17,10 +17,10 @@ public class ArchiveItem : MonoBehaviour
     }
     public void OnClick()
     {
-        // Copies this slot's Type, str and Name into the archive panel controller before Refresh,
+        // Copies this slot's Type, ArchiveId and Name into the archive panel controller before Refresh,
         // so Refresh sees the clicked slot.
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.type = Type;
-        UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.ArchiveId = str;
+        UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.ArchiveId = ArchiveId;
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.Name = Name;
         UiManager._Instance.ArchivePanelManager.ArchivePanelctrl.Refresh();
 

@@ -247,7 +247,7 @@ public class ArchivePanelCtrl : MonoBehaviour
                 item.transform.Find("Text").GetComponent<Text>().text = DataManager._Instance.Curret.AcctonData[i].DaName.ToString();
             }
             item.GetComponent<ArchiveItem>().Type = DataManager._Instance.Curret.AcctonData[i].Type;
-            item.GetComponent<ArchiveItem>().str = DataManager._Instance.Curret.AcctonData[i].Id;
+            item.GetComponent<ArchiveItem>().ArchiveId = DataManager._Instance.Curret.AcctonData[i].Id;
             item.GetComponent<ArchiveItem>().Name = DataManager._Instance.Curret.AcctonData[i].DaName;
             if(ArchiveId == DataManager._Instance.Curret.AcctonData[i].Id)
             {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class BtnItem : MonoBehaviour
 {
-    public int str;
+    public int Type;
 
     private Button go;
 
@@ -13,11 +13,11 @@ public class BtnItem : MonoBehaviour
         go.onClick.AddListener(send);
     }
     /// <summary>
-    /// Stores str as the current category, then refreshes the list for it.
+    /// Stores Type as the current category, then refreshes the list for it.
     /// </summary>
     private void send()
     {
-        UiManager._Instance.BuildPanelManager.BuildPanelctrl.NowType = str;
-        UiManager._Instance.BuildPanelManager.BuildPanelctrl.RefreshTwo(str);
+        UiManager._Instance.BuildPanelManager.BuildPanelctrl.NowType = Type;
+        UiManager._Instance.BuildPanelManager.BuildPanelctrl.RefreshTwo(Type);
     }
 }

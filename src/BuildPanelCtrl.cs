@@ -35,7 +35,7 @@ public class BuildPanelCtrl : MonoBehaviour
         for (int i = 1; i <= 4; i++)
         {
             GameObject btn = Instantiate(view.BtnItem, view.TypeContent.transform);
-            btn.GetComponent<BtnItem>().str = i;
+            btn.GetComponent<BtnItem>().Type = i;
             btn.transform.Find("Text").GetComponent<Text>().text = Tools.StrHin(570 + i);
         }
         RefreshTwo(NowType);

@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Equip button for the account list. str picks the slot: 1 weapon, 2 clothing, 3 back item.
+/// Equip button for the account list. Type picks the slot: 1 weapon, 2 clothing, 3 back item.
 /// </summary>
 public class EquipItem : MonoBehaviour
 {
     public Button end;
     public int id;
-    public int str;
+    public int Type;
     public int type;
     public int sta;
     void Start()
@@ -25,7 +25,7 @@ public class EquipItem : MonoBehaviour
             Tools.HinPanel(Tools.StrHin(601));
             return;
         }
-        if(str == 1)
+        if(Type == 1)
         {
             // Writes into the AcctonData entry whose Id equals AcctonDataId. Re-equipping the
             // current item returns before any save or refresh.
@@ -50,7 +50,7 @@ public class EquipItem : MonoBehaviour
             }
             
         }
-        else if(str == 2)
+        else if(Type == 2)
         {
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {
@@ -63,7 +63,7 @@ public class EquipItem : MonoBehaviour
                 }
             }
         }
-        else if(str == 3)
+        else if(Type == 3)
         {
             for (int i = 0; i < DataManager._Instance.Curret.AcctonData.Count; i++)
             {

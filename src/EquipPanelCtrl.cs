@@ -51,7 +51,7 @@ public class EquipPanelCtrl : MonoBehaviour
     private void Item(int type, int id, int sta, int name, int icon, bool worn)
     {
         GameObject item = Instantiate(EquipItem, Content.transform);
-        item.GetComponent<EquipItem>().str = type;
+        item.GetComponent<EquipItem>().Type = type;
         item.GetComponent<EquipItem>().id = id;
         item.GetComponent<EquipItem>().sta = sta;
         item.GetComponent<EquipItem>().type = worn ? 1 : 0;

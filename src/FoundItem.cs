@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class FoundItem : MonoBehaviour
 {
-    public int str;
+    public int MapId;
     public int type;
     private Button Btn;
     void Start()
@@ -13,11 +13,11 @@ public class FoundItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Chooses this map (str) and its kind (type) in the Found panel and lists the maps again.
+    /// Chooses this map (MapId) and its kind (type) in the Found panel and lists the maps again.
     /// </summary>
     public void OnClick()
     {
-        UiManager._Instance.FoundPanelManager.FoundPanelctrl.ID = str;
+        UiManager._Instance.FoundPanelManager.FoundPanelctrl.ID = MapId;
         UiManager._Instance.FoundPanelManager.FoundPanelctrl.type = type;
         UiManager._Instance.FoundPanelManager.FoundPanelctrl.Refresh();
     }

@@ -159,7 +159,7 @@ public class FoundPanelCtrl : MonoBehaviour
         for (int i = 0; i < DataManager._Instance.map.Count; i++)
         {
             GameObject item = Instantiate(FoundPanelmanager.FoundPanelview.FoundItem, FoundPanelmanager.FoundPanelview.Content.transform);
-            item.GetComponent<FoundItem>().str = DataManager._Instance.map[i].Id;
+            item.GetComponent<FoundItem>().MapId = DataManager._Instance.map[i].Id;
             item.GetComponent<FoundItem>().type = DataManager._Instance.map[i].Type;
             if(ID == DataManager._Instance.map[i].Id)
             {

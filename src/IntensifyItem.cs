@@ -8,7 +8,7 @@ public class IntensifyItem : MonoBehaviour {
 
     public Button end;//按钮组件
     public int Icon;//背包图片id
-    public int str;//类型
+    public int Type;//类型
     public int Id;//装备id
     public int lv;//装备等级
 
@@ -20,9 +20,9 @@ public class IntensifyItem : MonoBehaviour {
     }
     //按钮点击
     void OnChick(){
-        // str picks the owned list to search: 1 is AcctonWeapon, 2 is AcctonSuit, and any other
+        // Type picks the owned list to search: 1 is AcctonWeapon, 2 is AcctonSuit, and any other
         // value is AcctonBack.
-        if (str == 1) {
+        if (Type == 1) {
             for (int i = 0; i < UiManager._Instance.playerdata.AcctonWeapon.Count; i++) {
                 if (UiManager._Instance.playerdata.AcctonWeapon [i].Id == Id) {
                     for (int a = 0; a < DataManager._Instance.improve.Count; a++) {
@@ -41,7 +41,7 @@ public class IntensifyItem : MonoBehaviour {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (true);
                                 // This passes the lv field, which can differ from the stored level
                                 // used in the match above.
-                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (str, Id, lv, Icon);
+                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (Type, Id, lv, Icon);
                             } else {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.OptionalEquip.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (false);
@@ -55,7 +55,7 @@ public class IntensifyItem : MonoBehaviour {
                     }
                 }
             }
-        } else if (str == 2) {
+        } else if (Type == 2) {
             for (int i = 0; i < UiManager._Instance.playerdata.AcctonSuit.Count; i++) {
                 if (UiManager._Instance.playerdata.AcctonSuit [i].Id == Id) {
                     for (int a = 0; a < DataManager._Instance.improve.Count; a++) {
@@ -65,7 +65,7 @@ public class IntensifyItem : MonoBehaviour {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.OptionalEquip.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.lvMax.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (true);
-                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (str, Id, lv, Icon);
+                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (Type, Id, lv, Icon);
                             } else {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.OptionalEquip.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (false);
@@ -87,7 +87,7 @@ public class IntensifyItem : MonoBehaviour {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.OptionalEquip.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.lvMax.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (true);
-                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (str, Id, lv, Icon);
+                                UiManager._Instance.IntensifyPanelManager.IntensifyPanelctrl.PresentRefresh (Type, Id, lv, Icon);
                             } else {
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.OptionalEquip.gameObject.SetActive (false);
                                 UiManager._Instance.IntensifyPanelManager.IntensifyPanelview.Strong.gameObject.SetActive (false);

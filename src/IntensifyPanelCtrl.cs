@@ -52,7 +52,7 @@ public class IntensifyPanelCtrl : MonoBehaviour
     private void Item(int type, int id, int lv, int icon)
     {
         GameObject item = Instantiate(IntensifyPanelmanager.IntensifyPanelview.IntensifyItem, IntensifyPanelmanager.IntensifyPanelview.Content.transform);
-        item.GetComponent<IntensifyItem>().str = type;
+        item.GetComponent<IntensifyItem>().Type = type;
         item.GetComponent<IntensifyItem>().Id = id;
         item.GetComponent<IntensifyItem>().lv = lv;
         item.GetComponent<IntensifyItem>().Icon = icon;

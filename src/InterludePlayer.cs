@@ -134,11 +134,11 @@ public class InterludePlayer : MonoBehaviour
     /// Only the first drama row with this id supplies the starting Step, so that row must carry the
     /// plot's highest step. Steps then run downward until temp hits 0.
     /// </summary>
-    public void Order(int str)
+    public void Order(int id)
     {
         for (int i = 0; i < DataManager._Instance.drama.Count; i++)
         {
-            if (DataManager._Instance.drama[i].Id ==str)
+            if (DataManager._Instance.drama[i].Id ==id)
             {
                 Debug.Log("存步");
                 NumberStep.Add(DataManager._Instance.drama[i].Step);
@@ -154,7 +154,7 @@ public class InterludePlayer : MonoBehaviour
                     temp = NumberStep[i];
                 }
             }
-            Sort(str, temp);
+            Sort(id, temp);
         }
         else {
             Debug.Log("数据错误");
@@ -165,11 +165,11 @@ public class InterludePlayer : MonoBehaviour
     /// should therefore sit on one row only, or the following step numbers are skipped. NT takes
     /// the BoTime of the last match.
     /// </summary>
-    public void Sort(int id,int str)
+    public void Sort(int id,int step)
     {
         for (int i = 0; i < DataManager._Instance.drama.Count; i++)
         {
-            if (DataManager._Instance.drama[i].Id ==id &&DataManager._Instance.drama[i].Step ==str)
+            if (DataManager._Instance.drama[i].Id ==id &&DataManager._Instance.drama[i].Step ==step)
             {
                 DramaOrder(DataManager._Instance.drama[i]);
                  NT = DataManager._Instance.drama[i].BoTime;

@@ -13,7 +13,7 @@ public class LightMove : MonoBehaviour
     /// <summary>
     /// 开始的光照
     /// </summary>
-    float str;
+    float intensity;
     /// <summary>
     /// 时间的存储
     /// </summary>
@@ -28,8 +28,8 @@ public class LightMove : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        str = this.gameObject.GetComponent<Light>().intensity;
-        if (str > 0)
+        intensity = this.gameObject.GetComponent<Light>().intensity;
+        if (intensity > 0)
         {
             end = 10;
         }
@@ -41,7 +41,7 @@ public class LightMove : MonoBehaviour
         if (iskai)
         {
 
-            if (str > 0)
+            if (intensity > 0)
             {
                 // Dims by 0.2 every 10 seconds; from 1.0 it takes 50 seconds to reach 0.
                 end = end - Time.deltaTime;
@@ -49,9 +49,9 @@ public class LightMove : MonoBehaviour
                 {
                     if (this.gameObject.GetComponent<Light>().intensity <= 0)
                     {
-                        // str is set to the current intensity, which is zero or less, so the next
-                        // frame switches to the brightening branch.
-                        str = this.gameObject.GetComponent<Light>().intensity;
+                        // intensity is read again, now zero or less, so the next frame switches to
+                        // the brightening branch.
+                        intensity = this.gameObject.GetComponent<Light>().intensity;
                         return;
                     }
                     this.gameObject.GetComponent<Light>().intensity = this.gameObject.GetComponent<Light>().intensity - 0.2f;
@@ -65,9 +65,9 @@ public class LightMove : MonoBehaviour
                 {
                     if (this.gameObject.GetComponent<Light>().intensity >= 1.6f)
                     {
-                        // At 1.6 or above, str becomes positive, so dimming starts again; the two
-                        // branches keep alternating.
-                        str = this.gameObject.GetComponent<Light>().intensity;
+                        // At 1.6 or above, intensity becomes positive, so dimming starts again; the
+                        // two branches keep alternating.
+                        intensity = this.gameObject.GetComponent<Light>().intensity;
                         return;
                     }
                     this.gameObject.GetComponent<Light>().intensity = this.gameObject.GetComponent<Light>().intensity + 0.2f;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class LockBtnItem : MonoBehaviour {
 
     public Button Btn;//按钮
-    public int str;//关卡
+    public int Slot;//关卡
 
     void Start ()
     {
@@ -12,7 +12,7 @@ public class LockBtnItem : MonoBehaviour {
         Btn.onClick.AddListener(OnChick);
 	}
     /// <summary>
-    /// Every lock button refreshes with 1, whatever str holds.
+    /// Every lock button refreshes with 1, whatever Slot holds.
     /// </summary>
     void OnChick(){
         UiManager._Instance.InitJiePanel ();

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class MatrixItem : MonoBehaviour {
 
     public int ID;//阵列id
-    public int str;//类型
+    public int Type;//类型
 
     Button go;//按钮组件
 

@@ -116,7 +116,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     private bool back_yes;
     public GameObject BuildingSize;
     private bool isToolsAccout;
-    int NumberStr;
+    int ActionType;
     /// <summary>
     /// NumberData accumulates seconds toward the 20-second account check.
     /// </summary>
@@ -1317,12 +1317,12 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     /// <summary>
     /// 死亡后产品掉落处理
     /// </summary>
-    /// <param name="str"></param>
-    public void DieDropOut(float str)
+    /// <param name="id"></param>
+    public void DieDropOut(float id)
     {
         for (int i = 0; i < DataManager._Instance.attribute.Count; i++)
         {
-            if (DataManager._Instance.attribute[i].Id == str)
+            if (DataManager._Instance.attribute[i].Id == id)
             {
 
                 for (int j = 0; j < DataManager._Instance.drop.Count; j++)
@@ -1645,13 +1645,13 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     /// 攻击敌人
     /// </summary>
     /// <param name="obj"></param>
-    /// <param name="str"></param>
-    public void AttackEnemy(GameObject obj, int str)
+    /// <param name="actionType"></param>
+    public void AttackEnemy(GameObject obj, int actionType)
     {
         gameObject.GetComponent<Animator>().SetBool("Combat", true);
         switcher = Switcher.Fight_Stand;
         AddEnemy(obj);
-        NumberStr = str;
+        ActionType = actionType;
         // isAttack enables Update's combat branch from the next frame.
         isAttack = true;
     }
@@ -1659,8 +1659,8 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     /// 执行动作状态触发、继承角色状态、动作优先级检测
     /// </summary>
     /// <param name="obj"></param>
-    /// <param name="str"></param>
-    public void WorkPlayer(GameObject obj, int str)
+    /// <param name="actionType"></param>
+    public void WorkPlayer(GameObject obj, int actionType)
     {
 
         //处事状态处理
@@ -1679,15 +1679,15 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             }
 
         }
-        NumberStr = str;
+        ActionType = actionType;
         isAttack = true;
     }
     /// <summary>
     /// 处理沟通类的事情
     /// </summary>
     /// <param name="obj"></param>
-    /// <param name="str"></param>
-    public void WorkTalk(GameObject obj, int str)
+    /// <param name="actionType"></param>
+    public void WorkTalk(GameObject obj, int actionType)
     {
         //处事状态处理
         gameObject.GetComponent<Animator>().SetBool("Work", true);
@@ -1706,7 +1706,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             }
 
         }
-        NumberStr = str;
+        ActionType = actionType;
         isAttack = true;
     }
     /// <summary>
@@ -1785,41 +1785,41 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     {
         if (Enemy[0] != null || Enemy.Count > 0)
         {
-            // Fight_Stand always plays Attack. In work, NumberStr picks the trigger, Chop (6)
+            // Fight_Stand always plays Attack. In work, ActionType picks the trigger, Chop (6)
             // reuses Attack, and 7 or any other value plays week.
             if (switcher == Switcher.Fight_Stand)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("Attack");
             }
-            else if (NumberStr == 1)
+            else if (ActionType == 1)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetBool("Work", false);
                 gameObject.GetComponent<Animator>().SetBool("Combat", false);
                 gameObject.GetComponent<Animator>().SetTrigger("message");
             }
-            else if (NumberStr == 2)
+            else if (ActionType == 2)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("pray");
             }
-            else if (NumberStr == 3)
+            else if (ActionType == 3)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("watchk");
             }
-            else if (NumberStr == 4)
+            else if (ActionType == 4)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("Pick");
             }
-            else if (NumberStr == 5)
+            else if (ActionType == 5)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("Dig");
             }
-            else if (NumberStr == 6)
+            else if (ActionType == 6)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 gameObject.GetComponent<Animator>().SetTrigger("Attack");

@@ -119,7 +119,7 @@ public class PackPanelCtrl : MonoBehaviour
         GetGridNum();
 
         // Every one of the MN positions gets an object. With MN 30 and GridNumber 20, slots 0 to
-        // 19 are usable grids and 10 lock buttons follow with str 21 to 30.
+        // 19 are usable grids and 10 lock buttons follow with Slot 21 to 30.
         int MN = UiManager._Instance.MaxPackNum;
 
         //实例化宠物背包所有格子
@@ -150,8 +150,8 @@ public class PackPanelCtrl : MonoBehaviour
                 GameObject Lock = Instantiate(Resources.Load("LockBtn"), PackPanelmanager.PackPanelview.Content.transform) as GameObject;
                 Lock.name = "Lock";
                 Lock.AddComponent<LockBtnItem>();
-                // str is the 1-based slot number this lock button stands for.
-                Lock.GetComponent<LockBtnItem>().str = o + 1;
+                // Slot is the 1-based slot number this lock button stands for.
+                Lock.GetComponent<LockBtnItem>().Slot = o + 1;
             }
             else
             {

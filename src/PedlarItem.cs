@@ -14,7 +14,7 @@ public class PedlarItem : MonoBehaviour
     /// <summary>
     /// 物品ID
     /// </summary>
-    public int str, Type, PropId, Number, Gold;
+    public int Id, Type, PropId, Number, Gold;
 
     /// <summary>
     /// 按键文本

@@ -55,7 +55,7 @@ public class PedlarPanelCtrl : MonoBehaviour
                     // gives "120" and then that text.
                     item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].AGold + Tools.StrHin(106);
                     // All rows from one record share the same Id. PropId is what tells them apart.
-                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Id = DataManager._Instance.pedlar[i].Id;
                     item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
                     item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].APropId;
                     item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].APropNum;
@@ -70,7 +70,7 @@ public class PedlarPanelCtrl : MonoBehaviour
                     item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].BPropId));
                     item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BPropNum.ToString();
                     item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].BGold + Tools.StrHin(106);
-                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Id = DataManager._Instance.pedlar[i].Id;
                     item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
                     item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].BPropId;
                     item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].BPropNum;
@@ -84,7 +84,7 @@ public class PedlarPanelCtrl : MonoBehaviour
                     item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].CPropId));
                     item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CPropNum.ToString();
                     item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].CGold + Tools.StrHin(106);
-                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Id = DataManager._Instance.pedlar[i].Id;
                     item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
                     item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].CPropId;
                     item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].CPropNum;
@@ -98,7 +98,7 @@ public class PedlarPanelCtrl : MonoBehaviour
                     item.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(DataManager._Instance.pedlar[i].DPropId));
                     item.transform.Find("Qty").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DPropNum.ToString();
                     item.transform.Find("Price").GetComponent<Text>().text = DataManager._Instance.pedlar[i].DGold + Tools.StrHin(106);
-                    item.GetComponent<PedlarItem>().str = DataManager._Instance.pedlar[i].Id;
+                    item.GetComponent<PedlarItem>().Id = DataManager._Instance.pedlar[i].Id;
                     item.GetComponent<PedlarItem>().Type = DataManager._Instance.pedlar[i].Type;
                     item.GetComponent<PedlarItem>().PropId = DataManager._Instance.pedlar[i].DPropId;
                     item.GetComponent<PedlarItem>().Number = DataManager._Instance.pedlar[i].DPropNum;

@@ -7,7 +7,7 @@ public class ResgisterItem : MonoBehaviour
     /// <summary>
     /// 服务器ID
     /// </summary>
-    public int str;
+    public int ServerId;
 
     private void Start()
     {
@@ -17,11 +17,11 @@ public class ResgisterItem : MonoBehaviour
 
     private void Send()
     {
-        // Shows the name of the server whose ServerId equals str, then goes back. With no match
+        // Shows the name of the server with this item's ServerId, then goes back. With no match
         // nothing changes.
         for (int i = 0; i < DataManager._Instance.server.Count; i++)
         {
-            if (DataManager._Instance.server[i].ServerId == str)
+            if (DataManager._Instance.server[i].ServerId == ServerId)
             {
                 UiManager._Instance.SelectServerPanelManager.SelectServerPanelview.NameText.text = DataManager._Instance.server[i].ServerName;
                 UiManager._Instance.SelectPanelManager.SelectPanelctrl.Back();

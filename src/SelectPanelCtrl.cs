@@ -20,7 +20,7 @@ public class SelectPanelCtrl : MonoBehaviour
             GameObject g = GameObject.Instantiate(SelectPanelmanager.SelectPanelview.RegisterItem, SelectPanelmanager.SelectPanelview.Content.transform);
             g.transform.Find("Text").GetComponent<Text>().text = DataManager._Instance.server[i].ServerName;
             // The item keeps the server id, and the label shows only the name.
-            g.GetComponent<ResgisterItem>().str = DataManager._Instance.server[i].ServerId;
+            g.GetComponent<ResgisterItem>().ServerId = DataManager._Instance.server[i].ServerId;
         }
     }
 

@@ -13,7 +13,7 @@ public class ShopDeal : MonoBehaviour
 
     private static int[] shopGui;//临时 容量
 
-    public static int str;//刷出id
+    public static int GuestIndex;//刷出id
 
     public static int RebMapId;
 
@@ -133,15 +133,15 @@ public class ShopDeal : MonoBehaviour
         shopGui = new int[0];
         LeavePositions = new Vector3[0];
         id = 0;
-        str = 0;
+        GuestIndex = 0;
         RebMapId = 0;
         // innguest must not be empty, because Random.Range(0, 0) returns 0 and the index below
-        // would fail. str is read again in ShopNpcMove.DealGoods, so it must not change before
-        // then.
-        str = Random.Range(0, DataManager._Instance.innguest.Count);
+        // would fail. GuestIndex is read again in ShopNpcMove.DealGoods, so it must not change
+        // before then.
+        GuestIndex = Random.Range(0, DataManager._Instance.innguest.Count);
         // GoOut walks back to this same point before destroying the guest.
         Vector3 position = new Vector3(50f, 2f, 31f);
-        var bo = Tools.GenerateTWO(1, DataManager._Instance.innguest[str].NpcId, position, 0f, 0f, 0f, UiManager._Instance.WeaponRig, UiManager._Instance.WeaponLeft, UiManager._Instance.BackObj, 0);
+        var bo = Tools.GenerateTWO(1, DataManager._Instance.innguest[GuestIndex].NpcId, position, 0f, 0f, 0f, UiManager._Instance.WeaponRig, UiManager._Instance.WeaponLeft, UiManager._Instance.BackObj, 0);
         bo.GetComponent<ShopNpcMove>().isMove = true;
         // The hidden child is named "Tm" because ShuiJiao and QiChuang look it up by that name.
         var file = Resources.Load("Obj/Effects/Effects_zzz");

@@ -292,7 +292,7 @@ public class ShopNpcMove : MonoBehaviour
                 // State 3 keeps ShopDeal.Init from offering this seat to another guest until
                 // OpenGo resets it to 0.
                 UiManager._Instance.playerdata.shopinn[i].State = 3;
-                UiManager._Instance.playerdata.shopinn[i].NpcId = DataManager._Instance.innguest[ShopDeal.str].NpcId;
+                UiManager._Instance.playerdata.shopinn[i].NpcId = DataManager._Instance.innguest[ShopDeal.GuestIndex].NpcId;
                 UiManager._Instance.playerdata.shopinn[i].OrderDishes = shopid;
                 UiManager._Instance.playerdata.shopinn[i].Index = id;
                 Debug.Log("更改座位属性");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Fills preList with the book entries whose Type matches the science panel's current str, then
+/// Fills preList with the book entries whose Type matches the science panel's current BookType, then
 /// styles each recycled item by the player's progress on that entry.
 /// </summary>
 public class TestList : LoopList
