@@ -88,7 +88,7 @@ public class BodyBtnItem : MonoBehaviour
                         && (UiManager._Instance.playerdata.PlayerArchitecture[i].y == UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y)
                         && (UiManager._Instance.playerdata.PlayerArchitecture[i].z == UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z))
                     {
-                        UiManager._Instance.OptForObject.transform.parent.transform.localPosition = new Vector3(UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.x, UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y, UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z);
+                        UiManager._Instance.OptForObject.transform.parent.localPosition = new Vector3(UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.x, UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y, UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z);
                         return;
                     }
                 }
@@ -107,12 +107,12 @@ public class BodyBtnItem : MonoBehaviour
                     {
                         // Record and BuilPos are updated together so the next lookup by position
                         // still finds this record. Only the first matching record changes.
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].x = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.x;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].y = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.y;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].z = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.z;
-                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.x = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.x;
-                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.y;
-                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.z;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].x = UiManager._Instance.OptForObject.transform.parent.localPosition.x;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].y = UiManager._Instance.OptForObject.transform.parent.localPosition.y;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].z = UiManager._Instance.OptForObject.transform.parent.localPosition.z;
+                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.x = UiManager._Instance.OptForObject.transform.parent.localPosition.x;
+                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y = UiManager._Instance.OptForObject.transform.parent.localPosition.y;
+                        UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z = UiManager._Instance.OptForObject.transform.parent.localPosition.z;
                         Tools.UpdateAccount(DataManager._Instance.Curret);
                         break;
                     }
@@ -133,14 +133,14 @@ public class BodyBtnItem : MonoBehaviour
                 Architecture Ar = new Architecture();
                 Ar.ID = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Id;
                 // New records take world position and rotation.
-                Ar.x = UiManager._Instance.OptForObject.transform.parent.transform.position.x;
-                Ar.y = UiManager._Instance.OptForObject.transform.parent.transform.position.y;
-                Ar.z = UiManager._Instance.OptForObject.transform.parent.transform.position.z;
-                Ar.Rotx = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.x;
-                Ar.Roty = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.y;
-                Ar.Rotz = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.z;
+                Ar.x = UiManager._Instance.OptForObject.transform.parent.position.x;
+                Ar.y = UiManager._Instance.OptForObject.transform.parent.position.y;
+                Ar.z = UiManager._Instance.OptForObject.transform.parent.position.z;
+                Ar.Rotx = UiManager._Instance.OptForObject.transform.parent.eulerAngles.x;
+                Ar.Roty = UiManager._Instance.OptForObject.transform.parent.eulerAngles.y;
+                Ar.Rotz = UiManager._Instance.OptForObject.transform.parent.eulerAngles.z;
                 Ar.Grid = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Grid;
-                UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos = UiManager._Instance.OptForObject.transform.parent.transform.localPosition;
+                UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos = UiManager._Instance.OptForObject.transform.parent.localPosition;
 
                 UiManager._Instance.playerdata.PlayerArchitecture.Add(Ar);
                 // Clearing BuilInt makes later clicks on this building take the move path.
@@ -289,7 +289,7 @@ public class BodyBtnItem : MonoBehaviour
         {
             // Rotates about the parent's own up axis. Four presses return it to the starting
             // angle.
-            UiManager._Instance.OptForObject.transform.parent.transform.Rotate(Vector3.up, 90);
+            UiManager._Instance.OptForObject.transform.parent.Rotate(Vector3.up, 90);
             UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().AttackPoint();
             if(UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilInt != 1)
             {
@@ -302,9 +302,9 @@ public class BodyBtnItem : MonoBehaviour
                         && (UiManager._Instance.playerdata.PlayerArchitecture[i].y == UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y)
                         && (UiManager._Instance.playerdata.PlayerArchitecture[i].z == UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.z))
                     {
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].Rotx = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.x;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].Roty = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.y;
-                        UiManager._Instance.playerdata.PlayerArchitecture[i].Rotz = UiManager._Instance.OptForObject.transform.parent.transform.eulerAngles.z;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].Rotx = UiManager._Instance.OptForObject.transform.parent.eulerAngles.x;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].Roty = UiManager._Instance.OptForObject.transform.parent.eulerAngles.y;
+                        UiManager._Instance.playerdata.PlayerArchitecture[i].Rotz = UiManager._Instance.OptForObject.transform.parent.eulerAngles.z;
                     }
                 }
             }

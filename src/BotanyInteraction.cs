@@ -107,7 +107,7 @@ public class BotanyInteraction : MonoBehaviour
                 {
                     for (int j = 0; j < DataManager._Instance.task.Count; j++)
                     {
-                        if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId == UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<BotanyInteraction>().Id)
+                        if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId == UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<BotanyInteraction>().Id)
                         {
                             UiManager._Instance.playerdata.PlayrTask[i].Number = UiManager._Instance.playerdata.PlayrTask[i].Number + 1;
                             if (UiManager._Instance.playerdata.PlayrTask[i].Number >= DataManager._Instance.task[j].NpcNum)
@@ -118,26 +118,26 @@ public class BotanyInteraction : MonoBehaviour
                     }
                 }
             }
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
             // The layer is changed before FindEBt runs, so that call already sees this object on
             // layer 22.
             gameObject.layer = 22;
             UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().FindEBt();
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().FindEBt();
             //刷新几次，变为平地
             if (Type == 9 && Category == 3)
             {
-                gameObject.transform.parent.transform.GetComponent<BoxCollider>().enabled = true;
+                gameObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
                 // The saved record is matched by Id and by exact equality between the
                 // grandparent's local position and the stored x, y and z. Only the first match is
                 // reset and saved.
                 for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
                 {
                     if (gameObject.transform.parent.gameObject.GetComponent<ObjectControlManager>().Id == UiManager._Instance.playerdata.PlayerArchitecture[i].ID
-                && gameObject.transform.parent.gameObject.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
-                && gameObject.transform.parent.gameObject.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
-                && gameObject.transform.parent.gameObject.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                && gameObject.transform.parent.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
+                && gameObject.transform.parent.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
+                && gameObject.transform.parent.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
                     {
                         UiManager._Instance.playerdata.PlayerArchitecture[i].isManufacture = 0;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = 0;
@@ -151,7 +151,7 @@ public class BotanyInteraction : MonoBehaviour
             }
             if (Type == 4 && Category == 10)
             {
-                gameObject.transform.parent.transform.GetComponent<BoxCollider>().enabled = true;
+                gameObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
             }
             // Destroy takes effect at the end of the frame, so the caller can still touch this
             // object after DieCancel returns.
@@ -163,19 +163,19 @@ public class BotanyInteraction : MonoBehaviour
             // is started.
             if (TimesNumber == 0 && ACC.Del == 1)//1消失
             {
-                UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
                 if (Type == 9 && Category == 4)
                 {
-                    gameObject.transform.GetComponent<Animator>().SetBool("Die", true);
+                    gameObject.GetComponent<Animator>().SetBool("Die", true);
                 }
                 else
                 {
                     // Requires an Animator on the first child. Type 9 Category 4 keeps its
                     // Animator on this object instead.
-                    gameObject.transform.GetChild(0).transform.GetComponent<Animator>().SetBool("Die", true);
+                    gameObject.transform.GetChild(0).GetComponent<Animator>().SetBool("Die", true);
                 } 
                 gameObject.layer = 22;
-                UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().FindEBt();
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().FindEBt();
             }
         }                                                                              //刷新人物导航，重置
     }
@@ -222,7 +222,7 @@ public class BotanyInteraction : MonoBehaviour
             // never removed here.
             if (TimesNumber < 0)//次数无限
             {
-                AudioSource sound = gameObject.transform.GetComponent<AudioSource>();
+                AudioSource sound = gameObject.GetComponent<AudioSource>();
                 sound.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                 sound.Play();
                 Debug.Log("无限");
@@ -279,7 +279,7 @@ public class BotanyInteraction : MonoBehaviour
                                     npc.transform.position = gameObject.transform.position;
                                     // The spawned prefab must carry a BoxCollider, which is
                                     // switched off at spawn.
-                                    npc.transform.GetComponent<BoxCollider>().enabled = false;
+                                    npc.GetComponent<BoxCollider>().enabled = false;
                                     npc.AddComponent<DropEnemy>();
                                     npc.GetComponent<DropEnemy>().go = gameObject;
                                 }
@@ -288,7 +288,7 @@ public class BotanyInteraction : MonoBehaviour
                                     GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
                                     npc.transform.position = gameObject.transform.position;
                                     Vector3 v3p = new Vector3(0, 3, 0);
-                                    npc.transform.GetComponent<BoxCollider>().enabled = false;
+                                    npc.GetComponent<BoxCollider>().enabled = false;
                                     npc.AddComponent<DropNpcH>();
                                     npc.GetComponent<DropNpcH>().go = gameObject;
                                     npc.GetComponent<DropNpcH>().p = v3p;
@@ -353,7 +353,7 @@ public class BotanyInteraction : MonoBehaviour
                 // and the third pays out and ends the object.
                 if (TimesNumber - 1 > 0)//次数大于
                 {
-                    AudioSource sound = gameObject.transform.GetComponent<AudioSource>();
+                    AudioSource sound = gameObject.GetComponent<AudioSource>();
                     sound.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                     sound.Play();
                     Tools.PlayerDeductEp(CostEp);//扣除体力
@@ -362,7 +362,7 @@ public class BotanyInteraction : MonoBehaviour
                 else
                 {
                     //只剩一次
-                    AudioSource sound = gameObject.transform.GetComponent<AudioSource>();
+                    AudioSource sound = gameObject.GetComponent<AudioSource>();
                     sound.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                     sound.Play();
                     //清除
@@ -412,7 +412,7 @@ public class BotanyInteraction : MonoBehaviour
                                     {
                                         GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
                                         npc.transform.position = gameObject.transform.position;
-                                        npc.transform.GetComponent<BoxCollider>().enabled = false;
+                                        npc.GetComponent<BoxCollider>().enabled = false;
                                         npc.AddComponent<DropEnemy>();
                                         npc.GetComponent<DropEnemy>().go = gameObject;
                                     }
@@ -421,7 +421,7 @@ public class BotanyInteraction : MonoBehaviour
                                         GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
                                         npc.transform.position = gameObject.transform.position;
                                         Vector3 v3p = new Vector3(0, 3, 0);
-                                        npc.transform.GetComponent<BoxCollider>().enabled = false;
+                                        npc.GetComponent<BoxCollider>().enabled = false;
                                         npc.AddComponent<DropNpcH>();
                                         npc.GetComponent<DropNpcH>().go = gameObject;
                                         npc.GetComponent<DropNpcH>().p = v3p;

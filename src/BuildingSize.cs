@@ -79,7 +79,7 @@ public class BuildingSize : MonoBehaviour
                 {
                     return;
                 }
-                float pD = other.gameObject.transform.parent.localPosition.y;
+                float pD = other.transform.parent.localPosition.y;
                 float myZ = transform.parent.localPosition.y;
                 if (other.tag == "Cover")//地面检测
                 {

@@ -69,7 +69,7 @@ public class DropEnemy : MonoBehaviour
                 // collider is enabled only here.
                 gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
                 gameObject.transform.localScale = Vector3.one;
-                gameObject.transform.GetComponent<BoxCollider>().enabled = true;
+                gameObject.GetComponent<BoxCollider>().enabled = true;
             }
         }
 

@@ -49,7 +49,7 @@ public class DropNpcH : MonoBehaviour
             else
             {
                 gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
-                gameObject.transform.GetComponent<BoxCollider>().enabled = true;
+                gameObject.GetComponent<BoxCollider>().enabled = true;
                 isDown = false;
             }
         }

@@ -68,7 +68,7 @@ public class EnemyMoveAi : MonoBehaviour
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.gameObject.transform);
+                    gameObject.transform.LookAt(Go.transform);
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                     if (Vector3.Distance(transform.position, Go.transform.position) > 8f)
                     {
@@ -130,7 +130,7 @@ public class EnemyMoveAi : MonoBehaviour
         {
             if (Hp > 0)
             {
-                if (other.gameObject.transform.name == "Player")
+                if (other.transform.name == "Player")
                 {
                     Go = other.gameObject;
                     if (Go.GetComponent<PlayerMoveAi>().switcher == Switch.Crouch)
@@ -158,7 +158,7 @@ public class EnemyMoveAi : MonoBehaviour
         {
             if (Hp > 0)
             {
-                if (other.gameObject.transform.name == "Player")
+                if (other.transform.name == "Player")
                 {
                     Go = other.gameObject;
                     if (Go.gameObject.GetComponent<PlayerMoveAi>().switcher == Switch.Crouch)
@@ -195,9 +195,9 @@ public class EnemyMoveAi : MonoBehaviour
     public void FindLeave(GameObject ZD)
     {
         Vector3 dir = transform.position;
-        if (ZD.gameObject.transform.position.x > transform.position.x)
+        if (ZD.transform.position.x > transform.position.x)
         {
-            if (ZD.gameObject.transform.position.z > transform.position.z)
+            if (ZD.transform.position.z > transform.position.z)
             {
 
                 dir = new Vector3(dir.x - 5f, dir.y, dir.z - 5f);
@@ -211,7 +211,7 @@ public class EnemyMoveAi : MonoBehaviour
         }
         else
         {
-            if (ZD.gameObject.transform.position.z > transform.position.z)
+            if (ZD.transform.position.z > transform.position.z)
             {
                 dir = new Vector3(dir.x + 5f, dir.y, dir.z - 5f);
 
@@ -258,7 +258,7 @@ public class EnemyMoveAi : MonoBehaviour
                 if (Vector3.Distance(transform.position, end.transform.position) < 2)
                 {
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
-                    gameObject.transform.LookAt(end.gameObject.transform);
+                    gameObject.transform.LookAt(end.transform);
                     if (SectorDetect.UmbrellaAttact(transform, end.transform, 60f, 3f))
                     {
                         // Clearing SubtractPlayerHp lets SubtractHp apply damage. isBusy blocks
@@ -282,12 +282,12 @@ public class EnemyMoveAi : MonoBehaviour
                     }
                     else
                     {
-                        gameObject.transform.LookAt(end.gameObject.transform);
+                        gameObject.transform.LookAt(end.transform);
                     }
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.gameObject.transform);
+                    gameObject.transform.LookAt(Go.transform);
                     if (!isBusy)
                     {
                         gameObject.GetComponent<Animator>().SetBool("isAtt", true);
@@ -301,7 +301,7 @@ public class EnemyMoveAi : MonoBehaviour
                 if (Vector3.Distance(transform.position, end.transform.position) < 6f)
                 {
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
-                    gameObject.transform.LookAt(end.gameObject.transform);
+                    gameObject.transform.LookAt(end.transform);
                     if (SectorDetect.UmbrellaAttact(transform, end.transform, 60f, 7f))
                     {
                         SubtractPlayerHp = false;
@@ -323,12 +323,12 @@ public class EnemyMoveAi : MonoBehaviour
                     }
                     else
                     {
-                        gameObject.transform.LookAt(end.gameObject.transform);
+                        gameObject.transform.LookAt(end.transform);
                     }
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.gameObject.transform);
+                    gameObject.transform.LookAt(Go.transform);
                     if (!isBusy)
                     {
                         gameObject.GetComponent<Animator>().SetBool("isAtt", true);
@@ -376,7 +376,7 @@ public class EnemyMoveAi : MonoBehaviour
     }
     void IsArchery()
     {
-        Vector3 dir = UiManager._Instance.player.gameObject.transform.position - transform.position;
+        Vector3 dir = UiManager._Instance.player.transform.position - transform.position;
         dir = dir.normalized;
         dir = dir * 0.5f;
         // The arrow spawns 0.5 units toward the player and 1 unit up. Its aim height is 0.5 on
@@ -386,7 +386,7 @@ public class EnemyMoveAi : MonoBehaviour
         go.transform.position = star;
         if (Go != null)
         {
-            go.transform.LookAt(Go.gameObject.transform);
+            go.transform.LookAt(Go.transform);
         }
         go.AddComponent<Trajectory>();
         go.GetComponent<Trajectory>().harm = Attack;
@@ -503,7 +503,7 @@ public class EnemyMoveAi : MonoBehaviour
                         createGo.transform.position = gameObject.transform.position;
                         // The collider stays off until DropEnemy finishes bouncing from this
                         // enemy's position. Every matching dropnpc entry rolls separately.
-                        createGo.transform.GetComponent<BoxCollider>().enabled = false;
+                        createGo.GetComponent<BoxCollider>().enabled = false;
                         createGo.AddComponent<DropEnemy>();
                         createGo.GetComponent<DropEnemy>().go = gameObject;
                     }

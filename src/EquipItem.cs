@@ -77,7 +77,7 @@ public class EquipItem : MonoBehaviour
             }
         }
         // If the player is crouching, Skill runs before stats are recomputed.
-        if (UiManager._Instance.player.gameObject.transform.GetComponent<PlayerMoveAi>().switcher == Switch.Crouch)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().switcher == Switch.Crouch)
         {
             UiManager._Instance.MainPanelManager.MainPanelctrl.Skill();
         }

@@ -104,7 +104,7 @@ public class FavoranilityItem : MonoBehaviour
         }
 
         Tools.UpdateAccount(DataManager._Instance.Curret);
-        Tools.HinSpeakPanel(UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go, Text);
+        Tools.HinSpeakPanel(UiManager._Instance.player.GetComponent<PlayerMoveAi>().go, Text);
         UiManager._Instance.FavorabilityPanelManager.FavorabilityPanelctrl.Back();
     }
 }

@@ -89,7 +89,7 @@ public class InterludePlayer : MonoBehaviour
       
         if (other.tag == "Role")
         {
-            if (other.gameObject.transform.name == "Player")
+            if (other.transform.name == "Player")
             {
                 // The camera switches to scripted mode and position saving stops before the seen
                 // check. The early return below switches both back when the plot is already
@@ -114,7 +114,7 @@ public class InterludePlayer : MonoBehaviour
                         }
                         // The collider is disabled so that re-entering during the cutscene cannot
                         // start it a second time.
-                        gameObject.transform.GetComponent<BoxCollider>().enabled = false;
+                        gameObject.GetComponent<BoxCollider>().enabled = false;
                         UiManager._Instance.MainPanelManager.MainPanelctrl.Back();
                         // der keeps the plot id for the later Sort calls from LateUpdate and for
                         // the PlayerPlot record.

@@ -39,20 +39,20 @@ public class MainCameraNove : MonoBehaviour
         // degrees and sit 14.851 ahead on x and z.
         if (this.name == "Camera")
         {
-            this.gameObject.transform.position = new Vector3(UiManager._Instance.player.transform.position.x, 30, UiManager._Instance.player.transform.position.z);
-            this.gameObject.transform.localRotation = Quaternion.Euler(90, 225, 0);
+            this.transform.position = new Vector3(UiManager._Instance.player.transform.position.x, 30, UiManager._Instance.player.transform.position.z);
+            this.transform.localRotation = Quaternion.Euler(90, 225, 0);
 
         }
         else
         {
-            this.gameObject.transform.localRotation = Quaternion.Euler(55, 225, 0);
-            this.gameObject.transform.position = new Vector3(UiManager._Instance.player.transform.position.x + 14.851f, 30, UiManager._Instance.player.transform.position.z + 14.851f);
+            this.transform.localRotation = Quaternion.Euler(55, 225, 0);
+            this.transform.position = new Vector3(UiManager._Instance.player.transform.position.x + 14.851f, 30, UiManager._Instance.player.transform.position.z + 14.851f);
         }
 
 
         // The offset from the player is kept fixed; following adds it back to a clamped player
         // position.
-        pos = this.gameObject.transform.position - UiManager._Instance.player.transform.position;
+        pos = this.transform.position - UiManager._Instance.player.transform.position;
         fanwei();
     }
 
@@ -86,53 +86,53 @@ public class MainCameraNove : MonoBehaviour
                     //矫正摄像头不跟随三方出现黑边
                     if (Pos.x >= Lpx && Pos.x <= Lox && Pos.z >= Lpz && Pos.z <= Loz)//无边
                     {
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
 
                     else if (Pos.x < Lpx && Pos.z >= Lpz && Pos.z <= Loz)//左
                     {
                         Pos.x = Lpx;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x > Lox && Pos.z >= Lpz && Pos.z <= Loz)//右
                     {
                         Pos.x = Lox;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x >= Lpx && Pos.x <= Lox && Pos.z < Lpz)//下
                     {
                         Pos.z = Lpz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
 
                     else if (Pos.x >= Lpx && Pos.x <= Lox && Pos.z > Loz)//上
                     {
                         Pos.z = Loz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x > Lox && Pos.z > Loz)//右上
                     {
                         Pos.x = Lox;
                         Pos.z = Loz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x < Lpx && Pos.z > Loz)//左上
                     {
                         Pos.x = Lpx;
                         Pos.z = Loz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x < Lpx && Pos.z < Lpz)//左下
                     {
                         Pos.x = Lpx;
                         Pos.z = Lpz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
                     else if (Pos.x > Lox && Pos.z < Lpz)//右下
                     {
                         Pos.x = Lox;
                         Pos.z = Lpz;
-                        this.gameObject.transform.position = Pos + pos;
+                        this.transform.position = Pos + pos;
                     }
 
                 }

@@ -33,15 +33,15 @@ public class MatrixItem : MonoBehaviour {
                 }
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
                 // The current move target is dropped so it is not followed after the jump.
-                UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = true;
-                if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go != null) {
-                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
-                    UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().goName = 0;
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = true;
+                if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go != null) {
+                    UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
+                    UiManager._Instance.player.GetComponent<PlayerMoveAi>().goName = 0;
                 }
                 for (int a = 0; a < DataManager._Instance.map.Count; a++) {
                     if (DataManager._Instance.matrix [i].MapId == DataManager._Instance.map[a].Id) {
                         // This runs before the archive position is overwritten below.
-                        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().StorageLocation();
+                        UiManager._Instance.player.GetComponent<PlayerMoveAi>().StorageLocation();
                         Vector3 loaction = new Vector3 (DataManager._Instance.matrix [i].PosX, DataManager._Instance.matrix [i].PosY, DataManager._Instance.matrix [i].PosZ);
                         UiManager._Instance.playerdata.AcctonArchive [0].PlaceX = loaction.x;
                         UiManager._Instance.playerdata.AcctonArchive [0].PlaceY = loaction.y;
@@ -54,7 +54,7 @@ public class MatrixItem : MonoBehaviour {
                         // shifts to MapRes, and the position lives only in the archive.
                         if (DataManager._Instance.map[a].Id == UiManager._Instance.playerdata.AcctonMapId) {
                             UiManager._Instance.player.transform.position = loaction;
-                            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
+                            UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = false;
                             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
                         } else {
                             Tools.MapShift (DataManager._Instance.map[a].MapRes);

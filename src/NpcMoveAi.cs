@@ -76,7 +76,7 @@ public class NpcMoveAi : MonoBehaviour
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
             NpcNow.transform.position = gameObject.transform.position;
             NpcRot = gameObject.transform.rotation;
-            gameObject.transform.LookAt(other.gameObject.transform);
+            gameObject.transform.LookAt(other.transform);
                 Look = true;
           
         }
@@ -105,7 +105,7 @@ public class NpcMoveAi : MonoBehaviour
         }
         if (Look)
         {
-            gameObject.transform.LookAt(Rlayer.gameObject.transform);
+            gameObject.transform.LookAt(Rlayer.transform);
         }
 
         // Scripted move: heads straight for destination at speedplot and stops once within 0.1

@@ -134,14 +134,14 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
 
             // The parent must have a child named "BuildingSize" with a BuildingSize component, or
             // Start throws here.
-            BuilPos = transform.parent.transform.localPosition;
+            BuilPos = transform.parent.localPosition;
             BuildingSize = transform.parent.Find("BuildingSize").gameObject;
             BuildingSize.GetComponent<BuildingSize>().ObjectControl = gameObject;
 
         //使用主相机
         _currentCamera = Camera.main;
 
-        _target = gameObject.transform.parent.transform;
+        _target = gameObject.transform.parent;
 
         // MaxHp is captured from HP at Start, and ResurGence restores HP to it.
         MaxHp = HP;
@@ -335,43 +335,43 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 //方案一进入范围之后不再动摇
 
 
-                gongji = new Vector3((((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Cos(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.x, go.transform.parent.transform.position.y, (((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Sin(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.z);
-                transform.parent.transform.LookAt(gongji);
+                gongji = new Vector3((((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Cos(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.x, go.transform.parent.position.y, (((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Sin(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.z);
+                transform.parent.LookAt(gongji);
             }
             else
             {
                 // When two units share the same position, their instance IDs break the tie. The
                 // higher ID moves to +0.01 x and the lower to −0.01 x, so they separate in
                 // opposite directions.
-                if (transform.parent.transform.position == go.transform.parent.transform.position)
+                if (transform.parent.position == go.transform.parent.position)
                 {
                     if (gameObject.GetInstanceID() > go.gameObject.GetInstanceID())
                     {
 
-                        gongji = new Vector3(go.transform.parent.transform.position.x + 0.01f, go.transform.parent.transform.position.y, go.transform.parent.transform.position.z);
+                        gongji = new Vector3(go.transform.parent.position.x + 0.01f, go.transform.parent.position.y, go.transform.parent.position.z);
 
                     }
                     else
                     {
-                        gongji = new Vector3(go.transform.parent.transform.position.x - 0.01f, go.transform.parent.transform.position.y, go.transform.parent.transform.position.z);
+                        gongji = new Vector3(go.transform.parent.position.x - 0.01f, go.transform.parent.position.y, go.transform.parent.position.z);
                     }
                 }
-                else if (Vector3.Distance(transform.parent.transform.position, go.transform.parent.transform.position) < MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)
+                else if (Vector3.Distance(transform.parent.position, go.transform.parent.position) < MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)
                 {
-                    var b = transform.parent.transform.position - go.transform.parent.transform.position;
+                    var b = transform.parent.position - go.transform.parent.position;
                     b = b.normalized * (go.GetComponent<ObjectControlManager>().Suffer + MinAttRange);
-                    gongji = new Vector3(go.transform.parent.transform.position.x + b.x, go.transform.parent.transform.position.y + b.y, go.transform.parent.transform.position.z + b.z);
+                    gongji = new Vector3(go.transform.parent.position.x + b.x, go.transform.parent.position.y + b.y, go.transform.parent.position.z + b.z);
 
                 }
                 else
                 {
 
-                    gongji = go.transform.parent.transform.position;
+                    gongji = go.transform.parent.position;
                 }
 
                 //方案一进入范围之后不再动摇
                
-                transform.parent.transform.LookAt(gongji);
+                transform.parent.LookAt(gongji);
             }
             // isoj marks an engaged target. While it is set, RanMove_Player rolls a new direction
             // instead of walking to Place.
@@ -379,36 +379,36 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             // The unit acts only inside the band from MinAttRange + Suffer to MaxAttRange +
             // Suffer, and only while the target has HP of at least 1. Example: Min 1, Max 3,
             // Suffer 0.5 gives a band from 1.5 to 3.5.
-            if (Vector3.Distance(transform.parent.transform.position, go.transform.parent.transform.position) <= MaxAttRange + go.GetComponent<ObjectControlManager>().Suffer && go.GetComponent<ObjectControlManager>().HP >= 1&& Enemy!=null&& Vector3.Distance(transform.parent.transform.position, go.transform.parent.transform.position)>=MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)//攻击距离判定
+            if (Vector3.Distance(transform.parent.position, go.transform.parent.position) <= MaxAttRange + go.GetComponent<ObjectControlManager>().Suffer && go.GetComponent<ObjectControlManager>().HP >= 1&& Enemy!=null&& Vector3.Distance(transform.parent.position, go.transform.parent.position)>=MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)//攻击距离判定
             {
                 // A target with ActionId above 0 is only worked or fought once the unit stands on
                 // its spot, within Unity's small Vector3 equality tolerance. A target without a
                 // spot only needs the range band. Work_Stand and Fight_Stand behave the same here.
                 // Any other state falls through to PlayerMove.
-                if (go.GetComponent<ObjectControlManager>().ActionId > 0 && transform.parent.transform.position == gongji && go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null&& switcher == Switcher.Work_Stand)
+                if (go.GetComponent<ObjectControlManager>().ActionId > 0 && transform.parent.position == gongji && go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null&& switcher == Switcher.Work_Stand)
                 {
                         // The child's local rotation is reset first, so the model faces the same
                         // way as the parent after LookAt.
                         transform.localRotation = Quaternion.Euler(0f, 0f, 0.0f);
-                        transform.parent.transform.LookAt(go.transform.parent.transform.position);
+                        transform.parent.LookAt(go.transform.parent.position);
                         PlayerAttack();//攻击
                     return;
-                }else if (go.GetComponent<ObjectControlManager>().ActionId>0&& transform.parent.transform.position == gongji && go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null && switcher == Switcher.Fight_Stand)
+                }else if (go.GetComponent<ObjectControlManager>().ActionId>0&& transform.parent.position == gongji && go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null && switcher == Switcher.Fight_Stand)
                 {
                         transform.localRotation = Quaternion.Euler(0f, 0f, 0.0f);
-                        transform.parent.transform.LookAt(go.transform.parent.transform.position);
+                        transform.parent.LookAt(go.transform.parent.position);
                         PlayerAttack();//攻击
                     return;
                 }
                 else if (go.GetComponent<ObjectControlManager>().ActionId <= 0 &&go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null && switcher == Switcher.Work_Stand)
                 {
-                        transform.parent.transform.LookAt(go.transform.parent.transform.position);
+                        transform.parent.LookAt(go.transform.parent.position);
                         PlayerAttack();//攻击
                     return;
                 }
                 else if (go.GetComponent<ObjectControlManager>().ActionId <= 0 && go.GetComponent<ObjectControlManager>().HP >= 1 && Enemy != null && switcher == Switcher.Fight_Stand)
                 {
-                        transform.parent.transform.LookAt(go.transform.parent.transform.position);
+                        transform.parent.LookAt(go.transform.parent.position);
                         PlayerAttack();//攻击
                     return ;
                 }
@@ -424,7 +424,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                     // The unit gives up when it is 8 or more beyond the target's Suffer, or more
                     // than 2 above the target. The target returns to NormalIdle and gets Response
                     // back, so other units can pick it again.
-                    if (Vector3.Distance(transform.parent.transform.position, go.transform.parent.transform.position) - go.GetComponent<ObjectControlManager>().Suffer >= 8 || transform.parent.transform.position.y - go.transform.parent.transform.position.y > 2)
+                    if (Vector3.Distance(transform.parent.position, go.transform.parent.position) - go.GetComponent<ObjectControlManager>().Suffer >= 8 || transform.parent.position.y - go.transform.parent.position.y > 2)
                     {
                         isAttack = false;
                         Enemy.Remove(go);
@@ -473,39 +473,39 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
 
         if (go.GetComponent<ObjectControlManager>().ActionId > 0)
         {
-            gongji = new Vector3((((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Cos(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.x, go.transform.parent.transform.position.y, (((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Sin(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.z);
+            gongji = new Vector3((((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Cos(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.x, go.transform.parent.position.y, (((MaxAttRange + MinAttRange) / 2) + go.GetComponent<ObjectControlManager>().Suffer) * Mathf.Sin(go.GetComponent<ObjectControlManager>().angleA) + go.transform.position.z);
             // MoveTowards never overshoots, so the unit lands exactly on gongji. The equality test
             // in MotionAttack depends on that.
-            transform.parent.transform.position = Vector3.MoveTowards(transform.parent.transform.position, gongji, WalkSpeed * Time.deltaTime);
+            transform.parent.position = Vector3.MoveTowards(transform.parent.position, gongji, WalkSpeed * Time.deltaTime);
         }
         else
         {
-            if (transform.parent.transform.position == go.transform.parent.transform.position)
+            if (transform.parent.position == go.transform.parent.position)
             {
                 if (gameObject.GetInstanceID() > go.gameObject.GetInstanceID())
                 {
 
-                    gongji = new Vector3(go.transform.parent.transform.position.x + 0.01f, go.transform.parent.transform.position.y, go.transform.parent.transform.position.z);
+                    gongji = new Vector3(go.transform.parent.position.x + 0.01f, go.transform.parent.position.y, go.transform.parent.position.z);
 
                 }
                 else
                 {
-                    gongji = new Vector3(go.transform.parent.transform.position.x - 0.01f, go.transform.parent.transform.position.y, go.transform.parent.transform.position.z);
+                    gongji = new Vector3(go.transform.parent.position.x - 0.01f, go.transform.parent.position.y, go.transform.parent.position.z);
                 }
             }
-            else if (Vector3.Distance(transform.parent.transform.position, go.transform.parent.transform.position) < MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)
+            else if (Vector3.Distance(transform.parent.position, go.transform.parent.position) < MinAttRange + go.GetComponent<ObjectControlManager>().Suffer)
             {
-                var b = transform.parent.transform.position - go.transform.parent.transform.position;
+                var b = transform.parent.position - go.transform.parent.position;
                 b = b.normalized * (go.GetComponent<ObjectControlManager>().Suffer + MinAttRange);
-                gongji = new Vector3(go.transform.parent.transform.position.x + b.x, go.transform.parent.transform.position.y + b.y, go.transform.parent.transform.position.z + b.z);
+                gongji = new Vector3(go.transform.parent.position.x + b.x, go.transform.parent.position.y + b.y, go.transform.parent.position.z + b.z);
 
             }
             else
             {
 
-                gongji = go.transform.parent.transform.position;
+                gongji = go.transform.parent.position;
             }
-            transform.parent.transform.position = Vector3.MoveTowards(transform.parent.transform.position, gongji, WalkSpeed * Time.deltaTime);
+            transform.parent.position = Vector3.MoveTowards(transform.parent.position, gongji, WalkSpeed * Time.deltaTime);
         }
     }
     /// <summary>
@@ -724,7 +724,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         else if (right_yes == false)
                         {
 
-                            transform.parent.transform.Rotate(Vector3.up * 270f);
+                            transform.parent.Rotate(Vector3.up * 270f);
                             Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                             Place = pot;
                             RanMove_Player(Place);
@@ -732,7 +732,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         else if (left_yes == false)
                         {
 
-                            transform.parent.transform.Rotate(Vector3.up * 90f);
+                            transform.parent.Rotate(Vector3.up * 90f);
                             Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                             Place = pot;
                             RanMove_Player(Place);
@@ -741,7 +741,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         else if (back_yes == false)
                         {
 
-                            transform.parent.transform.Rotate(Vector3.up * 180f);
+                            transform.parent.Rotate(Vector3.up * 180f);
                             Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                             Place = pot;
                             RanMove_Player(Place);
@@ -917,7 +917,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 else if (right_yes == false)
                 {
 
-                    transform.parent.transform.Rotate(Vector3.up * 270f);
+                    transform.parent.Rotate(Vector3.up * 270f);
                     // The step is a fixed 0.5 here, not WorkRange. If all four sides are blocked,
                     // the unit goes to sleep.
                     Vector3 pot = transform.parent.position + transform.forward * 0.5f;
@@ -927,7 +927,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 else if (left_yes == false)
                 {
 
-                    transform.parent.transform.Rotate(Vector3.up * 90f);
+                    transform.parent.Rotate(Vector3.up * 90f);
                     Vector3 pot = transform.parent.position + transform.forward * 0.5f;
                     Place = pot;
                     RanMove_Player(Place);
@@ -936,7 +936,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 else if (back_yes == false)
                 {
 
-                    transform.parent.transform.Rotate(Vector3.up * 180f);
+                    transform.parent.Rotate(Vector3.up * 180f);
                     Vector3 pot = transform.parent.position + transform.forward * 0.5f;
                     Place = pot;
                     RanMove_Player(Place);
@@ -987,7 +987,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             // resets the count.
             if (!Physics.Raycast(fwd, fwdvc, out hit_walk, f, layer))
             {
-                transform.parent.transform.Rotate(Vector3.up * 270f);
+                transform.parent.Rotate(Vector3.up * 270f);
                 Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                 Place = pot;
                 // NumberKong counts consecutive blocked steps. Update puts the unit to sleep once
@@ -997,7 +997,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             else if (hit_walk.distance <= f / 2)
             {
                 NumberKong++;
-                transform.parent.transform.Rotate(Vector3.up * 270f);
+                transform.parent.Rotate(Vector3.up * 270f);
                 Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                 Place = pot;
 
@@ -1014,9 +1014,9 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
         {
 
            
-            transform.parent.transform.position = Vector3.MoveTowards(transform.parent.transform.position, Destination, WalkSpeed * Time.deltaTime);
+            transform.parent.position = Vector3.MoveTowards(transform.parent.position, Destination, WalkSpeed * Time.deltaTime);
             gameObject.GetComponent<Animator>().SetFloat("Speed", WalkSpeed);
-            if (transform.parent.transform.position == Destination)
+            if (transform.parent.position == Destination)
             {
 
                 // isspeed must be set before Stochastic, because Stochastic only picks a direction
@@ -1124,7 +1124,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().isTarget = false;
                UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>()._currentCamera.GetComponent<ScaleAndMove>().istrue = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.isLand = true;
-                UiManager._Instance.OptForObject.transform.parent.transform.Find("BuildingSize").GetComponent<MeshRenderer>().enabled = false; 
+                UiManager._Instance.OptForObject.transform.parent.Find("BuildingSize").GetComponent<MeshRenderer>().enabled = false; 
                 Tools.MaterColorEntity(UiManager._Instance.OptForObject);
                 if (UiManager._Instance.OptForObject!=null)
                 {
@@ -1221,8 +1221,8 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             if (a >= 0 && a < 1)
             {
 
-                Vector3 fwd = new Vector3(transform.parent.transform.position.x, transform.parent.transform.position.y, transform.parent.transform.position.z + 3);
-                transform.parent.transform.rotation = Quaternion.Euler(0f, 0, 0);
+                Vector3 fwd = new Vector3(transform.parent.position.x, transform.parent.position.y, transform.parent.position.z + 3);
+                transform.parent.rotation = Quaternion.Euler(0f, 0, 0);
                 Place = fwd;
 
                 isoj = false;
@@ -1231,8 +1231,8 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             else if (a >= 1 && a < 2)
             {
 
-                Vector3 left = new Vector3(transform.parent.transform.position.x - 3, transform.parent.transform.position.y, transform.parent.transform.position.z);
-                transform.parent.transform.rotation = Quaternion.Euler(0f, 270f, 0);
+                Vector3 left = new Vector3(transform.parent.position.x - 3, transform.parent.position.y, transform.parent.position.z);
+                transform.parent.rotation = Quaternion.Euler(0f, 270f, 0);
                 Place = left;
                 isoj = false;
                 isspeed = false;
@@ -1240,8 +1240,8 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             else if (a >= 2 && a < 3)
             {
 
-                Vector3 right = new Vector3(transform.parent.transform.position.x + 3, transform.parent.transform.position.y, transform.parent.transform.position.z);
-                transform.parent.transform.rotation = Quaternion.Euler(0f, 90f, 0);
+                Vector3 right = new Vector3(transform.parent.position.x + 3, transform.parent.position.y, transform.parent.position.z);
+                transform.parent.rotation = Quaternion.Euler(0f, 90f, 0);
                 Place = right;
 
                 isoj = false;
@@ -1250,8 +1250,8 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             else
             {
 
-                Vector3 back = new Vector3(transform.parent.transform.position.x, transform.parent.transform.position.y, transform.parent.transform.position.z - 3);
-                transform.parent.transform.rotation = Quaternion.Euler(0f, 180f, 0);
+                Vector3 back = new Vector3(transform.parent.position.x, transform.parent.position.y, transform.parent.position.z - 3);
+                transform.parent.rotation = Quaternion.Euler(0f, 180f, 0);
                 Place = back;
 
                 isoj = false;
@@ -1472,22 +1472,22 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                     if (DataManager._Instance.action[i].SpotA >= 0)
                     {
 
-                        angleA = (DataManager._Instance.action[i].SpotA - gameObject.transform.parent.transform.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleA = (DataManager._Instance.action[i].SpotA - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotB >= 0)
                     {
 
-                        angleB = (DataManager._Instance.action[i].SpotB - gameObject.transform.parent.transform.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleB = (DataManager._Instance.action[i].SpotB - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotC >= 0)
                     {
 
-                        angleC = (DataManager._Instance.action[i].SpotC - gameObject.transform.parent.transform.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleC = (DataManager._Instance.action[i].SpotC - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotD >= 0)
                     {
 
-                        angleD = (DataManager._Instance.action[i].SpotD - gameObject.transform.parent.transform.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleD = (DataManager._Instance.action[i].SpotD - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
 
 
@@ -1839,7 +1839,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     {
         for (int i = 0; i < DataManager._Instance.scenery.Count; i++)
         {
-            if (DataManager._Instance.scenery[i].ObjectId == gameObject.transform.GetComponent<ObjectControlManager>().Id)
+            if (DataManager._Instance.scenery[i].ObjectId == gameObject.GetComponent<ObjectControlManager>().Id)
             {
 
                 // A fractional count is truncated toward zero, and a count of zero or less spawns
@@ -1860,7 +1860,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         float num = UnityEngine.Random.Range(0.5f,0.8f);
                         // The local height is the parent's world y plus 2. The spawned object is a
                         // child of this object.
-                        Vector3 vector3 = new Vector3(x, gameObject.transform.parent.transform.position.y+2, z);
+                        Vector3 vector3 = new Vector3(x, gameObject.transform.parent.position.y+2, z);
                         int angle = UnityEngine.Random.Range(-180, 180);
                          b.transform.localRotation = Quaternion.Euler(0, angle, 0);
                         b.transform.localPosition = vector3;

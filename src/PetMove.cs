@@ -18,7 +18,7 @@ public class PetMove : MonoBehaviour
         else {
             if(isRun){
                   isRun = false;
-            gameObject.transform.GetComponent<Animator>().SetFloat("Speed", 0);
+            gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
             }
           
         }
@@ -28,7 +28,7 @@ public class PetMove : MonoBehaviour
 
         if (!isRun)
         {
-            gameObject.transform.GetComponent<Animator>().SetFloat("Speed", speed);
+            gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
             isRun = true;
         }
         transform.LookAt(player.position);

@@ -16,10 +16,10 @@ public class PlayerAction : MonoBehaviour
     {
         // Only an attack state that is still active is cleared, so a state set in the meantime is
         // kept.
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().switcher == Switch.Fight_Attack)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().switcher == Switch.Fight_Attack)
         {
             Debug.Log("改变");
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().switcher = Switch.NormalIdle;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().switcher = Switch.NormalIdle;
         }
     }
     /// <summary>
@@ -29,7 +29,7 @@ public class PlayerAction : MonoBehaviour
     {
 
         isBusy = false;
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = false;
     }
     /// <summary>
     /// The current target is handled by its tag: "Res" goes to BotanyInteraction, and "Prey" goes
@@ -37,16 +37,16 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void PlayerWork()
     {
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go==null)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go==null)
         {
             return;
         }
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.tag == "Res")
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.tag == "Res")
         {
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<BotanyInteraction>().BotanyOne();
-        }else if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.tag =="Prey")
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<BotanyInteraction>().BotanyOne();
+        }else if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.tag =="Prey")
         {
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().BotanyOne();
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().BotanyOne();
             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
         }
 
@@ -58,12 +58,12 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsBullet()
     {
-        Vector3 vector3 = gameObject.transform.parent.transform.forward;
+        Vector3 vector3 = gameObject.transform.parent.forward;
         
         vector3 = vector3.normalized * 0.5f;
         Vector3 temPos1 = new Vector3(transform.position.x + vector3.x, transform.position.y + vector3.y + 1, transform.position.z + vector3.z);
 
-        Vector3 vector = gameObject.transform.parent.transform.forward;
+        Vector3 vector = gameObject.transform.parent.forward;
     
         vector = vector.normalized * 15.5f;
         Vector3 temPos2 = new Vector3(transform.position.x + vector.x, transform.position.y + vector.y + 1, transform.position.z + vector.z); 
@@ -84,12 +84,12 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsArchery()
     {
-        Vector3 vector3 = gameObject.transform.parent.transform.forward;
+        Vector3 vector3 = gameObject.transform.parent.forward;
         
         vector3 = vector3.normalized * 0.5f;
         Vector3 temPos1 = new Vector3(transform.position.x + vector3.x, transform.position.y + vector3.y + 1, transform.position.z + vector3.z);
 
-        Vector3 vector = gameObject.transform.parent.transform.forward;
+        Vector3 vector = gameObject.transform.parent.forward;
 
         vector = vector.normalized * Range;
         Vector3 temPos2 = new Vector3(transform.position.x + vector.x, transform.position.y + vector.y, transform.position.z + vector.z);
@@ -115,12 +115,12 @@ public class PlayerAction : MonoBehaviour
         else {
             attnum += 1;
         }
-        gameObject.transform.GetComponent<Animator>().SetInteger("AttNum", attnum);
+        gameObject.GetComponent<Animator>().SetInteger("AttNum", attnum);
     }
     private void AttOver()
     {
         attnum = 0;
-        gameObject.transform.GetComponent<Animator>().SetInteger("AttNum",attnum);
+        gameObject.GetComponent<Animator>().SetInteger("AttNum",attnum);
     }
     /// <summary>
     /// Each effect is parented to the player and aligned with it. Child 0 of the prefab must hold
@@ -171,7 +171,7 @@ public class PlayerAction : MonoBehaviour
     {
         UiManager._Instance.MainPanelManager.MainPanelctrl.fish =1;
     
-        gameObject.transform.GetComponent<Animator>().SetBool("fishok",true);
+        gameObject.GetComponent<Animator>().SetBool("fishok",true);
         UiManager._Instance.player.GetComponent<PlayerMoveAi>().Fish();
     }
 
@@ -190,58 +190,58 @@ public class PlayerAction : MonoBehaviour
     {
         UiManager._Instance.MainPanelManager.MainPanelctrl.fish = 0;
         attnum = 0;
-        gameObject.transform.GetComponent<Animator>().SetInteger("AttNum", attnum);
+        gameObject.GetComponent<Animator>().SetInteger("AttNum", attnum);
     }
     private void SubtractHp()
     {
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go == null)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go == null)
         {
             return;
         }
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isAttack==false)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().isAttack==false)
         {
             return;
         }
         // Hits land only within AcctonArchive[0].MaxAttRange of the target. GoType 0 deals no
         // damage, 1 hits an EnemyMoveAi, and 2 hits a PreyMoveAi.
-        if (Vector3.Distance(UiManager._Instance.player.transform.position, UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.transform.position) > UiManager._Instance.playerdata.AcctonArchive[0].MaxAttRange)
+        if (Vector3.Distance(UiManager._Instance.player.transform.position, UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.position) > UiManager._Instance.playerdata.AcctonArchive[0].MaxAttRange)
         {
-            Debug.Log(Vector3.Distance(UiManager._Instance.player.transform.position, UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.transform.position) +"/"+ UiManager._Instance.playerdata.AcctonArchive[0].MaxAttRange);
+            Debug.Log(Vector3.Distance(UiManager._Instance.player.transform.position, UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.position) +"/"+ UiManager._Instance.playerdata.AcctonArchive[0].MaxAttRange);
             return;
         }
-        if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().GoType == 0)
+        if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().GoType == 0)
         {
             return;
 
         }
-        else if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().GoType == 1)
+        else if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().GoType == 1)
         {
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go == null)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go == null)
             {
                 return;
             }
            
             // Hp below 1 means the target is already down. Returning here keeps a kill from being
             // counted twice.
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp<1)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp<1)
             {
                 return;
             }
 
             // Damage is capped at the remaining Hp, so Hp lands on exactly 0. For example, Attack
             // 10 against Hp 4 deals 4.
-            if (Attack >= UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp)
+            if (Attack >= UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp)
             {
-                Attack = UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp;
+                Attack = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp;
             }
             int add = Attack;
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp -= add;
-            Tools.SubtractHp(UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.transform.position, add, 0);
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp -= add;
+            Tools.SubtractHp(UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.position, add, 0);
 
             // Kill credit goes to every active (State 1) task whose NpcId matches the target Id.
             // Number rises by one, and reaching NpcNum moves the task to State 2. The account is
             // saved once after the loop.
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp < 1)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Hp < 1)
             {
                 
                 for (int i = 0; i < UiManager._Instance.playerdata.PlayrTask.Count; i++)
@@ -250,7 +250,7 @@ public class PlayerAction : MonoBehaviour
                     {
                         for (int j = 0; j < DataManager._Instance.task.Count; j++)
                         {
-                            if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId== UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Id)
+                            if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId== UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<EnemyMoveAi>().Id)
                             {
                                UiManager._Instance.playerdata.PlayrTask[i].Number = UiManager._Instance.playerdata.PlayrTask[i].Number+=1;
                                     Debug.Log( UiManager._Instance.playerdata.PlayrTask[i].Number);
@@ -268,32 +268,32 @@ public class PlayerAction : MonoBehaviour
             }
 
         }
-        else if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().GoType == 2)
+        else if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().GoType == 2)
         {
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go == null)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go == null)
             {
                 return;
             }
             
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp < 1)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp < 1)
             {
                 return;
             }
 
-            if (Attack>= UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp)
+            if (Attack>= UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp)
             {
-                Attack = UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp;
+                Attack = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp;
             }
             int add = Attack;
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp -= add;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp -= add;
             // A hit makes the prey take the player as Go and call FindEnd before isAtt is set.
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Go = UiManager._Instance.player;
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().FindEnd();
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().isAtt = true;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Go = UiManager._Instance.player;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().FindEnd();
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().isAtt = true;
 
-            Tools.SubtractHp(UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.transform.position, add, 0);
+            Tools.SubtractHp(UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.position, add, 0);
             // Prey kills count toward tasks exactly like enemy kills.
-            if (UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp < 1)
+            if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Hp < 1)
             {
                 for (int i = 0; i < UiManager._Instance.playerdata.PlayrTask.Count; i++)
                 {
@@ -301,7 +301,7 @@ public class PlayerAction : MonoBehaviour
                     {
                         for (int j = 0; j < DataManager._Instance.task.Count; j++)
                         {
-                            if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId == UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Id)
+                            if (DataManager._Instance.task[j].Id == UiManager._Instance.playerdata.PlayrTask[i].Id && DataManager._Instance.task[j].NpcId == UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Id)
                             {
                                 UiManager._Instance.playerdata.PlayrTask[i].Number = UiManager._Instance.playerdata.PlayrTask[i].Number += 1;
                                 Debug.Log(UiManager._Instance.playerdata.PlayrTask[i].Number);

@@ -16,7 +16,7 @@ public class PlayerMountAi : MonoBehaviour
     {
 
         isBusy = false;
-        UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().isBusy = false;
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().isBusy = false;
     }
    
 }

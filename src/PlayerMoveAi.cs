@@ -65,10 +65,10 @@ public class PlayerMoveAi : MonoBehaviour
     {
         rig = this.gameObject.GetComponent<Rigidbody>();
         Laser = this.transform.Find("Laser").GetComponent<LineRenderer>();
-        Laser.transform.parent.SetParent(this.gameObject.transform);
+        Laser.transform.parent.SetParent(this.transform);
         // The aim laser starts half a unit above the player's origin and stays hidden until
         // aiming.
-        Laser.transform.position = this.gameObject.transform.position + (Vector3.up * 0.5f);
+        Laser.transform.position = this.transform.position + (Vector3.up * 0.5f);
         Laser.enabled = false;
     }
     /// <summary>
@@ -116,7 +116,7 @@ public class PlayerMoveAi : MonoBehaviour
                 { Number2 -= 360; }
                 this.transform.rotation = Quaternion.Euler(0, Number2, 0);
                 if(UiManager._Instance.isplayerMount==0) {
-                    this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speed);
+                    this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speed);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ public class PlayerMoveAi : MonoBehaviour
                         if (DataManager._Instance.car[i].Id == UiManager._Instance.playerdata.AcctonArchive[0].Car)
                         {
                             speed = DataManager._Instance.car[i].Speen;
-                            this.gameObject.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", speed);
+                            this.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", speed);
                             break;
                         }
                     }
@@ -152,11 +152,11 @@ public class PlayerMoveAi : MonoBehaviour
                 rig.constraints = RigidbodyConstraints.FreezeAll;
                 //动画处理
                 if(UiManager._Instance.isplayerMount==0) {
-                    this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
+                    this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                 }
                 else
                 {
-                    this.gameObject.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", 0f);
+                    this.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", 0f);
                 }
             }
         }
@@ -200,15 +200,15 @@ public class PlayerMoveAi : MonoBehaviour
             rig.constraints = RigidbodyConstraints.FreezeRotation;
             
             if (UiManager._Instance.isplayerMount==0) {
-                if (this.gameObject.transform.Find("Body") != null)
+                if (this.transform.Find("Body") != null)
                 {
-                    this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speed);
+                    this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speed);
                 }
             }
             else if(UiManager._Instance.isplayerMount == 1) {
-                if (this.gameObject.transform.Find("Car") != null)
+                if (this.transform.Find("Car") != null)
                 {
-                    this.gameObject.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", speed);
+                    this.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", speed);
                 }
             }
             //用轴获取
@@ -243,16 +243,16 @@ public class PlayerMoveAi : MonoBehaviour
             
             //动画处理
             if (UiManager._Instance.isplayerMount==0) {
-                if (this.gameObject.transform.Find("Body") != null)
+                if (this.transform.Find("Body") != null)
                 {
-                    this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
+                    this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                 }
             }
             else if (UiManager._Instance.isplayerMount == 1)
             {
-                if (this.gameObject.transform.Find("Car") != null)
+                if (this.transform.Find("Car") != null)
                 {
-                    this.gameObject.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", 0f);
+                    this.transform.Find("Car").GetComponent<Animator>().SetFloat("Speed", 0f);
                 }
             }
         }
@@ -265,13 +265,13 @@ public class PlayerMoveAi : MonoBehaviour
 
             speedplot = speed;
             this.transform.Translate(mov * Time.deltaTime * speedplot, Space.World);
-            this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speedplot);
+            this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", speedplot);
             // The player stops once within 0.1 units. Each frame's step is speed * deltaTime (4
             // units/s at 60 fps is about 0.067), and it must stay under 0.2 for a step to land
             // inside that radius.
             if (Vector3.Distance(gameObject.transform.position, destination) < 0.100f)
             {
-                this.gameObject.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
+                this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                 isPlot = false;
             }
         }
@@ -319,7 +319,7 @@ public class PlayerMoveAi : MonoBehaviour
                 Number = 0;
                 StrTime = 0;
                 DownCount = 0;
-                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("fishok", false);
+                this.transform.Find("Body").GetComponent<Animator>().SetBool("fishok", false);
             }
         }
 
@@ -327,7 +327,7 @@ public class PlayerMoveAi : MonoBehaviour
         {
             // This local variable hides the gameObject property. It holds the weapon slot under
             // Body named by WeaponRig.
-            GameObject gameObject = this.gameObject.transform.Find("Body").gameObject.transform.Find(UiManager._Instance.WeaponRig).gameObject;
+            GameObject gameObject = this.transform.Find("Body").transform.Find(UiManager._Instance.WeaponRig).gameObject;
             if (gameObject.transform.childCount > 0)
             { 
                 GameObject body = gameObject.transform.GetChild(0).gameObject;
@@ -347,8 +347,8 @@ public class PlayerMoveAi : MonoBehaviour
                 isAttack = true;
                 isEnemyName = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 1;
-                goName = go.transform.GetComponent<EnemyMoveAi>().Name;
-                GoId = go.transform.GetComponent<EnemyMoveAi>().Id;
+                goName = go.GetComponent<EnemyMoveAi>().Name;
+                GoId = go.GetComponent<EnemyMoveAi>().Id;
                 Tools.NameDialogue(0, go, goName);
                 GoType = 1;
             }
@@ -385,7 +385,7 @@ public class PlayerMoveAi : MonoBehaviour
             UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
             // The trigger's BoxCollider is turned off so the same transition cannot fire twice
             // while the map change runs.
-            other.gameObject.transform.GetComponent<BoxCollider>().enabled = false;
+            other.GetComponent<BoxCollider>().enabled = false;
             if (go != null)
             {
                 go = null;
@@ -404,7 +404,7 @@ public class PlayerMoveAi : MonoBehaviour
             {
                 // Switch targets only when the new collider is strictly nearer. On an equal
                 // distance the current target stays.
-                if (Vector3.Distance(this.transform.position, other.gameObject.transform.position) < Vector3.Distance(this.transform.position, go.transform.position))
+                if (Vector3.Distance(this.transform.position, other.transform.position) < Vector3.Distance(this.transform.position, go.transform.position))
                 {
                     for (int i = 0; i < go.transform.childCount; i++)
                     {
@@ -431,7 +431,7 @@ public class PlayerMoveAi : MonoBehaviour
         {
             if (go != null)
             {
-                if (Vector3.Distance(this.transform.position, other.gameObject.transform.position) < Vector3.Distance(this.transform.position, go.transform.position))
+                if (Vector3.Distance(this.transform.position, other.transform.position) < Vector3.Distance(this.transform.position, go.transform.position))
                 {
                     for (int i = 0; i < go.transform.childCount; i++)
                     {
@@ -492,7 +492,7 @@ public class PlayerMoveAi : MonoBehaviour
     public int GoId;
     public void FindEB()
     {
-        Vector3 pos = new Vector3(this.gameObject.transform.position.x, 30, this.gameObject.transform.position.z);
+        Vector3 pos = new Vector3(this.transform.position.x, 30, this.transform.position.z);
         // Casts a 0.8-radius sphere straight down from height 30 over 40 units, so it covers y
         // from 30 to -10 under the player. Layer 21 is tried first and wins over layer 22 when
         // both are present.
@@ -548,8 +548,8 @@ public class PlayerMoveAi : MonoBehaviour
                         isAttack = true;
                         isEnemyName = false;
                         UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 1;
-                        goName = go.transform.GetComponent<EnemyMoveAi>().Name;
-                        GoId = go.transform.GetComponent<EnemyMoveAi>().Id;
+                        goName = go.GetComponent<EnemyMoveAi>().Name;
+                        GoId = go.GetComponent<EnemyMoveAi>().Id;
                         Tools.NameDialogue(0, go, goName);
                         GoType = 1;
                     }
@@ -564,8 +564,8 @@ public class PlayerMoveAi : MonoBehaviour
             case "Res":
                 isAttack = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 2;
-                goName = go.transform.GetComponent<BotanyInteraction>().Name;
-                GoId = go.transform.GetComponent<BotanyInteraction>().Id;
+                goName = go.GetComponent<BotanyInteraction>().Name;
+                GoId = go.GetComponent<BotanyInteraction>().Id;
                 GoType = 3;
                 // FindTool branches on GoType, so GoType must be assigned before this call in the
                 // Res, Prey and Fish branches.
@@ -578,16 +578,16 @@ public class PlayerMoveAi : MonoBehaviour
                 {
                     isAttack = true;
                     UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 1;
-                    goName = go.transform.GetComponent<PreyMoveAi>().Name;
-                    GoId = go.transform.GetComponent<PreyMoveAi>().Id;
+                    goName = go.GetComponent<PreyMoveAi>().Name;
+                    GoId = go.GetComponent<PreyMoveAi>().Id;
                     GoType = 2;
                 }
                 else
                 {
                     isAttack = false;
                     UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 2;
-                    goName = go.transform.GetComponent<PreyMoveAi>().Name;
-                    GoId = go.transform.GetComponent<PreyMoveAi>().Id;
+                    goName = go.GetComponent<PreyMoveAi>().Name;
+                    GoId = go.GetComponent<PreyMoveAi>().Id;
                     GoType = 2;
                     FindTool();
                 }
@@ -628,8 +628,8 @@ public class PlayerMoveAi : MonoBehaviour
                 }
                 isAttack = false;
                 GoType = 0;
-                goName = go.transform.GetComponent<NpcMoveAi>().Name;
-                GoId= go.transform.GetComponent<NpcMoveAi>().Id;
+                goName = go.GetComponent<NpcMoveAi>().Name;
+                GoId= go.GetComponent<NpcMoveAi>().Id;
                 Tools.NameDialogue(0, go, goName);
                 break;
             case "Box":
@@ -637,8 +637,8 @@ public class PlayerMoveAi : MonoBehaviour
                 isAttack = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 4;
                 GoType = 0;
-                goName= go.transform.GetComponent<ObjectControlManager>().Name;
-                GoId = go.transform.GetComponent<ObjectControlManager>().Id;
+                goName= go.GetComponent<ObjectControlManager>().Name;
+                GoId = go.GetComponent<ObjectControlManager>().Id;
                 Tools.NameDialogue(1, go, goName);
                 break;
             case "Build":
@@ -696,8 +696,8 @@ public class PlayerMoveAi : MonoBehaviour
                 {
                     UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = -1;
                 }
-                goName = go.transform.GetComponent<BuildAi>().Name;
-                GoId= go.transform.GetComponent<BuildAi>().Id;
+                goName = go.GetComponent<BuildAi>().Name;
+                GoId= go.GetComponent<BuildAi>().Id;
                 Tools.NameDialogue(1, go, goName);
                 GoType = 0;
                 break;
@@ -739,8 +739,8 @@ public class PlayerMoveAi : MonoBehaviour
                 {
                     UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 8;
                 }
-                goName = go.transform.GetComponent<ObjectControlManager>().Name;
-                GoId = go.transform.GetComponent<ObjectControlManager>().Id;
+                goName = go.GetComponent<ObjectControlManager>().Name;
+                GoId = go.GetComponent<ObjectControlManager>().Id;
                 Tools.NameDialogue(1, go, goName);
                 GoType = 0;
                 break;
@@ -748,7 +748,7 @@ public class PlayerMoveAi : MonoBehaviour
                 //存放物件点击
                 isAttack = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 8;
-                goName = go.transform.GetComponent<ObjectControlManager>().Name;
+                goName = go.GetComponent<ObjectControlManager>().Name;
                 Tools.NameDialogue(1, go, goName);
                 GoType = 0;
                 break;
@@ -756,8 +756,8 @@ public class PlayerMoveAi : MonoBehaviour
                 //存放物件点击
                 isAttack = false;
                 UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 11;
-                goName = go.transform.GetComponent<BotanyInteraction>().Name;
-                GoId = go.transform.GetComponent<BotanyInteraction>().Id;
+                goName = go.GetComponent<BotanyInteraction>().Name;
+                GoId = go.GetComponent<BotanyInteraction>().Id;
                 GoType = 3;
                 FindTool();
                 Tools.NameDialogue(1, go, goName);
@@ -857,7 +857,7 @@ public class PlayerMoveAi : MonoBehaviour
                                         // toil id matches, the method returns with nothing
                                         // changed.
                                         isBusy = true;
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetFloat("Speed", 0f);
+                                        this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                                         // A toil with CostTime 0 or less finishes at once: a
                                         // one-shot trigger, plus a material record when Number is
                                         // non-zero. A positive CostTime holds the Action bool on
@@ -865,7 +865,7 @@ public class PlayerMoveAi : MonoBehaviour
                                         if (DataManager._Instance.toil[i].CostTime <= 0)
                                         {
                                             //动画执行
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
                                             if (go.GetComponent<BotanyInteraction>().Number != 0)
                                             {
                                                 RecordMaterials r = new RecordMaterials();
@@ -878,7 +878,7 @@ public class PlayerMoveAi : MonoBehaviour
                                         }
                                         else
                                         {
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool(DataManager._Instance.toil[i].Action, true);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetBool(DataManager._Instance.toil[i].Action, true);
                                             UiManager._Instance.InitReadPanel();
                                             UiManager._Instance.ReadPanelManager.ReadPanelctrl.ReadCountDown(DataManager._Instance.toil[i],go);
                                         }
@@ -963,11 +963,11 @@ public class PlayerMoveAi : MonoBehaviour
                                 {
                                     
                                     isBusy = true;
-                                    this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetFloat("Speed", 0f);
+                                    this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                                     if (DataManager._Instance.toil[i].CostTime <= 0)
                                     {
                                         //动画执行
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
+                                        this.transform.Find("Body").GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
                                         if (go.GetComponent<PreyMoveAi>().Number != 0)
                                         {
                                             RecordMaterials r = new RecordMaterials();
@@ -981,7 +981,7 @@ public class PlayerMoveAi : MonoBehaviour
                                     }
                                     else
                                     {
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool(DataManager._Instance.toil[i].Action, true);
+                                        this.transform.Find("Body").GetComponent<Animator>().SetBool(DataManager._Instance.toil[i].Action, true);
                                         UiManager._Instance.InitReadPanel();
                                         UiManager._Instance.ReadPanelManager.ReadPanelctrl.ReadCountDown(DataManager._Instance.toil[i],go);
                                     }
@@ -1107,16 +1107,16 @@ public class PlayerMoveAi : MonoBehaviour
                                                 // the archive Attack times BuffAttack (1 normally, 3
                                                 // while crouching). Example: Attack 5 while
                                                 // crouching gives 15.
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack*BuffAttack;
+                                                this.transform.Find("Body").GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack*BuffAttack;
                                                 if (DataManager._Instance.weapon[j].Type == 1)
                                                 {
-                                                    this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 1);
+                                                    this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 1);
                                                 }
                                                 else if (DataManager._Instance.weapon[j].Type == 3)
                                                 {
-                                                    this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 3);
+                                                    this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 3);
                                                 }
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                                                this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                                                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                                 // CrounchPlayer only clears the Crouch animator flag
                                                 // after 1.5 s. speed and BuffAttack keep their
@@ -1136,16 +1136,16 @@ public class PlayerMoveAi : MonoBehaviour
                                         else
                                         {
                                             isBusy = true;
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack =UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+                                            this.transform.Find("Body").GetComponent<PlayerAction>().Attack =UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
                                             if (DataManager._Instance.weapon[j].Type == 1)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 1);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 1);
                                             }
                                             else if (DataManager._Instance.weapon[j].Type == 3)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 3);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 3);
                                             }
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                                             switcher = Switch.Fight_Attack;
                                             Invoke("CrounchPlayer", 1.5f);
                                             UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
@@ -1173,16 +1173,16 @@ public class PlayerMoveAi : MonoBehaviour
                                                 transform.LookAt(go.transform);
                                             }
                                             isBusy = true;
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack =UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+                                            this.transform.Find("Body").GetComponent<PlayerAction>().Attack =UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
                                             if (DataManager._Instance.weapon[j].Type == 1)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 1);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 1);
                                             }
                                             else if (DataManager._Instance.weapon[j].Type == 3)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 3);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 3);
                                             }
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                                             switcher = Switch.Fight_Attack;
                                             Invoke("CrounchPlayer", 1.5f);
                                             UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
@@ -1201,16 +1201,16 @@ public class PlayerMoveAi : MonoBehaviour
 
                                             isBusy = true;
                                             Debug.Log("无目标攻击");
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+                                            this.transform.Find("Body").GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
                                             if (DataManager._Instance.weapon[j].Type == 1)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 1);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 1);
                                             }
                                             else if (DataManager._Instance.weapon[j].Type == 3)
                                             {
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 3);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 3);
                                             }
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                                             UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                             Tools.UpdateAccount(DataManager._Instance.Curret);
                                             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
@@ -1240,9 +1240,9 @@ public class PlayerMoveAi : MonoBehaviour
                             transform.LookAt(go.transform);
                         }
                         isBusy = true;
-                        this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
-                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 9);
-                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                        this.transform.Find("Body").GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+                        this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 9);
+                        this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                         switcher = Switch.Fight_Attack;
                         Invoke("CrounchPlayer", 1.5f);
                         UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
@@ -1261,9 +1261,9 @@ public class PlayerMoveAi : MonoBehaviour
                     isBusy = true;
 
                     Debug.Log("徒手攻击");
-                    this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
-                    this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 9);
-                    this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
+                    this.transform.Find("Body").GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+                    this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 9);
+                    this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
                     Invoke("CrounchPlayer", 1.5f);
                     switcher = Switch.Fight_Attack;
                     UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
@@ -1286,7 +1286,7 @@ public class PlayerMoveAi : MonoBehaviour
     }
     public void CrounchPlayer()
     {
-        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("Crouch", false);
+        this.transform.Find("Body").GetComponent<Animator>().SetBool("Crouch", false);
     }
     /// <summary>
     /// 保存位置
@@ -1305,9 +1305,9 @@ public class PlayerMoveAi : MonoBehaviour
                 {
                     // localPosition is stored, which equals the world position only while the
                     // player has no parent.
-                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceX = this.gameObject.transform.localPosition.x;
-                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceY = this.gameObject.transform.localPosition.y;
-                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceZ = this.gameObject.transform.localPosition.z;
+                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceX = this.transform.localPosition.x;
+                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceY = this.transform.localPosition.y;
+                    DataManager._Instance.Curret.AcctonData[i].AcctonArchive[0].PlaceZ = this.transform.localPosition.z;
                 }
             }
             Tools.UpdateAccount(DataManager._Instance.Curret);
@@ -1330,9 +1330,9 @@ public class PlayerMoveAi : MonoBehaviour
     {
         Laser.enabled = false;
         // longPress is read into Range before it is zeroed below, so this order must stay.
-        this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Range = UiManager._Instance.MainPanelManager.MainPanelctrl.longPress;
-        this.gameObject.transform.Find("Body").transform.GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
-        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("She", false);
+        this.transform.Find("Body").GetComponent<PlayerAction>().Range = UiManager._Instance.MainPanelManager.MainPanelctrl.longPress;
+        this.transform.Find("Body").GetComponent<PlayerAction>().Attack = UiManager._Instance.playerdata.AcctonArchive[0].Attack * BuffAttack;
+        this.transform.Find("Body").GetComponent<Animator>().SetBool("She", false);
         UiManager._Instance.MainPanelManager.MainPanelctrl.longPress = 0;
     }
     /// <summary>
@@ -1383,9 +1383,9 @@ public class PlayerMoveAi : MonoBehaviour
                                                 }
                                                 isBusy = true;
 
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 2);
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
-                                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("She", true);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 2);
+                                                this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
+                                                this.transform.Find("Body").GetComponent<Animator>().SetBool("She", true);
                                                 UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                                 Tools.PlayerCosProp(DataManager._Instance.weapon[j].PropId, DataManager._Instance.weapon[j].PropNum);
                                                 Tools.UpdateAccount(DataManager._Instance.Curret);
@@ -1401,9 +1401,9 @@ public class PlayerMoveAi : MonoBehaviour
                                         else
                                         {
                                             isBusy = true;
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 2);
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("She", true);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 2);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
+                                            this.transform.Find("Body").GetComponent<Animator>().SetBool("She", true);
                                             UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                             Tools.PlayerCosProp(DataManager._Instance.weapon[j].PropId, DataManager._Instance.weapon[j].PropNum);
                                             Tools.UpdateAccount(DataManager._Instance.Curret);
@@ -1429,9 +1429,9 @@ public class PlayerMoveAi : MonoBehaviour
                                                 transform.LookAt(go.transform);
                                             }
                                             isBusy = true;
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 2);
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
-                                            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("She", true);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 2);
+                                            this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
+                                            this.transform.Find("Body").GetComponent<Animator>().SetBool("She", true);
                                             UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                             Tools.UpdateAccount(DataManager._Instance.Curret);
                                             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
@@ -1446,9 +1446,9 @@ public class PlayerMoveAi : MonoBehaviour
                                     else
                                     {
                                         isBusy = true;
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetInteger("Type", 2);
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger("Attack");
-                                        this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("She", true);
+                                        this.transform.Find("Body").GetComponent<Animator>().SetInteger("Type", 2);
+                                        this.transform.Find("Body").GetComponent<Animator>().SetTrigger("Attack");
+                                        this.transform.Find("Body").GetComponent<Animator>().SetBool("She", true);
                                         UiManager._Instance.playerdata.AcctonArchive[0].PlayerPower -= SubtractPower;
                                         Tools.UpdateAccount(DataManager._Instance.Curret);
                                         UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
@@ -1514,10 +1514,10 @@ public class PlayerMoveAi : MonoBehaviour
                             {
                                 
                                 isBusy = true;
-                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetFloat("Speed", 0f);
+                                this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                                 // This only plays the cast animation from the toil table. Timing
                                 // and the catch are handled by Fish.
-                                this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
+                                this.transform.Find("Body").GetComponent<Animator>().SetTrigger(DataManager._Instance.toil[i].Action);
                                 UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
                                 return;
                             }
@@ -1575,7 +1575,7 @@ public class PlayerMoveAi : MonoBehaviour
         else
         {
             Debug.Log("起杆");
-            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("fishok", false);
+            this.transform.Find("Body").GetComponent<Animator>().SetBool("fishok", false);
             // Success window: pulling from Number to Number + 2 seconds after the cast counts.
             // With Number = 5, a pull at 5.0 to 7.0 s catches and 4.9 s or 7.1 s does not. go must
             // still carry BotanyInteraction here.
@@ -1628,7 +1628,7 @@ public class PlayerMoveAi : MonoBehaviour
     {
         if(type==true)
         {
-            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("Crouch",true);
+            this.transform.Find("Body").GetComponent<Animator>().SetBool("Crouch",true);
             speed = BuffSpeeed;
             // Init resets switcher to NormalIdle, so switcher must be set after this call or the
             // Crouch state would be lost. Init also reloads Hp from the archive and calls
@@ -1639,7 +1639,7 @@ public class PlayerMoveAi : MonoBehaviour
         }
         else
         {
-            this.gameObject.transform.Find("Body").transform.GetComponent<Animator>().SetBool("Crouch", false);
+            this.transform.Find("Body").GetComponent<Animator>().SetBool("Crouch", false);
             speed = Ospeed;
             Init();
             BuffAttack = 1;

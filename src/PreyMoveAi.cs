@@ -301,9 +301,9 @@ public class PreyMoveAi : MonoBehaviour
     public void FindLeave(GameObject ZD) //离开时看一样
     {
         Vector3 can = transform.position;
-        if (ZD.gameObject.transform.position.x > transform.position.x)
+        if (ZD.transform.position.x > transform.position.x)
         {
-            if (ZD.gameObject.transform.position.z > transform.position.z)
+            if (ZD.transform.position.z > transform.position.z)
             {
                 can = new Vector3(can.x - 5, can.y, can.z - 5);
             }
@@ -314,7 +314,7 @@ public class PreyMoveAi : MonoBehaviour
         }
         else
         {
-            if (ZD.gameObject.transform.position.z > transform.position.z)
+            if (ZD.transform.position.z > transform.position.z)
             {
                 can = new Vector3(can.x + 5, can.y, can.z - 5);
             }
@@ -344,7 +344,7 @@ public class PreyMoveAi : MonoBehaviour
     {
         if (Vector3.Distance(transform.position, Go.transform.position) < 2) //击
         {
-            gameObject.transform.LookAt(Go.gameObject.transform);
+            gameObject.transform.LookAt(Go.transform);
             // isBusy holds the chase branch until OutBusy clears it, so the creature does not
             // slide toward the player in the middle of an attack.
             this.isBusy = true;
@@ -356,7 +356,7 @@ public class PreyMoveAi : MonoBehaviour
         {
             if (isBusy == false)   //Combat
             {
-                gameObject.transform.LookAt(Go.gameObject.transform);
+                gameObject.transform.LookAt(Go.transform);
                 this.gameObject.GetComponent<Animator>().SetFloat("Speed", RunSpeed);
                 this.gameObject.GetComponent<Animator>().SetBool("Combat", true);
                 transform.position = Vector3.MoveTowards(transform.position, Go.transform.position, RunSpeed * Time.deltaTime);
@@ -393,7 +393,7 @@ public class PreyMoveAi : MonoBehaviour
             }
             else if (TimesNumber < 0)  //-1一次性
             {
-                AudioSource Audio = gameObject.transform.GetComponent<AudioSource>();
+                AudioSource Audio = gameObject.GetComponent<AudioSource>();
                 Audio.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                 Audio.Play();
                 //成功采集就修改状态
@@ -446,11 +446,11 @@ public class PreyMoveAi : MonoBehaviour
                             if (DataManager._Instance.dropnpc[a].Ratio >= num)
                             {
                                 GameObject Pn = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[a].NpcId,
-                                    this.gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                Pn.transform.position = this.gameObject.transform.position;
+                                    this.transform.position, 0, 0, 0, null, null, null, 0);
+                                Pn.transform.position = this.transform.position;
                                 // The spawned creature gets DropEnemy, with this object as its
                                 // source.
-                                Pn.transform.GetComponent<BoxCollider>().enabled = false;
+                                Pn.GetComponent<BoxCollider>().enabled = false;
                                 Pn.AddComponent<DropEnemy>();
                                 Pn.GetComponent<DropEnemy>().go = this.gameObject;
                             }
@@ -512,7 +512,7 @@ public class PreyMoveAi : MonoBehaviour
                 // then a paid third use.
                 if (TimesNumber - 1 > 0)
                 {
-                    AudioSource Audio = gameObject.transform.GetComponent<AudioSource>();
+                    AudioSource Audio = gameObject.GetComponent<AudioSource>();
                     Audio.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                     Audio.Play();
                     Tools.PlayerDeductEp(CostEp);
@@ -520,7 +520,7 @@ public class PreyMoveAi : MonoBehaviour
                 }
                 else
                 {
-                    AudioSource Audio = gameObject.transform.GetComponent<AudioSource>();
+                    AudioSource Audio = gameObject.GetComponent<AudioSource>();
                     Audio.volume = UiManager._Instance.playerdata.AcctonArchive[0].Sound;
                     Audio.Play();
                     toilstate = Toilstate.ToilFalse;
@@ -565,9 +565,9 @@ public class PreyMoveAi : MonoBehaviour
                                 if (DataManager._Instance.dropnpc[a].Ratio >= num)
                                 {
                                     GameObject Pn = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[a].NpcId,
-                                        this.gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                    Pn.transform.position = this.gameObject.transform.position;
-                                    Pn.transform.GetComponent<BoxCollider>().enabled = false;
+                                        this.transform.position, 0, 0, 0, null, null, null, 0);
+                                    Pn.transform.position = this.transform.position;
+                                    Pn.GetComponent<BoxCollider>().enabled = false;
                                     Pn.AddComponent<DropEnemy>();
                                     Pn.GetComponent<DropEnemy>().go = this.gameObject;
                                 }
@@ -645,7 +645,7 @@ public class PreyMoveAi : MonoBehaviour
                             // Reads the Id from the player's current target, so that target must
                             // still be set and carry PreyMoveAi. It is cleared only after this
                             // loop.
-                            if (DataManager._Instance.task[b].NpcId == UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Id)
+                            if (DataManager._Instance.task[b].NpcId == UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<PreyMoveAi>().Id)
                             {
                                 UiManager._Instance.playerdata.PlayrTask[a].Number += 1;
                                 if (UiManager._Instance.playerdata.PlayrTask[a].Number >= DataManager._Instance.task[b].NpcNum)
@@ -660,23 +660,23 @@ public class PreyMoveAi : MonoBehaviour
                 }
             }
             Tools.UpdateAccount(DataManager._Instance.Curret);
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
             this.gameObject.layer = 30;
             UiManager._Instance.MainPanelManager.MainPanelctrl.Opt = 0;
             UiManager._Instance.MainPanelManager.MainPanelctrl.Refresh();
             //肯定是挖矿状态
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().FindEBt();
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().FindEBt();
             if (Type == 9 && Category == 3)
             {
                 // For Type 9 Category 3, this re-enables the parent's BoxCollider before this
                 // object is destroyed. A parent with a BoxCollider is required.
-                transform.parent.transform.GetComponent<BoxCollider>().enabled = true;
+                transform.parent.GetComponent<BoxCollider>().enabled = true;
             }
             Destroy(this.gameObject);
         }
         else if(TimesNumber == 0 && ACC.Del == 1)
         {
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().go = null;
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().go = null;
             // For Type 9 Category 4 the Animator sits on this object. Type 8 plays nothing. Every
             // other type uses the Animator on the first child.
             if (Type == 9 && Category == 4)
@@ -688,11 +688,11 @@ public class PreyMoveAi : MonoBehaviour
             }
             else
             {
-                transform.GetChild(0).transform.GetComponent<Animator>().SetBool("Die", true);
+                transform.GetChild(0).GetComponent<Animator>().SetBool("Die", true);
             }
             this.gameObject.layer = 30;
             //肯定是挖矿状态
-            UiManager._Instance.player.transform.GetComponent<PlayerMoveAi>().FindEBt();
+            UiManager._Instance.player.GetComponent<PlayerMoveAi>().FindEBt();
         }
     }
     /// <summary>
@@ -759,9 +759,9 @@ public class PreyMoveAi : MonoBehaviour
                     if (DataManager._Instance.dropnpc[a].Ratio >= num)
                     {
                         GameObject Pn = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[a].NpcId,
-                            this.gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                        Pn.transform.position = this.gameObject.transform.position;
-                        Pn.transform.GetComponent<BoxCollider>().enabled = false;
+                            this.transform.position, 0, 0, 0, null, null, null, 0);
+                        Pn.transform.position = this.transform.position;
+                        Pn.GetComponent<BoxCollider>().enabled = false;
                         Pn.AddComponent<DropEnemy>();
                         Pn.GetComponent<DropEnemy>().go = this.gameObject;
                     }

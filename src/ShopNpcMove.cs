@@ -198,13 +198,13 @@ public class ShopNpcMove : MonoBehaviour
             Debug.Log(other.tag);
             // Disabling the chair's collider keeps other guests from taking it, and OpenGo enables
             // it again. Clearing isTrigger makes this run only once.
-            other.gameObject.transform.GetComponent<BoxCollider>().enabled = false;
+            other.GetComponent<BoxCollider>().enabled = false;
             chair = other.gameObject;
-            var yi = other.gameObject.transform.Find("hang_yizi").gameObject;
+            var yi = other.transform.Find("hang_yizi").gameObject;
 
             for (int i = 0; i < DataManager._Instance.mapreb.Count; i++)
             {
-                if (DataManager._Instance.mapreb[i].Id == other.gameObject.transform.GetComponent<BuildAi>().ReBuildId)
+                if (DataManager._Instance.mapreb[i].Id == other.GetComponent<BuildAi>().ReBuildId)
                 {
                      ShopA = DataManager._Instance.mapreb[i].ShopA;
                     Debug.Log(ShopA); 
@@ -308,12 +308,12 @@ public class ShopNpcMove : MonoBehaviour
     /// </summary>
     public void DoThing(int Time, int over_type)
     {
-        gameObject.transform.GetComponent<CapsuleCollider>().enabled = false;
+        gameObject.GetComponent<CapsuleCollider>().enabled = false;
         DesStatus();
         overType = over_type;
         if (over_type == 1)
         {
-          Tools.HinSpeakPanel(gameObject.transform.parent.transform.parent.gameObject, 639);
+          Tools.HinSpeakPanel(gameObject.transform.parent.parent.gameObject, 639);
         }
         StartCoroutine(byTimeSubtract(Time));
     }
@@ -355,8 +355,8 @@ public class ShopNpcMove : MonoBehaviour
     void OpenGo()
     {
         gameObject.transform.parent = null;
-        gameObject.transform.GetComponent<Animator>().SetBool(ShopA, false);
-        gameObject.transform.GetComponent<Animator>().SetBool("Repast", false);
+        gameObject.GetComponent<Animator>().SetBool(ShopA, false);
+        gameObject.GetComponent<Animator>().SetBool("Repast", false);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
         Leave = true;
         if (chair != null)

@@ -976,7 +976,7 @@ public static class Tools
             UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Building.GetComponent<MeshRenderer>().enabled = false;
             UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().isTarget = false;
             MaterColorEntity(UiManager._Instance.OptForObject);
-            UiManager._Instance.OptForObject.transform.parent.transform.localPosition = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos;
+            UiManager._Instance.OptForObject.transform.parent.localPosition = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos;
         }
         UiManager._Instance.OptForObject = null;
         UiManager._Instance.BuildPanelManager.BuildPanelctrl.BtnFalse();

@@ -13,13 +13,13 @@ public class WMapBtn : MonoBehaviour {
     /// </summary>
     void send()
     {
-        if (UiManager._Instance.WMapPanelManager.WMapPanelctrl.MapName == this.gameObject.transform.name)
+        if (UiManager._Instance.WMapPanelManager.WMapPanelctrl.MapName == this.transform.name)
         {
             UiManager._Instance.WMapPanelManager.WMapPanelctrl.MapName = null;
         }
         else
         {
-            UiManager._Instance.WMapPanelManager.WMapPanelctrl.MapName = this.gameObject.transform.name;
+            UiManager._Instance.WMapPanelManager.WMapPanelctrl.MapName = this.transform.name;
         }
 
         UiManager._Instance.WMapPanelManager.WMapPanelctrl.Show();
