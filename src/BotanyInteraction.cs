@@ -291,7 +291,7 @@ public class BotanyInteraction : MonoBehaviour
                                     npc.GetComponent<BoxCollider>().enabled = false;
                                     npc.AddComponent<DropNpcH>();
                                     npc.GetComponent<DropNpcH>().go = gameObject;
-                                    npc.GetComponent<DropNpcH>().p = v3p;
+                                    npc.GetComponent<DropNpcH>().openOffset = v3p;
                                 }
                             }
                         }
@@ -424,7 +424,7 @@ public class BotanyInteraction : MonoBehaviour
                                         npc.GetComponent<BoxCollider>().enabled = false;
                                         npc.AddComponent<DropNpcH>();
                                         npc.GetComponent<DropNpcH>().go = gameObject;
-                                        npc.GetComponent<DropNpcH>().p = v3p;
+                                        npc.GetComponent<DropNpcH>().openOffset = v3p;
                                     }
                                 }
                             }

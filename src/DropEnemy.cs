@@ -3,28 +3,28 @@ using UnityEngine;
 public class DropEnemy : MonoBehaviour
 {
     public GameObject go;
-    public float isTime = 30;
+    public float lifeTime = 30;
     public float jumpDuration = 0.3f;
     public float height = 0.8f;
     private float _a;
     private float _b;
     private float _curTime;
     public int count = 0;
-    private float str_x;
-    private float str_z;
+    private float speed_x;
+    private float speed_z;
     Vector3 _homePos = Vector3.zero;
     Vector3 _tempPos = Vector3.zero;
     // Use this for initialization  
     void Start()
     {
-        str_x = Random.Range(-8f, 8f);
-        str_z = Random.Range(-8f, 8f);
+        speed_x = Random.Range(-8f, 8f);
+        speed_z = Random.Range(-8f, 8f);
         // A small sideways speed (squared length under 2) gets 4 added to both axes so the drop
         // lands away from the enemy.
-        if (str_z * str_z + str_x * str_x < 2)
+        if (speed_z * speed_z + speed_x * speed_x < 2)
         {
-            str_x += 4f;
-            str_z += 4f;
+            speed_x += 4f;
+            speed_z += 4f;
         }
         gameObject.transform.localScale = Vector3.one * 0.2f;
         _homePos = go.transform.position;
@@ -46,7 +46,7 @@ public class DropEnemy : MonoBehaviour
         {
             if (_curTime < jumpDuration)
             {
-                _tempPos = _homePos + new Vector3(str_x * _curTime, _a * Mathf.Pow(_curTime, 2) + _b * _curTime, str_z * _curTime);
+                _tempPos = _homePos + new Vector3(speed_x * _curTime, _a * Mathf.Pow(_curTime, 2) + _b * _curTime, speed_z * _curTime);
                 gameObject.transform.position = _tempPos;
                 // Scale grows linearly from 0.2 to 1 over each jump.
                 gameObject.transform.localScale = (0.2f + 0.8f * _curTime / jumpDuration) * Vector3.one;
@@ -65,7 +65,7 @@ public class DropEnemy : MonoBehaviour
             }
             else
             {
-                // This branch runs every frame after the last bounce until isTime expires; the
+                // This branch runs every frame after the last bounce until lifeTime expires; the
                 // collider is enabled only here.
                 gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
                 gameObject.transform.localScale = Vector3.one;
@@ -73,9 +73,9 @@ public class DropEnemy : MonoBehaviour
             }
         }
 
-        if (isTime > 0f)
+        if (lifeTime > 0f)
         {
-            isTime -= Time.deltaTime;
+            lifeTime -= Time.deltaTime;
         }
         else
         {

@@ -3,28 +3,28 @@ using UnityEngine.UI;
 
 public class GainPanel : MonoBehaviour
 {
-    public float isTime = 1.2f;
+    public float lifeTime = 1.2f;
 
     // Update is called once per frame
     void Update()
     {
-        if (isTime > 0f)
+        if (lifeTime > 0f)
         {
-            // The background holds alpha 0.4 until 0.8 s remain, then fades as isTime/2 from 0.4
+            // The background holds alpha 0.4 until 0.8 s remain, then fades as lifeTime/2 from 0.4
             // to 0, with no jump at the switch.
-            if (isTime < 0.8f)
+            if (lifeTime < 0.8f)
             {
-                Color color = new Color(0f, 0f, 0f, isTime / 2f);
+                Color color = new Color(0f, 0f, 0f, lifeTime / 2f);
                 gameObject.transform.Find("Bg").GetComponent<Image>().color = color;
             }
             else
             {
                 gameObject.transform.Find("Bg").GetComponent<Image>().color = new Color(0f, 0f, 0f, 0.4f);
             }
-            // Slides left by isTime*5 each frame, fastest at the start; the distance depends on
+            // Slides left by lifeTime*5 each frame, fastest at the start; the distance depends on
             // frame rate.
-            gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x - isTime * 5f, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
-            isTime -= Time.deltaTime;
+            gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x - lifeTime * 5f, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+            lifeTime -= Time.deltaTime;
         }
         else
         {

@@ -12,10 +12,10 @@ public class InterludePlayer : MonoBehaviour
     public bool gameend = false;
     public List<int> NumberStep = new List<int>();
     public bool isPlot = false;
-    public int temp = 0;
+    public int NowStep = 0;
     public float TotalTime = 0;
-    int der = 0;
-    public float NT = 0;
+    int PlotId = 0;
+    public float NextTime = 0;
     private Drama NumberList;
     public Dictionary<string, GameObject> Body = new Dictionary<string, GameObject>();
 
@@ -29,12 +29,12 @@ public class InterludePlayer : MonoBehaviour
         if (isPlot == true)
         {
             TotalTime += Time.deltaTime;
-            if (TotalTime >= NT)
+            if (TotalTime >= NextTime)
             {
-                // temp reaches 0 only after step 1 has run, which leads to the closing branch.
-                if (temp != 0)
+                // NowStep reaches 0 only after step 1 has run, which leads to the closing branch.
+                if (NowStep != 0)
                 {
-                    Sort(der, temp);
+                    Sort(PlotId, NowStep);
                 }
                 else
                 {
@@ -49,10 +49,10 @@ public class InterludePlayer : MonoBehaviour
                     UnityEngine.Camera.main.GetComponent<ScaleAndMove>().istrue = false;
                     UnityEngine.Camera.main.GetComponent<MainCameraNove>().isPolat = true;
                     UiManager._Instance.player.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed",0);
-                    // Recording der in PlayerPlot makes OnTriggerEnter skip this plot from now on.
+                    // Recording PlotId in PlayerPlot makes OnTriggerEnter skip this plot from now on.
                     // It is saved before the trigger object is destroyed.
                     PlayerPloat list = new PlayerPloat();
-                    list.ID = der;
+                    list.ID = PlotId;
                     UiManager._Instance.playerdata.PlayerPlot.Add(list);
                     Tools.UpdateAccount(DataManager._Instance.Curret);
                     Destroy(gameObject);
@@ -116,9 +116,9 @@ public class InterludePlayer : MonoBehaviour
                         // start it a second time.
                         gameObject.GetComponent<BoxCollider>().enabled = false;
                         UiManager._Instance.MainPanelManager.MainPanelctrl.Back();
-                        // der keeps the plot id for the later Sort calls from LateUpdate and for
+                        // PlotId keeps the plot id for the later Sort calls from LateUpdate and for
                         // the PlayerPlot record.
-                        der = DataManager._Instance.plot[i].Id;
+                        PlotId = DataManager._Instance.plot[i].Id;
                         Order(DataManager._Instance.plot[i].Id);
                         return;
                     }                
@@ -132,7 +132,7 @@ public class InterludePlayer : MonoBehaviour
     }
     /// <summary>
     /// Only the first drama row with this id supplies the starting Step, so that row must carry the
-    /// plot's highest step. Steps then run downward until temp hits 0.
+    /// plot's highest step. Steps then run downward until NowStep hits 0.
     /// </summary>
     public void Order(int id)
     {
@@ -149,20 +149,20 @@ public class InterludePlayer : MonoBehaviour
         {
             for (int i = 0; i < NumberStep .Count; i++)
             {
-                if (temp<NumberStep[i])
+                if (NowStep<NumberStep[i])
                 {
-                    temp = NumberStep[i];
+                    NowStep = NumberStep[i];
                 }
             }
-            Sort(id, temp);
+            Sort(id, NowStep);
         }
         else {
             Debug.Log("数据错误");
         }
     }
     /// <summary>
-    /// Every drama row matching id and step runs, and each match decrements temp. A step number
-    /// should therefore sit on one row only, or the following step numbers are skipped. NT takes
+    /// Every drama row matching id and step runs, and each match decrements NowStep. A step number
+    /// should therefore sit on one row only, or the following step numbers are skipped. NextTime takes
     /// the BoTime of the last match.
     /// </summary>
     public void Sort(int id,int step)
@@ -172,8 +172,8 @@ public class InterludePlayer : MonoBehaviour
             if (DataManager._Instance.drama[i].Id ==id &&DataManager._Instance.drama[i].Step ==step)
             {
                 DramaOrder(DataManager._Instance.drama[i]);
-                 NT = DataManager._Instance.drama[i].BoTime;
-                temp--;
+                 NextTime = DataManager._Instance.drama[i].BoTime;
+                NowStep--;
                 isPlot = true;
             }
         }

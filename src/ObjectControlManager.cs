@@ -1844,7 +1844,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
 
                 // A fractional count is truncated toward zero, and a count of zero or less spawns
                 // nothing.
-                int number = (int)UnityEngine.Random.Range(DataManager._Instance.scenery[i].Min,DataManager._Instance.scenery[i].Max);
+                int number = UnityEngine.Random.Range(DataManager._Instance.scenery[i].Min,DataManager._Instance.scenery[i].Max);
                 if (number > 0)
                 {
 

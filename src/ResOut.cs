@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts isTime seconds down after Out sets isOut, then destroys the object. Out is reached by
+/// Counts lifeTime seconds down after Out sets isOut, then destroys the object. Out is reached by
 /// name.
 /// </summary>
 public class ResOut : MonoBehaviour
 {
-    public float isTime = 5;
+    public float lifeTime = 5;
 
     public bool isOut = false;
     // Start is called before the first frame update
@@ -19,9 +19,9 @@ public class ResOut : MonoBehaviour
     {
         if (isOut == true)
         {
-            if (isTime > 0)
+            if (lifeTime > 0)
             {
-                isTime -= Time.deltaTime;
+                lifeTime -= Time.deltaTime;
             }
             else
             {

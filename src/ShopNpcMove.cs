@@ -179,7 +179,7 @@ public class ShopNpcMove : MonoBehaviour
         {
             if(DataManager._Instance.innmenu[i].Id == shopid)
             {
-              flie.transform.Find ("NBack").GetComponent<Image>().sprite = (Sprite)Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.innmenu[i].PropId));
+              flie.transform.Find ("NBack").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(DataManager._Instance.innmenu[i].PropId));
                 break;
             }
         }

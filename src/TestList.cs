@@ -77,7 +77,7 @@ public class TestList : LoopList
                 //已建造
                 if (UiManager._Instance.playerdata.AcctonBook[i].state == 2)
                 {
-                    (pre.transform.Find("Icon")).GetComponent<Image>().sprite = (Sprite)Tools.PlayerAccoutIcon(bo.IconId);
+                    pre.transform.Find("Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(bo.IconId);
                     pre.transform.Find("Icon").GetComponent<Image>().color = Color.white;
                     pre.transform.Find("Icon").GetComponent<Image>().material = null;
                     pre.transform.Find("Image").GetComponent<Image>().color = Color.clear;
@@ -89,7 +89,7 @@ public class TestList : LoopList
               
                 else
                 {
-                    (pre.transform.Find("Icon")).GetComponent<Image>().sprite = (Sprite)Tools.PlayerAccoutIcon(bo.IconId);
+                    pre.transform.Find("Icon").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(bo.IconId);
                     pre.transform.Find("Icon").GetComponent<Image>().material = MatGray;
                     pre.transform.Find("Image").GetComponent<Image>().color = Color.white;
                     // Only the first archive entry's LV is compared, so AcctonArchive must not be
