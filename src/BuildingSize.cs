@@ -10,7 +10,7 @@ public class BuildingSize : MonoBehaviour
 {
     RaycastHit hit;
     public GameObject ObjectControl;
-    public string end;
+    public string lastTag;
     public GameObject ter;
     Vector3 BoxV3;
 
@@ -28,23 +28,23 @@ public class BuildingSize : MonoBehaviour
                 // Reading material gives this renderer its own material copy, so other objects
                 // sharing the material keep their colour.
                 gameObject.GetComponent<Renderer>().material.color = Color.red;
-                end = other.tag;
+                lastTag = other.tag;
             }
         }
     }
     private void OnTriggerExit(Collider other)
     {
-        // end holds only the last tag seen. Exit turns the cube green only if the leaving collider
-        // has that tag. If another obstacle still overlaps, OnTriggerStay turns it red again on
-        // the next physics step.
-        if (end!=null)//判断是否有碰撞
+        // lastTag holds only the last tag seen. Exit turns the cube green only if the leaving
+        // collider has that tag. If another obstacle still overlaps, OnTriggerStay turns it red
+        // again on the next physics step.
+        if (lastTag!=null)//判断是否有碰撞
         {
-            if (other.tag==end)
+            if (other.tag==lastTag)
             {
                 if (other.tag != "Role")
                 {
                     gameObject.GetComponent<Renderer>().material.color = Color.green;
-                    end = null;
+                    lastTag = null;
                 }
 
             }
@@ -60,7 +60,7 @@ public class BuildingSize : MonoBehaviour
             if (other.tag != "Role")
             {
                 gameObject.GetComponent<Renderer>().material.color = Color.red;
-                end = other.tag;
+                lastTag = other.tag;
             }
         }
     }

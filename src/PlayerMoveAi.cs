@@ -34,7 +34,7 @@ public class PlayerMoveAi : MonoBehaviour
     /// Bitmask for layer 22, searched only when layer 21 finds nothing.
     /// </summary>
     LayerMask mask_b = 1 << 22;
-    public Joystick end;                                                                        //获取摇杆
+    public Joystick joystick;                                                                        //获取摇杆
     public bool isAttack;                                                                       //决定是攻击还是打开
     public Switch switcher;
 
@@ -86,8 +86,8 @@ public class PlayerMoveAi : MonoBehaviour
         rig = this.gameObject.GetComponent<Rigidbody>();
         controller = GetComponent<CapsuleCollider>();
         // 移动
-        end.OnValueChanged.RemoveAllListeners();
-        end.OnValueChanged.AddListener((v =>
+        joystick.OnValueChanged.RemoveAllListeners();
+        joystick.OnValueChanged.AddListener((v =>
         {
             // Any joystick change, including release, calls Back on an open read panel, so a timed
             // gathering countdown is left as soon as the stick is touched.
@@ -295,29 +295,29 @@ public class PlayerMoveAi : MonoBehaviour
         isPlot = true;
     }
 
-    public float StrTime = 0;
+    public float FishTime = 0;
     public int DownCount = 100;
     void LateUpdate()
     {
         if (isFishNumber==false)
         {
-            StrTime += Time.deltaTime;
-            // The bite hint fires once: DownCount jumps to 100 right after, so StrTime never
+            FishTime += Time.deltaTime;
+            // The bite hint fires once: DownCount jumps to 100 right after, so FishTime never
             // passes it again before the reset at 10 s.
-            if (StrTime > DownCount)
+            if (FishTime > DownCount)
             {
                 DownCount = 100;
                 Tools.HinPanel(Tools.StrHin(517));
             }
             // Auto-reset after 10 seconds without a pull, once the Number + 2 window in Fish has
             // closed. DownCount is left at 0, which only matters again after FishNumber sets it.
-            if (StrTime >= 10)
+            if (FishTime >= 10)
             {
                 isFishNumber = true;
                 isFish = true;
                 //珊瑚值也应该归零，和计时器
                 Number = 0;
-                StrTime = 0;
+                FishTime = 0;
                 DownCount = 0;
                 this.transform.Find("Body").GetComponent<Animator>().SetBool("fishok", false);
             }
@@ -1579,14 +1579,14 @@ public class PlayerMoveAi : MonoBehaviour
             // Success window: pulling from Number to Number + 2 seconds after the cast counts.
             // With Number = 5, a pull at 5.0 to 7.0 s catches and 4.9 s or 7.1 s does not. go must
             // still carry BotanyInteraction here.
-            if (StrTime >= Number && StrTime <= (Number + 2))
+            if (FishTime >= Number && FishTime <= (Number + 2))
             {
                 Tools.PlayerFishing(go.GetComponent<BotanyInteraction>().Id);
             }
             isFish = true;
             isFishNumber = true;
             Number = 0;
-            StrTime = 0;
+            FishTime = 0;
             DownCount = 100;
             switcher = Switch.NormalIdle;
         }

@@ -21,7 +21,7 @@ public class RegisterPanelCtrl : MonoBehaviour
     {
         for (int i = 0; i < DataManager._Instance.acc.Count; i++)
         {
-            if(UiManager._Instance.a == DataManager._Instance.acc[i].Account)
+            if(UiManager._Instance.DeviceId == DataManager._Instance.acc[i].Account)
             {
                 DataManager._Instance.Curret = DataManager._Instance.acc[i];
                 UiManager._Instance.InitArchivePanel();
@@ -32,7 +32,7 @@ public class RegisterPanelCtrl : MonoBehaviour
         }
 
         //没有账号执行注册
-        AcctonModel model = new AcctonModel(UiManager._Instance.a, UiManager._Instance.a);
+        AcctonModel model = new AcctonModel(UiManager._Instance.DeviceId, UiManager._Instance.DeviceId);
         // Every new account gets three save slots, with ids 1 to 3, all using the same default
         // name.
         for (int k = 0; k < 3; k++)

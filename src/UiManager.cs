@@ -13,7 +13,7 @@ public class UiManager : MonoBehaviour
 
     public Canvas Canvas;//画布
     public GameObject Directionallight;//平行光
-    public string a;//设备标识
+    public string DeviceId;//设备标识
     public GameObject player;//当前玩家
     public GameObject pet;//跟随的宠物
     public Data playerdata;//当前存档
@@ -91,7 +91,7 @@ public class UiManager : MonoBehaviour
         _Instance = this;
         Canvas = GetComponent<Canvas>();
         NetworkSocketManager = GetComponent<NetworkSocketManager>();
-        a = SystemInfo.deviceUniqueIdentifier;
+        DeviceId = SystemInfo.deviceUniqueIdentifier;
         Directionallight = GameObject.Find("Directional Light");
         GameMap = GameObject.Find("GameMap");
         DontDestroyOnLoad(gameObject);
@@ -155,7 +155,7 @@ public class UiManager : MonoBehaviour
         // 客栈的客人陆续到来
         CancelInvoke();
         InvokeRepeating("InnGuest", 5, 30);
-        player.GetComponent<PlayerMoveAi>().end = MainPanelManager.MainPanelview.Joystick;
+        player.GetComponent<PlayerMoveAi>().joystick = MainPanelManager.MainPanelview.Joystick;
         player.GetComponent<PlayerMoveAi>().Init();
         isWhetherAttack = true;
         // 相机跟随, 小地图相机, 太阳

@@ -64,7 +64,7 @@ public class LoginTests
         Play.ToLogin();
         Play.Do("click " + Login + "EnterBtn");
         AcctonModel made = DataManager._Instance.Curret;
-        Assert.Equal(UiManager._Instance.a, made.Account);
+        Assert.Equal(UiManager._Instance.DeviceId, made.Account);
         Assert.Equal(new[] { 1, 2, 3 }, made.AcctonData.ConvertAll(d => d.Id).ToArray());
         Assert.Contains(made.Account, File.ReadAllText(Path.Combine(folder, "Accout.txt")));
         Assert.True(Host.At("Canvas/ArchivePanel").activeInHierarchy);
