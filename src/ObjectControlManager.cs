@@ -16,7 +16,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     RaycastHit hit_walk;
     public Button CountDownBtn;
     Vector3 Place;
-    bool isoj;
+    bool isEngaged;
     /// <summary>
     /// isspeed gates Stochastic and is cleared once a direction is picked.
     /// </summary>
@@ -118,13 +118,13 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     private bool isToolsAccout;
     int ActionType;
     /// <summary>
-    /// NumberData accumulates seconds toward the 20-second account check.
+    /// CheckTime accumulates seconds toward the 20-second account check.
     /// </summary>
-    float NumberData;
+    float CheckTime;
     /// <summary>
-    /// NumberKong counts consecutive blocked steps.
+    /// BlockedSteps counts consecutive blocked steps.
     /// </summary>
-    int NumberKong;
+    int BlockedSteps;
     public int BuilInt;
     public Vector3 BuilPos;
 
@@ -373,9 +373,9 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                
                 transform.parent.LookAt(gongji);
             }
-            // isoj marks an engaged target. While it is set, RanMove_Player rolls a new direction
-            // instead of walking to Place.
-            isoj = true;
+            // isEngaged marks an engaged target. While it is set, RanMove_Player rolls a new
+            // direction instead of walking to Place.
+            isEngaged = true;
             // The unit acts only inside the band from MinAttRange + Suffer to MaxAttRange +
             // Suffer, and only while the target has HP of at least 1. Example: Min 1, Max 3,
             // Suffer 0.5 gives a band from 1.5 to 3.5.
@@ -456,7 +456,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 switcher = Switcher.NormalIdle;
             }
             Enemy = null;
-            isoj = false;
+            isEngaged = false;
             Stochastic();
             Debug.Log(1);
         }
@@ -554,7 +554,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         {
                             if (rayhit.GetComponent<ObjectControlManager>().switcher == Switcher.Dormant_Coma)
                             {
-                                NumberKong = 0;
+                                BlockedSteps = 0;
                                 DormantWake();
                             }
 
@@ -804,18 +804,18 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             {
                 // Every 20 seconds of frame time that reaches this point, the bound account is
                 // checked and saved. Frames spent in the combat branch do not count.
-                NumberData += Time.deltaTime;
-                if (NumberData >= 20f)
+                CheckTime += Time.deltaTime;
+                if (CheckTime >= 20f)
                 {
                     //绑定对象消失之后直接验证绑定对象状态
                     Tools.AccoutRotEnd(GetIntId, gameObject);
                     Tools.UpdateAccount(DataManager._Instance.Curret);
-                    NumberData = 0f;
+                    CheckTime = 0f;
                 }
 
                 // The unit sleeps after more than 3 consecutive blocked steps, unless it is
                 // already sleeping or waking.
-                if (NumberKong > 3 && switcher != Switcher.Dormant_Coma && switcher!= Switcher.Dormant_Wake)
+                if (BlockedSteps > 3 && switcher != Switcher.Dormant_Coma && switcher!= Switcher.Dormant_Wake)
                 {
 
                     Decrease();
@@ -990,13 +990,13 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 transform.parent.Rotate(Vector3.up * 270f);
                 Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                 Place = pot;
-                // NumberKong counts consecutive blocked steps. Update puts the unit to sleep once
+                // BlockedSteps counts consecutive blocked steps. Update puts the unit to sleep once
                 // it exceeds 3.
-                NumberKong++;
+                BlockedSteps++;
             }
             else if (hit_walk.distance <= f / 2)
             {
-                NumberKong++;
+                BlockedSteps++;
                 transform.parent.Rotate(Vector3.up * 270f);
                 Vector3 pot = transform.parent.position + transform.forward * WorkRange;
                 Place = pot;
@@ -1005,12 +1005,12 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             else
             {
 
-                NumberKong = 0;
+                BlockedSteps = 0;
 
             }
         }
 
-        if (!isoj)
+        if (!isEngaged)
         {
 
            
@@ -1069,14 +1069,14 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     {
         gameObject.GetComponent<Animator>().SetBool("Dormant", false);
         switcher = Switcher.Dormant_Wake;
-        NumberKong = 0;
+        BlockedSteps = 0;
     }
     /// <summary>
     /// 强制睡眠唤醒
     /// </summary>
     public void SleepWake()
     {
-        NumberKong = 0;
+        BlockedSteps = 0;
         switcher = Switcher.NormalIdle;
         gameObject.GetComponent<Animator>().SetFloat("Speed", WalkSpeed);
         if (type == 1 || type == 2)
@@ -1225,7 +1225,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 transform.parent.rotation = Quaternion.Euler(0f, 0, 0);
                 Place = fwd;
 
-                isoj = false;
+                isEngaged = false;
                 isspeed = false;
             }
             else if (a >= 1 && a < 2)
@@ -1234,7 +1234,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 Vector3 left = new Vector3(transform.parent.position.x - 3, transform.parent.position.y, transform.parent.position.z);
                 transform.parent.rotation = Quaternion.Euler(0f, 270f, 0);
                 Place = left;
-                isoj = false;
+                isEngaged = false;
                 isspeed = false;
             }
             else if (a >= 2 && a < 3)
@@ -1244,7 +1244,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 transform.parent.rotation = Quaternion.Euler(0f, 90f, 0);
                 Place = right;
 
-                isoj = false;
+                isEngaged = false;
                 isspeed = false;
             }
             else
@@ -1254,7 +1254,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 transform.parent.rotation = Quaternion.Euler(0f, 180f, 0);
                 Place = back;
 
-                isoj = false;
+                isEngaged = false;
                 isspeed = false;
             }
         }
@@ -1435,7 +1435,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
         HP = MaxHp;
         RTime = RebornTime;
         isClock = false;
-        NumberKong = 0;
+        BlockedSteps = 0;
         if (type == 1 || type == 2||type==5)
         {
             iswalk = true;
