@@ -17,7 +17,8 @@ public class MailBoxPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call clears the old rows and instantiates one new row per mail under MailBox.
+    /// Each call clears the old rows and instantiates one new row per mail under MailBox, but for a
+    /// deleted one (state 4).
     /// </summary>
     public void Refresh()
     {
@@ -27,6 +28,7 @@ public class MailBoxPanelCtrl : MonoBehaviour
         }
         for (int i = 0; i < UiManager._Instance.playerdata.maildata.Count; i++)
         {
+            if (UiManager._Instance.playerdata.maildata[i].state == 4) continue;
             GameObject mail = Instantiate(MailBoxPanelmanager.MailBoxPanelview.Mail,MailBoxPanelmanager.MailBoxPanelview.MailBox.transform);
             mail.transform.Find("Title").GetComponent<Text>().text = Tools.StrHin(621);
             // States 0 and 1 each get their own label. Every other state, including 2 and 3,

@@ -91,7 +91,8 @@ public class MailPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// A declined mail (state 3) has no task and is removed at once. Otherwise removal needs the
+    /// A declined mail (state 3) has no task and is deleted at once: it stays as state 4, which the
+    /// box does not list and which keeps it from being delivered again. Otherwise removal needs the
     /// player's task with this id to be at state 3. Any other state shows tip 630. Without a
     /// matching task, nothing happens.
     /// </summary>
@@ -103,7 +104,7 @@ public class MailPanelCtrl : MonoBehaviour
             {
                 if (UiManager._Instance.playerdata.maildata[i].state == 3)// 已拒绝
                 {
-                    UiManager._Instance.playerdata.maildata.Remove(UiManager._Instance.playerdata.maildata[i]);
+                    UiManager._Instance.playerdata.maildata[i].state = 4;// 已删除
                     Tools.UpdateAccount(DataManager._Instance.Curret);
                     UiManager._Instance.MailBoxPanelManager.MailBoxPanelctrl.Refresh();
                     Back();

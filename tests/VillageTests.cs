@@ -41,7 +41,14 @@ public class VillageTests
         Assert.Equal(3, slot.maildata[0].state);
         Assert.Contains("\"state\":3", System.IO.File.ReadAllText(System.IO.Path.Combine(Play.Folder, "Accout.txt")));
         Play.Do("click Canvas/MailPanel/Bg/Del");
-        Assert.Empty(slot.maildata);
+        Assert.Equal(0, Host.At(Letters.TrimEnd('/')).transform.childCount);
+        // A deleted refusal is not delivered again: neither on the box's next opening nor after a
+        // restart.
+        Play.Do("click Canvas/MailBoxPanel/Bg/BackBtn", "click Canvas/MainPanel/Operation/MailBtn");
+        Assert.Equal(0, Host.At(Letters.TrimEnd('/')).transform.childCount);
+        Play.Continue();
+        Play.Do("click Canvas/MainPanel/Operation/MailBtn");
+        Assert.Equal(0, Host.At(Letters.TrimEnd('/')).transform.childCount);
     }
 
     [Fact]
