@@ -5,12 +5,12 @@ public class BtnItem : MonoBehaviour
 {
     public int Type;
 
-    private Button go;
+    private Button Btn;
 
     void Start()
     {
-        go = this.gameObject.GetComponent<Button>();
-        go.onClick.AddListener(send);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(send);
     }
     /// <summary>
     /// Stores Type as the current category, then refreshes the list for it.

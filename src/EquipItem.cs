@@ -6,15 +6,15 @@ using UnityEngine.UI;
 /// </summary>
 public class EquipItem : MonoBehaviour
 {
-    public Button end;
+    public Button Btn;
     public int id;
     public int Type;
     public int type;
     public int sta;
     void Start()
     {
-        end = this.gameObject.GetComponent<Button>();
-        end.onClick.AddListener(OnChick);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
     }
     void OnChick()
     {

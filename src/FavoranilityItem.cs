@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class FavoranilityItem : MonoBehaviour
 {
-    private Button OBJ;
+    private Button Btn;
     public int Id;
     public int Prop;
     public int Ep;
@@ -19,8 +19,8 @@ public class FavoranilityItem : MonoBehaviour
     public int MaxExp;
     void Start()
     {
-        OBJ = this.gameObject.GetComponent<Button>();
-        OBJ.onClick.AddListener(OnChink);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChink);
     }
     public void GuideR()
     {

@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class FriendItem : MonoBehaviour
 {
-    private Button OBJ;
+    private Button Btn;
     public int FID;
     void Start()
     {
-        OBJ = this.gameObject.GetComponent<Button>();
-        OBJ.onClick.AddListener(OnChink);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChink);
     }
     /// <summary>
     /// Stores this friend's id on the details panel, then refreshes the friend view and its item

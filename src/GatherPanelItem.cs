@@ -9,14 +9,14 @@ using UnityEngine.UI;
 /// </summary>
 public class GatherPanelItem : MonoBehaviour
 {
-    public Button End;
+    public Button Btn;
     public int Type;
     public int stade;
     public int ID;
     void Start()
     {
-        End = this.gameObject.GetComponent<Button>();
-        End.onClick.AddListener(OnChick);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
     }
     public void OnChick()
     {

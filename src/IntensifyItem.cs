@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class IntensifyItem : MonoBehaviour {
 
-    public Button end;//按钮组件
+    public Button Btn;//按钮组件
     public int Icon;//背包图片id
     public int Type;//类型
     public int Id;//装备id
@@ -15,8 +15,8 @@ public class IntensifyItem : MonoBehaviour {
     void Start()
     {
         // The Button must be on this same GameObject. The listener is added once, in Start.
-        end = this.gameObject.GetComponent<Button>();
-        end.onClick.AddListener(OnChick);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
     }
     //按钮点击
     void OnChick(){

@@ -5,12 +5,12 @@ public class MailItem : MonoBehaviour {
 
     public int Id;//id
     public int State;//状态
-    Button OBJ;//按钮组件
+    Button Btn;//按钮组件
 
 	void Start ()
     {
-        OBJ = this.gameObject.GetComponent<Button>();
-        OBJ.onClick.AddListener(OnChink);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChink);
     }
     //按钮点击
     void OnChink(){

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MakeItem : MonoBehaviour {
 
-    public Button End;//按钮组件
+    public Button Btn;//按钮组件
     public int id;//物品id
     public int MaxNum;//最大值
     public int type;//类型
@@ -14,8 +14,8 @@ public class MakeItem : MonoBehaviour {
 
     void Start ()
     {
-        End = this.gameObject.GetComponent<Button>();
-        End.onClick.AddListener(OnChick);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
     }
     //按钮点击
     void OnChick(){

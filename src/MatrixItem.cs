@@ -9,12 +9,12 @@ public class MatrixItem : MonoBehaviour {
     public int ID;//阵列id
     public int Type;//类型
 
-    Button go;//按钮组件
+    Button Btn;//按钮组件
 
 	void Start ()
     {
-        go = this.gameObject.GetComponent<Button>();
-        go.onClick.AddListener(send);
+        Btn = this.gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(send);
 	}
     void send(){
         // ID 0 does nothing, and the panel stays open.

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, ICanvasRaycastFilter
 {
-    public Button end;
+    public Button Btn;
     /// <summary>
     /// 物品ID
     /// </summary>
@@ -61,8 +61,8 @@ public class PackPanelItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     {
         // The click listener is added before the lock check. Button is its own component, so a
         // locked item still answers clicks.
-        end = gameObject.GetComponent<Button>();
-        end.onClick.AddListener(OnChick);
+        Btn = gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
         // Only AcctonArchive[0] is read. The quick-use slots hold item ids, not positions, so
         // every item with this id is locked.
         if (UiManager._Instance.playerdata.AcctonArchive[0].ShortcutA == PropId)

@@ -9,7 +9,7 @@ public class PedlarItem : MonoBehaviour
     /// <summary>
     /// 栏位按键
     /// </summary>
-    public Button end;
+    public Button Btn;
 
     /// <summary>
     /// 物品ID
@@ -32,8 +32,8 @@ public class PedlarItem : MonoBehaviour
     public int Max = 1;
     void Start()
     {
-        end = transform.Find("Button").GetComponent<Button>();
-        end.onClick.AddListener(OnChick);
+        Btn = transform.Find("Button").GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
         BtnText = transform.Find("Button/Text").GetComponent<Text>();
         Prop = transform.Find("Prop").GetComponent<Image>();
     }

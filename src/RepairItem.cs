@@ -9,7 +9,7 @@ public class RepairItem : MonoBehaviour
     /// <summary>
     /// 栏位按键
     /// </summary>
-    public Button End;
+    public Button Btn;
 
     /// <summary>
     /// 编号、类型、耐久
@@ -21,8 +21,8 @@ public class RepairItem : MonoBehaviour
     public int IconId;
     void Start()
     {
-        End = gameObject.GetComponent<Button>();
-        End.onClick.AddListener(OnChick);
+        Btn = gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(OnChick);
     }
 
    

@@ -7,16 +7,16 @@ using UnityEngine.UI;
 public class TalentItem : MonoBehaviour
 {
     //要监听的按钮的控件
-    public Button End;
+    public Button Btn;
     //要赋值的值
     public int ID;
 
     void Start()
     {
         //初始化这个按钮
-        End = this.gameObject.GetComponent<Button>();
+        Btn = this.gameObject.GetComponent<Button>();
         //绑定按钮
-        End.onClick.AddListener(OnChick);
+        Btn.onClick.AddListener(OnChick);
     }
     //这个类的方法
     public void OnChick()

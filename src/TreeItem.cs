@@ -7,19 +7,19 @@ using UnityEngine.UI;
 /// </summary>
 public class TreeItem : MonoBehaviour
 {
-    public Button End;
+    public Button Btn;
 
     public int str;
 
     /// <summary>
-    /// Start overwrites any Inspector value of End with this object's own Button.
+    /// Start overwrites any Inspector value of Btn with this object's own Button.
     /// </summary>
     void Start()
     {
         //初始化这个按钮
-        End = this.gameObject.GetComponent<Button>();
+        Btn = this.gameObject.GetComponent<Button>();
         //绑定按钮
-        End.onClick.AddListener(OnChick);
+        Btn.onClick.AddListener(OnChick);
     }
 
     public void OnChick()

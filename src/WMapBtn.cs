@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class WMapBtn : MonoBehaviour {
-    private Button go;
+    private Button Btn;
     void Start () {
-        go= gameObject.GetComponent<Button>();
-        go.onClick.AddListener(send);
+        Btn= gameObject.GetComponent<Button>();
+        Btn.onClick.AddListener(send);
     }
     /// <summary>
     /// Clicking the button whose name is already selected clears MapName, and any other button
