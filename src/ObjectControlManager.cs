@@ -854,7 +854,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             // cast, and the flags left by the previous scan are used.
             LayerMask layer = 7 << 12 | 31 << 16;
 
-            fwd_yes = Physics.Raycast(tfwd, fwd, out hit, WorkRange, layer); ;
+            fwd_yes = Physics.Raycast(tfwd, fwd, out hit, WorkRange, layer);
             if (isDirection == fwd_yes)
             {
                 gameObject_fwd = hit.collider.gameObject;

@@ -58,18 +58,18 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsBullet()
     {
-        Vector3 vector3 = gameObject.transform.parent.forward;
+        Vector3 startOffset = gameObject.transform.parent.forward;
         
-        vector3 = vector3.normalized * 0.5f;
-        Vector3 temPos1 = new Vector3(transform.position.x + vector3.x, transform.position.y + vector3.y + 1, transform.position.z + vector3.z);
+        startOffset = startOffset.normalized * 0.5f;
+        Vector3 temPos1 = new Vector3(transform.position.x + startOffset.x, transform.position.y + startOffset.y + 1, transform.position.z + startOffset.z);
 
-        Vector3 vector = gameObject.transform.parent.forward;
+        Vector3 targetOffset = gameObject.transform.parent.forward;
     
-        vector = vector.normalized * 15.5f;
-        Vector3 temPos2 = new Vector3(transform.position.x + vector.x, transform.position.y + vector.y + 1, transform.position.z + vector.z); 
+        targetOffset = targetOffset.normalized * 15.5f;
+        Vector3 temPos2 = new Vector3(transform.position.x + targetOffset.x, transform.position.y + targetOffset.y + 1, transform.position.z + targetOffset.z); 
         GameObject monsterAttack = GameObject.Instantiate(Resources.Load("Obj/Npc/jian") as GameObject);
         monsterAttack.transform.position = temPos1;
-        monsterAttack.AddComponent<Trajectory>();;
+        monsterAttack.AddComponent<Trajectory>();
         monsterAttack.GetComponent<Trajectory>().harm = Attack;
         monsterAttack.GetComponent<Trajectory>().Pos = temPos2;
         monsterAttack.GetComponent<Trajectory>().height = 0.5f;
@@ -84,18 +84,18 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsArchery()
     {
-        Vector3 vector3 = gameObject.transform.parent.forward;
+        Vector3 startOffset = gameObject.transform.parent.forward;
         
-        vector3 = vector3.normalized * 0.5f;
-        Vector3 temPos1 = new Vector3(transform.position.x + vector3.x, transform.position.y + vector3.y + 1, transform.position.z + vector3.z);
+        startOffset = startOffset.normalized * 0.5f;
+        Vector3 temPos1 = new Vector3(transform.position.x + startOffset.x, transform.position.y + startOffset.y + 1, transform.position.z + startOffset.z);
 
-        Vector3 vector = gameObject.transform.parent.forward;
+        Vector3 targetOffset = gameObject.transform.parent.forward;
 
-        vector = vector.normalized * Range;
-        Vector3 temPos2 = new Vector3(transform.position.x + vector.x, transform.position.y + vector.y, transform.position.z + vector.z);
+        targetOffset = targetOffset.normalized * Range;
+        Vector3 temPos2 = new Vector3(transform.position.x + targetOffset.x, transform.position.y + targetOffset.y, transform.position.z + targetOffset.z);
         GameObject monsterAttack = GameObject.Instantiate(Resources.Load("Obj/Npc/jian") as GameObject);
         monsterAttack.transform.position = temPos1;
-        monsterAttack.AddComponent<Trajectory>(); ;
+        monsterAttack.AddComponent<Trajectory>();
         monsterAttack.GetComponent<Trajectory>().harm = Attack;
         monsterAttack.GetComponent<Trajectory>().Pos = temPos2;
         monsterAttack.GetComponent<Trajectory>().height = 0.5f;

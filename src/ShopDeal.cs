@@ -22,9 +22,9 @@ public class ShopDeal : MonoBehaviour
     public static void Init()
     {
         // The first pass counts the matches and the second pass fills an array of exactly that
-        // size. Both passes must test the same conditions, or shopGui[num] runs past the end.
-        int num = 0;
-        int num2 = 0;
+        // size. Both passes must test the same conditions, or shopGui[filled] runs past the end.
+        int filled = 0;
+        int count = 0;
         for (int i = 0; i < DataManager._Instance.inn.Count; i++)
         {
             for (int j = 0; j < UiManager._Instance.playerdata.shopinn.Count; j++)
@@ -43,7 +43,7 @@ public class ShopDeal : MonoBehaviour
                                 // listed several times and is picked more often.
                                 if (DataManager._Instance.innorder[l].NpcId == UiManager._Instance.playerdata.completed[k].Npcid && UiManager._Instance.playerdata.shopinn[j].State == 0)
                                 {
-                                    num2++;
+                                    count++;
                                     break;
                                 }
                             }
@@ -52,24 +52,24 @@ public class ShopDeal : MonoBehaviour
                 }
             }
         }
-        shopGui = new int[num2];
+        shopGui = new int[count];
         for (int m = 0; m < DataManager._Instance.inn.Count; m++)
         {
             for (int n = 0; n < UiManager._Instance.playerdata.shopinn.Count; n++)
             {
                 if (DataManager._Instance.inn[m].Id == UiManager._Instance.playerdata.shopinn[n].Id)
                 {
-                    for (int num3 = 0; num3 < UiManager._Instance.playerdata.completed.Count; num3++)
+                    for (int k = 0; k < UiManager._Instance.playerdata.completed.Count; k++)
                     {
-                        if (DataManager._Instance.inn[m].RebMapId == UiManager._Instance.playerdata.completed[num3].Id)
+                        if (DataManager._Instance.inn[m].RebMapId == UiManager._Instance.playerdata.completed[k].Id)
                         {
-                            for (int num4 = 0; num4 < DataManager._Instance.innorder.Count; num4++)
+                            for (int l = 0; l < DataManager._Instance.innorder.Count; l++)
                             {
-                                if (DataManager._Instance.innorder[num4].NpcId == UiManager._Instance.playerdata.completed[num3].Npcid && UiManager._Instance.playerdata.shopinn[n].State == 0)
+                                if (DataManager._Instance.innorder[l].NpcId == UiManager._Instance.playerdata.completed[k].Npcid && UiManager._Instance.playerdata.shopinn[n].State == 0)
                                 {
                                     // Stores the index into DataManager inn, not its Id.
-                                    shopGui[num] = m;
-                                    num++;
+                                    shopGui[filled] = m;
+                                    filled++;
                                     break;
                                 }
                             }
@@ -84,43 +84,41 @@ public class ShopDeal : MonoBehaviour
         if (shopGui.Length != 0)
         {
             // The int overload excludes the maximum. With a Length of 3 the result is 0, 1 or 2.
-            int num8 = Random.Range(0, shopGui.Length);
-            int num9 = shopGui[num8];
-            id = DataManager._Instance.inn[num9].Id;
-            RebMapId = DataManager._Instance.inn[num9].RebMapId;
-            int num10 = 0;
-            int num11 = 0;
-            int num12 = 0;
-            int num13 = 0;
+            int pick = Random.Range(0, shopGui.Length);
+            int innIndex = shopGui[pick];
+            id = DataManager._Instance.inn[innIndex].Id;
+            RebMapId = DataManager._Instance.inn[innIndex].RebMapId;
+            int inIndex = 0;
+            int outIndex = 0;
+            int inCount = 0;
+            int outCount = 0;
             // The innway rows whose Id equals InWay or OutWay form the paths. Their order in
             // innway is the walking order, and they are counted and then filled the same way as
             // shopGui.
-            for (int num14 = 0; num14 < DataManager._Instance.innway.Count; num14++)
+            for (int i = 0; i < DataManager._Instance.innway.Count; i++)
             {
-                if (DataManager._Instance.innway[num14].Id == DataManager._Instance.inn[num9].InWay)
+                if (DataManager._Instance.innway[i].Id == DataManager._Instance.inn[innIndex].InWay)
                 {
-                    num12++;
+                    inCount++;
                 }
-                if (DataManager._Instance.innway[num14].Id == DataManager._Instance.inn[num9].OutWay)
+                if (DataManager._Instance.innway[i].Id == DataManager._Instance.inn[innIndex].OutWay)
                 {
-                    num13++;
+                    outCount++;
                 }
             }
-            Positions = new Vector3[num12];
-            LeavePositions = new Vector3[num13];
-            for (int num15 = 0; num15 < DataManager._Instance.innway.Count; num15++)
+            Positions = new Vector3[inCount];
+            LeavePositions = new Vector3[outCount];
+            for (int i = 0; i < DataManager._Instance.innway.Count; i++)
             {
-                if (DataManager._Instance.innway[num15].Id == DataManager._Instance.inn[num9].InWay)
+                if (DataManager._Instance.innway[i].Id == DataManager._Instance.inn[innIndex].InWay)
                 {
-                    Vector3 vector = new Vector3(DataManager._Instance.innway[num15].WayX, DataManager._Instance.innway[num15].WayY, DataManager._Instance.innway[num15].WayZ);
-                    Positions[num10] = vector;
-                    num10++;
+                    Positions[inIndex] = new Vector3(DataManager._Instance.innway[i].WayX, DataManager._Instance.innway[i].WayY, DataManager._Instance.innway[i].WayZ);
+                    inIndex++;
                 }
-                if (DataManager._Instance.innway[num15].Id == DataManager._Instance.inn[num9].OutWay)
+                if (DataManager._Instance.innway[i].Id == DataManager._Instance.inn[innIndex].OutWay)
                 {
-                    Vector3 vector2 = new Vector3(DataManager._Instance.innway[num15].WayX, DataManager._Instance.innway[num15].WayY, DataManager._Instance.innway[num15].WayZ);
-                    LeavePositions[num11] = vector2;
-                    num11++;
+                    LeavePositions[outIndex] = new Vector3(DataManager._Instance.innway[i].WayX, DataManager._Instance.innway[i].WayY, DataManager._Instance.innway[i].WayZ);
+                    outIndex++;
                 }
             }
         }

@@ -119,11 +119,11 @@ public class ShopNpcMove : MonoBehaviour
 
     void GoOut()
     {
-        Vector3 vector = new Vector3(50f, 2f, 31f);
-        gameObject.transform.LookAt(vector);
+        Vector3 target = new Vector3(50f, 2f, 31f);
+        gameObject.transform.LookAt(target);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, vector, speed * Time.deltaTime);
-        if (Vector3.Distance(vector, transform.position) < 0.2f)
+        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, target, speed * Time.deltaTime);
+        if (Vector3.Distance(target, transform.position) < 0.2f)
         {
             Debug.Log("删除自身");
             isGoOut = false;
@@ -144,8 +144,8 @@ public class ShopNpcMove : MonoBehaviour
             return;
         }
         // Keeping the guest's own Y means LookAt only turns it horizontally.
-        Vector3 vector = new Vector3(positions[index].x, gameObject.transform.position.y, positions[index].z);
-        gameObject.transform.LookAt(vector);
+        Vector3 target = new Vector3(positions[index].x, gameObject.transform.position.y, positions[index].z);
+        gameObject.transform.LookAt(target);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
         gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, positions[index], speed * Time.deltaTime);//动画位置
         if (Vector3.Distance(positions[index], transform.position) < 0.2f)
@@ -237,8 +237,8 @@ public class ShopNpcMove : MonoBehaviour
         }
         else
         {
-            Vector3 vector = new Vector3(LeavePositions[Leaveindex].x, gameObject.transform.position.y, LeavePositions[Leaveindex].z);
-            gameObject.transform.LookAt(vector);
+            Vector3 target = new Vector3(LeavePositions[Leaveindex].x, gameObject.transform.position.y, LeavePositions[Leaveindex].z);
+            gameObject.transform.LookAt(target);
             gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
             gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, LeavePositions[Leaveindex], speed * Time.deltaTime);
             if (Vector3.Distance(LeavePositions[Leaveindex], transform.position) < 0.2f)
