@@ -365,8 +365,7 @@ public class EnemyMoveAi : MonoBehaviour
         if (AttNum == 3)
         {
             random = new System.Random((int)Time.time);
-            int num = random.Next(0, 3);
-            AttNum = num;
+            AttNum = random.Next(0, 3);
         }
         else
         {

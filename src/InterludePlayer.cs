@@ -44,8 +44,7 @@ public class InterludePlayer : MonoBehaviour
                     UiManager._Instance.player.GetComponent<PlayerMoveAi>().isStorageLocation = true;
                     // The player returns to the position saved in AcctonArchive[0], and camera
                     // control goes back from ScaleAndMove to MainCameraNove.
-                    Vector3 point = new Vector3(UiManager._Instance.playerdata.AcctonArchive[0].PlaceX, UiManager._Instance.playerdata.AcctonArchive[0].PlaceY, UiManager._Instance.playerdata.AcctonArchive[0].PlaceZ);
-                    UiManager._Instance.player.transform.position = point;
+                    UiManager._Instance.player.transform.position = new Vector3(UiManager._Instance.playerdata.AcctonArchive[0].PlaceX, UiManager._Instance.playerdata.AcctonArchive[0].PlaceY, UiManager._Instance.playerdata.AcctonArchive[0].PlaceZ);
                     UnityEngine.Camera.main.GetComponent<ScaleAndMove>().istrue = false;
                     UnityEngine.Camera.main.GetComponent<MainCameraNove>().isPolat = true;
                     UiManager._Instance.player.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed",0);

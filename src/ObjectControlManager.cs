@@ -725,16 +725,14 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         {
 
                             transform.parent.Rotate(Vector3.up * 270f);
-                            Vector3 pot = transform.parent.position + transform.forward * WorkRange;
-                            Place = pot;
+                            Place = transform.parent.position + transform.forward * WorkRange;
                             RanMove_Player(Place);
                         }
                         else if (left_yes == false)
                         {
 
                             transform.parent.Rotate(Vector3.up * 90f);
-                            Vector3 pot = transform.parent.position + transform.forward * WorkRange;
-                            Place = pot;
+                            Place = transform.parent.position + transform.forward * WorkRange;
                             RanMove_Player(Place);
 
                         }
@@ -742,8 +740,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         {
 
                             transform.parent.Rotate(Vector3.up * 180f);
-                            Vector3 pot = transform.parent.position + transform.forward * WorkRange;
-                            Place = pot;
+                            Place = transform.parent.position + transform.forward * WorkRange;
                             RanMove_Player(Place);
                         }
                         else
@@ -920,16 +917,14 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                     transform.parent.Rotate(Vector3.up * 270f);
                     // The step is a fixed 0.5 here, not WorkRange. If all four sides are blocked,
                     // the unit goes to sleep.
-                    Vector3 pot = transform.parent.position + transform.forward * 0.5f;
-                    Place = pot;
+                    Place = transform.parent.position + transform.forward * 0.5f;
                     RanMove_Player(Place);
                 }
                 else if (left_yes == false)
                 {
 
                     transform.parent.Rotate(Vector3.up * 90f);
-                    Vector3 pot = transform.parent.position + transform.forward * 0.5f;
-                    Place = pot;
+                    Place = transform.parent.position + transform.forward * 0.5f;
                     RanMove_Player(Place);
 
                 }
@@ -937,8 +932,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 {
 
                     transform.parent.Rotate(Vector3.up * 180f);
-                    Vector3 pot = transform.parent.position + transform.forward * 0.5f;
-                    Place = pot;
+                    Place = transform.parent.position + transform.forward * 0.5f;
                     RanMove_Player(Place);
 
                 }
@@ -988,8 +982,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             if (!Physics.Raycast(fwd, fwdvc, out hit_walk, f, layer))
             {
                 transform.parent.Rotate(Vector3.up * 270f);
-                Vector3 pot = transform.parent.position + transform.forward * WorkRange;
-                Place = pot;
+                Place = transform.parent.position + transform.forward * WorkRange;
                 // BlockedSteps counts consecutive blocked steps. Update puts the unit to sleep once
                 // it exceeds 3.
                 BlockedSteps++;
@@ -998,8 +991,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
             {
                 BlockedSteps++;
                 transform.parent.Rotate(Vector3.up * 270f);
-                Vector3 pot = transform.parent.position + transform.forward * WorkRange;
-                Place = pot;
+                Place = transform.parent.position + transform.forward * WorkRange;
 
             }
             else

@@ -33,8 +33,7 @@ public class look_cube : MonoBehaviour
         // first frame.
         deep = Mathf.Clamp(deep, 2, 10);
 
-        Vector3 tragetPos = target.position + Quaternion.Euler(-z, r, 0) * new Vector3(0, 0, -deep);
-        transform.position = tragetPos;
+        transform.position = target.position + Quaternion.Euler(-z, r, 0) * new Vector3(0, 0, -deep);
 
         Vector3 dir = target.position - transform.position;
         transform.rotation = Quaternion.LookRotation(dir);
