@@ -128,16 +128,16 @@ public class BotanyInteraction : MonoBehaviour
             //刷新几次，变为平地
             if (Type == 9 && Category == 3)
             {
-                gameObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
+                transform.parent.GetComponent<BoxCollider>().enabled = true;
                 // The saved record is matched by Id and by exact equality between the
                 // grandparent's local position and the stored x, y and z. Only the first match is
                 // reset and saved.
                 for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
                 {
-                    if (gameObject.transform.parent.gameObject.GetComponent<ObjectControlManager>().Id == UiManager._Instance.playerdata.PlayerArchitecture[i].ID
-                && gameObject.transform.parent.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
-                && gameObject.transform.parent.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
-                && gameObject.transform.parent.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                    if (transform.parent.gameObject.GetComponent<ObjectControlManager>().Id == UiManager._Instance.playerdata.PlayerArchitecture[i].ID
+                && transform.parent.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
+                && transform.parent.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
+                && transform.parent.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
                     {
                         UiManager._Instance.playerdata.PlayerArchitecture[i].isManufacture = 0;
                         UiManager._Instance.playerdata.PlayerArchitecture[i].MakingObj = 0;
@@ -151,7 +151,7 @@ public class BotanyInteraction : MonoBehaviour
             }
             if (Type == 4 && Category == 10)
             {
-                gameObject.transform.parent.GetComponent<BoxCollider>().enabled = true;
+                transform.parent.GetComponent<BoxCollider>().enabled = true;
             }
             // Destroy takes effect at the end of the frame, so the caller can still touch this
             // object after DieCancel returns.
@@ -172,7 +172,7 @@ public class BotanyInteraction : MonoBehaviour
                 {
                     // Requires an Animator on the first child. Type 9 Category 4 keeps its
                     // Animator on this object instead.
-                    gameObject.transform.GetChild(0).GetComponent<Animator>().SetBool("Die", true);
+                    transform.GetChild(0).GetComponent<Animator>().SetBool("Die", true);
                 } 
                 gameObject.layer = 22;
                 UiManager._Instance.player.GetComponent<PlayerMoveAi>().FindEBt();
@@ -184,7 +184,7 @@ public class BotanyInteraction : MonoBehaviour
     public void OvreCrop()
     {
         // Throws if no child named crop exists.
-        gameObject.transform.Find("crop").gameObject.SetActive(false);
+        transform.Find("crop").gameObject.SetActive(false);
     }
     #endregion
     /// <summary>
@@ -275,8 +275,8 @@ public class BotanyInteraction : MonoBehaviour
                             {
                                 if (DataManager._Instance.dropnpc[i].Type == 1)
                                 {
-                                    GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                    npc.transform.position = gameObject.transform.position;
+                                    GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, transform.position, 0, 0, 0, null, null, null, 0);
+                                    npc.transform.position = transform.position;
                                     // The spawned prefab must carry a BoxCollider, which is
                                     // switched off at spawn.
                                     npc.GetComponent<BoxCollider>().enabled = false;
@@ -285,8 +285,8 @@ public class BotanyInteraction : MonoBehaviour
                                 }
                                 else if (DataManager._Instance.dropnpc[i].Type == 2)
                                 {
-                                    GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                    npc.transform.position = gameObject.transform.position;
+                                    GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, transform.position, 0, 0, 0, null, null, null, 0);
+                                    npc.transform.position = transform.position;
                                     Vector3 v3p = new Vector3(0, 3, 0);
                                     npc.GetComponent<BoxCollider>().enabled = false;
                                     npc.AddComponent<DropNpcH>();
@@ -410,16 +410,16 @@ public class BotanyInteraction : MonoBehaviour
                                 {
                                     if (DataManager._Instance.dropnpc[i].Type == 1)
                                     {
-                                        GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                        npc.transform.position = gameObject.transform.position;
+                                        GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, transform.position, 0, 0, 0, null, null, null, 0);
+                                        npc.transform.position = transform.position;
                                         npc.GetComponent<BoxCollider>().enabled = false;
                                         npc.AddComponent<DropEnemy>();
                                         npc.GetComponent<DropEnemy>().go = gameObject;
                                     }
                                     else if (DataManager._Instance.dropnpc[i].Type == 2)
                                     {
-                                        GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, gameObject.transform.position, 0, 0, 0, null, null, null, 0);
-                                        npc.transform.position = gameObject.transform.position;
+                                        GameObject npc = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[i].NpcId, transform.position, 0, 0, 0, null, null, null, 0);
+                                        npc.transform.position = transform.position;
                                         Vector3 v3p = new Vector3(0, 3, 0);
                                         npc.GetComponent<BoxCollider>().enabled = false;
                                         npc.AddComponent<DropNpcH>();

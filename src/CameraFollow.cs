@@ -5,9 +5,9 @@ public class CameraFollow : MonoBehaviour
     public Vector3 pos;
     private void Start()
     {
-        gameObject.transform.position = new Vector3(UiManager._Instance.player.transform.position.x, UiManager._Instance.player.transform.position.y + 30, UiManager._Instance.player.transform.position.z);
-        gameObject.transform.localRotation = Quaternion.Euler(90, 225f, 0);
-        pos = gameObject.transform.position - UiManager._Instance.player.transform.position;
+        transform.position = new Vector3(UiManager._Instance.player.transform.position.x, UiManager._Instance.player.transform.position.y + 30, UiManager._Instance.player.transform.position.z);
+        transform.localRotation = Quaternion.Euler(90, 225f, 0);
+        pos = transform.position - UiManager._Instance.player.transform.position;
 
     }
     /// <summary>
@@ -28,18 +28,18 @@ public class CameraFollow : MonoBehaviour
         }
         if (gameObject.name == "Camera")
         {
-            gameObject.transform.position = new Vector3(UiManager._Instance.player.transform.position.x, 30, UiManager._Instance.player.transform.position.z);
-            gameObject.transform.localRotation = Quaternion.Euler(90, 225f, 0);
+            transform.position = new Vector3(UiManager._Instance.player.transform.position.x, 30, UiManager._Instance.player.transform.position.z);
+            transform.localRotation = Quaternion.Euler(90, 225f, 0);
         }
         else
         {
-            gameObject.transform.localRotation = Quaternion.Euler(55, 225f, 0);
+            transform.localRotation = Quaternion.Euler(55, 225f, 0);
             // Offset toward +x and +z, the side opposite the 225° yaw's view direction. pos below
             // records this as the follow offset.
-            gameObject.transform.position = new Vector3(UiManager._Instance.player.transform.position.x + 14.851f, 30, UiManager._Instance.player.transform.position.z + 14.851f);
+            transform.position = new Vector3(UiManager._Instance.player.transform.position.x + 14.851f, 30, UiManager._Instance.player.transform.position.z + 14.851f);
         }
 
-        pos = gameObject.transform.position - UiManager._Instance.player.transform.position;
+        pos = transform.position - UiManager._Instance.player.transform.position;
         // Run this only once. fanwei turns Lox and Loz from margins into upper bounds, and a
         // second run turns them back, since 80 − 69.5 = 10.5.
         fanwei();
@@ -73,52 +73,52 @@ public class CameraFollow : MonoBehaviour
 
             if (dis.x >= Lpx && dis.x <= Lox && dis.z >= Lpz && dis.z <= Loz)//正常位置
             {
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }//在范围内，正常跟随
             else if (dis.x < Lpx && dis.z >= Lpz && dis.z <= Loz)//x轴左
             {
                 dis.x = Lpx;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x > Lox && dis.z >= Lpz && dis.z <= Loz)//x轴右
             {
                 dis.x = Lox;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x >= Lpx && dis.x <= Lox && dis.z < Lpz)//z轴下
             {
                 dis.z = Lpz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x >= Lpx && dis.x <= Lox && dis.z > Loz)//z轴上
             {
                 dis.z = Loz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x > Lox && dis.z > Loz)//右上
             {
                 dis.x = Lox;
                 dis.z = Loz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x < Lpx && dis.z > Loz)//左上
             {
                 dis.x = Lpx;
                 dis.z = Loz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
             else if (dis.x < Lpx && dis.z < Lpz)//左下
             {
                 dis.x = Lpx;
                 dis.z = Lpz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
 
             else if (dis.x > Lox && dis.z < Lpz)//右下
             {
                 dis.x = Lox;
                 dis.z = Lpz;
-                gameObject.transform.position = dis + pos;
+                transform.position = dis + pos;
             }
         }
     }

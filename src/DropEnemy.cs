@@ -26,7 +26,7 @@ public class DropEnemy : MonoBehaviour
             speed_x += 4f;
             speed_z += 4f;
         }
-        gameObject.transform.localScale = Vector3.one * 0.2f;
+        transform.localScale = Vector3.one * 0.2f;
         _homePos = go.transform.position;
         CalculateAAndB();
     }
@@ -47,16 +47,16 @@ public class DropEnemy : MonoBehaviour
             if (_curTime < jumpDuration)
             {
                 _tempPos = _homePos + new Vector3(speed_x * _curTime, _a * Mathf.Pow(_curTime, 2) + _b * _curTime, speed_z * _curTime);
-                gameObject.transform.position = _tempPos;
+                transform.position = _tempPos;
                 // Scale grows linearly from 0.2 to 1 over each jump.
-                gameObject.transform.localScale = (0.2f + 0.8f * _curTime / jumpDuration) * Vector3.one;
+                transform.localScale = (0.2f + 0.8f * _curTime / jumpDuration) * Vector3.one;
                 _curTime += Time.deltaTime;
             }
             else if (count > 0)
             {
                 // Each remaining bounce restarts from the home point with half the height and half
                 // the duration, so a second bounce peaks at 0.4 over 0.15 s.
-                gameObject.transform.position = _homePos;
+                transform.position = _homePos;
                 count--;
                 _curTime = 0;
                 height = 0.5f * height;
@@ -67,8 +67,8 @@ public class DropEnemy : MonoBehaviour
             {
                 // This branch runs every frame after the last bounce until lifeTime expires; the
                 // collider is enabled only here.
-                gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
-                gameObject.transform.localScale = Vector3.one;
+                transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
+                transform.localScale = Vector3.one;
                 gameObject.GetComponent<BoxCollider>().enabled = true;
             }
         }

@@ -23,7 +23,7 @@ public class DropNpcH : MonoBehaviour
         speed_z = Random.Range(-2f, 2f);
         _homePos = go.transform.position;
         _openPos = new Vector3(_homePos.x + openOffset.x, _homePos.y + openOffset.y, _homePos.z + openOffset.z);
-        gameObject.transform.position = _openPos;
+        transform.position = _openPos;
         // A drop that starts within 0.2 of home lands at once, at its start's x and z.
         _tempPos = _openPos;
         // This is the fall time sqrt(2y/g) with g = 28, using the absolute start height rather
@@ -38,17 +38,17 @@ public class DropNpcH : MonoBehaviour
         {
             // Once within 0.2 of the home height, it snaps to home y and enables its BoxCollider,
             // only after landing.
-            if (_homePos.y + 0.2f < gameObject.transform.position.y)
+            if (_homePos.y + 0.2f < transform.position.y)
             {
                 // The drop drifts sideways at speed_x and speed_z units per second, each in [-2, 2),
                 // while falling under gravity 28.
                 _tempPos = _openPos + new Vector3(speed_x * _curTime, -0.5f * _gravity * Mathf.Pow(_curTime, 2f), speed_z * _curTime);
-                gameObject.transform.position = _tempPos;
+                transform.position = _tempPos;
                 _curTime += Time.deltaTime;
             }
             else
             {
-                gameObject.transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
+                transform.position = new Vector3(_tempPos.x, _homePos.y, _tempPos.z);
                 gameObject.GetComponent<BoxCollider>().enabled = true;
                 isDown = false;
             }

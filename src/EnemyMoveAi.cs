@@ -68,7 +68,7 @@ public class EnemyMoveAi : MonoBehaviour
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.transform);
+                    transform.LookAt(Go.transform);
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                     if (Vector3.Distance(transform.position, Go.transform.position) > 8f)
                     {
@@ -184,7 +184,7 @@ public class EnemyMoveAi : MonoBehaviour
         dir = dir.normalized;
         dir = dir * 5f;
         End = new Vector3(transform.position.x + dir.x, 2, transform.position.z + dir.z);
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
         Dbzudang = true;
     }
 
@@ -223,7 +223,7 @@ public class EnemyMoveAi : MonoBehaviour
 
         }
         End = new Vector3(dir.x, 2, dir.z);
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
         Dbzudang = true;
     }
 
@@ -258,7 +258,7 @@ public class EnemyMoveAi : MonoBehaviour
                 if (Vector3.Distance(transform.position, end.transform.position) < 2)
                 {
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
-                    gameObject.transform.LookAt(end.transform);
+                    transform.LookAt(end.transform);
                     if (SectorDetect.UmbrellaAttact(transform, end.transform, 60f, 3f))
                     {
                         // Clearing SubtractPlayerHp lets SubtractHp apply damage. isBusy blocks
@@ -282,12 +282,12 @@ public class EnemyMoveAi : MonoBehaviour
                     }
                     else
                     {
-                        gameObject.transform.LookAt(end.transform);
+                        transform.LookAt(end.transform);
                     }
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.transform);
+                    transform.LookAt(Go.transform);
                     if (!isBusy)
                     {
                         gameObject.GetComponent<Animator>().SetBool("isAtt", true);
@@ -301,7 +301,7 @@ public class EnemyMoveAi : MonoBehaviour
                 if (Vector3.Distance(transform.position, end.transform.position) < 6f)
                 {
                     gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
-                    gameObject.transform.LookAt(end.transform);
+                    transform.LookAt(end.transform);
                     if (SectorDetect.UmbrellaAttact(transform, end.transform, 60f, 7f))
                     {
                         SubtractPlayerHp = false;
@@ -323,12 +323,12 @@ public class EnemyMoveAi : MonoBehaviour
                     }
                     else
                     {
-                        gameObject.transform.LookAt(end.transform);
+                        transform.LookAt(end.transform);
                     }
                 }
                 else
                 {
-                    gameObject.transform.LookAt(Go.transform);
+                    transform.LookAt(Go.transform);
                     if (!isBusy)
                     {
                         gameObject.GetComponent<Animator>().SetBool("isAtt", true);
@@ -448,11 +448,11 @@ public class EnemyMoveAi : MonoBehaviour
         gameObject.GetComponent<Animator>().SetBool("isSuf", false);
         // Destroy is deferred to the end of the frame, so the child indices stay valid while this
         // loop runs.
-        for (int i = 0; i < gameObject.transform.childCount; i++)
+        for (int i = 0; i < transform.childCount; i++)
         {
-            if (gameObject.transform.GetChild(i).name == "ND")
+            if (transform.GetChild(i).name == "ND")
             {
-                Destroy(gameObject.transform.GetChild(i).gameObject);
+                Destroy(transform.GetChild(i).gameObject);
             }
         }
 
@@ -498,8 +498,8 @@ public class EnemyMoveAi : MonoBehaviour
                     int num = UnityEngine.Random.Range(0, 10000);
                     if (DataManager._Instance.dropnpc[j].Ratio > num)
                     {
-                        GameObject createGo = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[j].NpcId, gameObject.transform.position, 0f, 0f, 0f, null, null, null, 0);
-                        createGo.transform.position = gameObject.transform.position;
+                        GameObject createGo = Tools.GenerateTWO(0, DataManager._Instance.dropnpc[j].NpcId, transform.position, 0f, 0f, 0f, null, null, null, 0);
+                        createGo.transform.position = transform.position;
                         // The collider stays off until DropEnemy finishes bouncing from this
                         // enemy's position. Every matching dropnpc entry rolls separately.
                         createGo.GetComponent<BoxCollider>().enabled = false;

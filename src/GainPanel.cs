@@ -15,15 +15,15 @@ public class GainPanel : MonoBehaviour
             if (lifeTime < 0.8f)
             {
                 Color color = new Color(0f, 0f, 0f, lifeTime / 2f);
-                gameObject.transform.Find("Bg").GetComponent<Image>().color = color;
+                transform.Find("Bg").GetComponent<Image>().color = color;
             }
             else
             {
-                gameObject.transform.Find("Bg").GetComponent<Image>().color = new Color(0f, 0f, 0f, 0.4f);
+                transform.Find("Bg").GetComponent<Image>().color = new Color(0f, 0f, 0f, 0.4f);
             }
             // Slides left by lifeTime*5 each frame, fastest at the start; the distance depends on
             // frame rate.
-            gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x - lifeTime * 5f, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+            transform.localPosition = new Vector3(transform.localPosition.x - lifeTime * 5f, transform.localPosition.y, transform.localPosition.z);
             lifeTime -= Time.deltaTime;
         }
         else

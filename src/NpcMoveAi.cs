@@ -49,8 +49,8 @@ public class NpcMoveAi : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        NpcRoot = gameObject.transform;
-        NpcNow = gameObject.transform; 
+        NpcRoot = transform;
+        NpcNow = transform; 
         Open = new Vector3(NpcRoot.position.x, NpcRoot.position.y, NpcRoot.position.z);
         End = new Vector3(NpcRoot.position.x + 3, NpcRoot.position.y, NpcRoot.position.z);
         Now = End;
@@ -74,9 +74,9 @@ public class NpcMoveAi : MonoBehaviour
                 Rlayer = other.gameObject;
                 // Speed 0 stops the walk animation while the NPC faces the player.
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
-            NpcNow.transform.position = gameObject.transform.position;
-            NpcRot = gameObject.transform.rotation;
-            gameObject.transform.LookAt(other.transform);
+            NpcNow.transform.position = transform.position;
+            NpcRot = transform.rotation;
+            transform.LookAt(other.transform);
                 Look = true;
           
         }
@@ -88,7 +88,7 @@ public class NpcMoveAi : MonoBehaviour
         if (other.tag == "Role" && Hp > 0)
         {
             Look = false;
-            gameObject.transform.rotation = NpcRot;
+            transform.rotation = NpcRot;
             // Patrol resumes only for NPCs with a positive Speed.
             if (Speed > 0)
             {
@@ -105,19 +105,19 @@ public class NpcMoveAi : MonoBehaviour
         }
         if (Look)
         {
-            gameObject.transform.LookAt(Rlayer.transform);
+            transform.LookAt(Rlayer.transform);
         }
 
         // Scripted move: heads straight for destination at speedplot and stops once within 0.1
         // units.
         if (isPlot)
         {
-            gameObject.transform.LookAt(destination);
-            Vector3 dir = destination - gameObject.transform.position;
+            transform.LookAt(destination);
+            Vector3 dir = destination - transform.position;
             dir = dir.normalized;
             this.transform.Translate(dir * Time.deltaTime * speedplot, Space.World);
             gameObject.GetComponent<Animator>().SetFloat("Speed", speedplot);
-            if (Vector3.Distance(gameObject.transform.position, destination) < 0.1F)
+            if (Vector3.Distance(transform.position, destination) < 0.1F)
             {
                 gameObject.GetComponent<Animator>().SetFloat("Speed", 0);
                 isPlot = false;
@@ -129,7 +129,7 @@ public class NpcMoveAi : MonoBehaviour
             // Turns by at most Rotspeedplot degrees a frame toward the Euler angles of
             // Rotdestination. The turn ends when the rotation equals them.
             transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z), Rotspeedplot);
-            if (gameObject.transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z))
+            if (transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z))
             {
                 RotisPlot = false;
             }
@@ -159,7 +159,7 @@ public class NpcMoveAi : MonoBehaviour
     /// </summary>
     public void NpcMove()
     {
-        gameObject.transform.LookAt(Now);
+        transform.LookAt(Now);
         transform.position = Vector3.MoveTowards(transform.position, Now, Speed * Time.deltaTime);
         if (transform.position == End)
         {

@@ -141,7 +141,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
         //使用主相机
         _currentCamera = Camera.main;
 
-        _target = gameObject.transform.parent;
+        _target = transform.parent;
 
         // MaxHp is captured from HP at Start, and ResurGence restores HP to it.
         MaxHp = HP;
@@ -1086,7 +1086,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
 
         // The parent of the current AtPresentObj is destroyed unless it sits at this object's
         // position.
-        if (UiManager._Instance.AtPresentObj!=null&&UiManager._Instance.AtPresentObj.transform.position != gameObject.transform.position)
+        if (UiManager._Instance.AtPresentObj!=null&&UiManager._Instance.AtPresentObj.transform.position != transform.position)
         {
             Destroy(UiManager._Instance.AtPresentObj.transform.parent.gameObject);
         }
@@ -1095,7 +1095,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
 
             // When nothing is selected, House becomes the selection. It is highlighted, the
             // footprint mesh is shown, and the camera follows with its current offset.
-            if (UiManager._Instance.OptForObject == null || UiManager._Instance.OptForObject==gameObject.transform)
+            if (UiManager._Instance.OptForObject == null || UiManager._Instance.OptForObject==transform)
             {
                 UiManager._Instance.OptForObject = House.transform.gameObject;
                 
@@ -1105,7 +1105,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 Building.GetComponent<MeshRenderer>().enabled = true;
                 _currentCamera.GetComponent<ScaleAndMove>().istrue = true;
 
-                _currentCamera.GetComponent<ScaleAndMove>().bolltransform = gameObject.transform;
+                _currentCamera.GetComponent<ScaleAndMove>().bolltransform = transform;
                 _currentCamera.GetComponent<ScaleAndMove>().offset = _currentCamera.transform.position - transform.position;
                 UpBtn();
             }
@@ -1142,7 +1142,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
     {
         if (!isTarget)
         {
-            if (UiManager._Instance.OptForObject == null || UiManager._Instance.OptForObject == gameObject.transform)
+            if (UiManager._Instance.OptForObject == null || UiManager._Instance.OptForObject == transform)
             {
                 UiManager._Instance.OptForObject = House.transform.gameObject;
 
@@ -1152,7 +1152,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                 Building.GetComponent<MeshRenderer>().enabled = true;
                 _currentCamera.GetComponent<ScaleAndMove>().istrue = true;
 
-                _currentCamera.GetComponent<ScaleAndMove>().bolltransform = gameObject.transform;
+                _currentCamera.GetComponent<ScaleAndMove>().bolltransform = transform;
                 _currentCamera.GetComponent<ScaleAndMove>().offset = _currentCamera.transform.position - transform.position;
                 Debug.Log(1);
                 UpBtn();
@@ -1464,22 +1464,22 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                     if (DataManager._Instance.action[i].SpotA >= 0)
                     {
 
-                        angleA = (DataManager._Instance.action[i].SpotA - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleA = (DataManager._Instance.action[i].SpotA - transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotB >= 0)
                     {
 
-                        angleB = (DataManager._Instance.action[i].SpotB - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleB = (DataManager._Instance.action[i].SpotB - transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotC >= 0)
                     {
 
-                        angleC = (DataManager._Instance.action[i].SpotC - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleC = (DataManager._Instance.action[i].SpotC - transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
                     if (DataManager._Instance.action[i].SpotD >= 0)
                     {
 
-                        angleD = (DataManager._Instance.action[i].SpotD - gameObject.transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
+                        angleD = (DataManager._Instance.action[i].SpotD - transform.parent.eulerAngles.y + 360) * Mathf.Deg2Rad;
                     }
 
 
@@ -1844,7 +1844,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                     {
                         //配置
                         UnityEngine.Object a = Resources.Load(DataManager._Instance.scenery[i].SceneryId);
-                        GameObject b = Instantiate(a, gameObject.transform) as GameObject;
+                        GameObject b = Instantiate(a, transform) as GameObject;
 
                         // Example: AreaX 1 keeps the local x between −0.8 and 0.8.
                         float x = UnityEngine.Random.Range(-(AreaX-0.2f), AreaX-0.2f);
@@ -1852,7 +1852,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerClickHandler
                         float num = UnityEngine.Random.Range(0.5f,0.8f);
                         // The local height is the parent's world y plus 2. The spawned object is a
                         // child of this object.
-                        Vector3 vector3 = new Vector3(x, gameObject.transform.parent.position.y+2, z);
+                        Vector3 vector3 = new Vector3(x, transform.parent.position.y+2, z);
                         int angle = UnityEngine.Random.Range(-180, 180);
                          b.transform.localRotation = Quaternion.Euler(0, angle, 0);
                         b.transform.localPosition = vector3;

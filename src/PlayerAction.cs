@@ -58,12 +58,12 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsBullet()
     {
-        Vector3 startOffset = gameObject.transform.parent.forward;
+        Vector3 startOffset = transform.parent.forward;
         
         startOffset = startOffset.normalized * 0.5f;
         Vector3 temPos1 = new Vector3(transform.position.x + startOffset.x, transform.position.y + startOffset.y + 1, transform.position.z + startOffset.z);
 
-        Vector3 targetOffset = gameObject.transform.parent.forward;
+        Vector3 targetOffset = transform.parent.forward;
     
         targetOffset = targetOffset.normalized * 15.5f;
         Vector3 temPos2 = new Vector3(transform.position.x + targetOffset.x, transform.position.y + targetOffset.y + 1, transform.position.z + targetOffset.z); 
@@ -84,12 +84,12 @@ public class PlayerAction : MonoBehaviour
     /// </summary>
     void IsArchery()
     {
-        Vector3 startOffset = gameObject.transform.parent.forward;
+        Vector3 startOffset = transform.parent.forward;
         
         startOffset = startOffset.normalized * 0.5f;
         Vector3 temPos1 = new Vector3(transform.position.x + startOffset.x, transform.position.y + startOffset.y + 1, transform.position.z + startOffset.z);
 
-        Vector3 targetOffset = gameObject.transform.parent.forward;
+        Vector3 targetOffset = transform.parent.forward;
 
         targetOffset = targetOffset.normalized * Range;
         Vector3 temPos2 = new Vector3(transform.position.x + targetOffset.x, transform.position.y + targetOffset.y, transform.position.z + targetOffset.z);

@@ -260,7 +260,7 @@ public class PlayerMoveAi : MonoBehaviour
         if(isPlot)
         {
             transform.LookAt(destination);
-            Vector3 mov = destination - gameObject.transform.position;
+            Vector3 mov = destination - transform.position;
             mov = mov.normalized;
 
             speedplot = speed;
@@ -269,7 +269,7 @@ public class PlayerMoveAi : MonoBehaviour
             // The player stops once within 0.1 units. Each frame's step is speed * deltaTime (4
             // units/s at 60 fps is about 0.067), and it must stay under 0.2 for a step to land
             // inside that radius.
-            if (Vector3.Distance(gameObject.transform.position, destination) < 0.100f)
+            if (Vector3.Distance(transform.position, destination) < 0.100f)
             {
                 this.transform.Find("Body").GetComponent<Animator>().SetFloat("Speed", 0f);
                 isPlot = false;
@@ -281,7 +281,7 @@ public class PlayerMoveAi : MonoBehaviour
             transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z), Rotspeedplot);
             // Quaternion equality in Unity is a near-match on the dot product, so the turn stops
             // once the rotation has reached these Euler angles.
-            if (gameObject.transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z)){
+            if (transform.rotation == Quaternion.Euler(Rotdestination.x, Rotdestination.y, Rotdestination.z)){
                 RotisPlot = false;
             }
         }
@@ -325,15 +325,14 @@ public class PlayerMoveAi : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Q))
         {
-            // This local variable hides the gameObject property. It holds the weapon slot under
-            // Body named by WeaponRig.
-            GameObject gameObject = this.transform.Find("Body").transform.Find(UiManager._Instance.WeaponRig).gameObject;
-            if (gameObject.transform.childCount > 0)
+            // The weapon slot under Body named by WeaponRig.
+            GameObject slot = this.transform.Find("Body").Find(UiManager._Instance.WeaponRig).gameObject;
+            if (slot.transform.childCount > 0)
             { 
-                GameObject body = gameObject.transform.GetChild(0).gameObject;
+                GameObject body = slot.transform.GetChild(0).gameObject;
                 // Snaps a held weapon back onto its slot's position and rotation.
-                body.transform.position = gameObject.transform.position;
-                body.transform.rotation = gameObject.transform.rotation;
+                body.transform.position = slot.transform.position;
+                body.transform.rotation = slot.transform.rotation;
             }
         }
 

@@ -278,7 +278,7 @@ public class PreyMoveAi : MonoBehaviour
     /// </summary>
     public void PreyFlee()  //猎物逃离
     {
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
         gameObject.GetComponent<Animator>().SetBool("isAtt", true);
         this.gameObject.GetComponent<Animator>().SetFloat("Speed", RunSpeed);
         transform.position = Vector3.MoveTowards(transform.position, End, RunSpeed * Time.deltaTime);
@@ -291,7 +291,7 @@ public class PreyMoveAi : MonoBehaviour
         Vector3 point = new Vector3(transform.right.x, transform.position.y, transform.right.z);
         point = point.normalized * 5;
         End = new Vector3(this.transform.position.x + point.x, 2f, this.transform.position.z + point.z);
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
     }
     /// <summary>
     /// Steps 5 on both x and z, away from the gatherer's side. Example: creature at (10,0,10) and
@@ -324,7 +324,7 @@ public class PreyMoveAi : MonoBehaviour
             }
         }
         End = new Vector3(can.x, 2f, can.z);
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
     }
     /// <summary>
     /// Go must be set before calling this. Example: creature at (0,0,0) and player at (3,0,4) gives
@@ -335,7 +335,7 @@ public class PreyMoveAi : MonoBehaviour
         Vector3 point = transform.position - Go.transform.position;
         point = point.normalized * 5;
         End = new Vector3(this.transform.position.x + point.x, 2f, this.transform.position.z + point.z);
-        gameObject.transform.LookAt(End);
+        transform.LookAt(End);
     }
     /// <summary>
     /// Within 2 units it attacks. Farther away it chases, but only while isBusy is false.
@@ -344,7 +344,7 @@ public class PreyMoveAi : MonoBehaviour
     {
         if (Vector3.Distance(transform.position, Go.transform.position) < 2) //击
         {
-            gameObject.transform.LookAt(Go.transform);
+            transform.LookAt(Go.transform);
             // isBusy holds the chase branch until OutBusy clears it, so the creature does not
             // slide toward the player in the middle of an attack.
             this.isBusy = true;
@@ -356,7 +356,7 @@ public class PreyMoveAi : MonoBehaviour
         {
             if (isBusy == false)   //Combat
             {
-                gameObject.transform.LookAt(Go.transform);
+                transform.LookAt(Go.transform);
                 this.gameObject.GetComponent<Animator>().SetFloat("Speed", RunSpeed);
                 this.gameObject.GetComponent<Animator>().SetBool("Combat", true);
                 transform.position = Vector3.MoveTowards(transform.position, Go.transform.position, RunSpeed * Time.deltaTime);

@@ -42,7 +42,7 @@ public class ShopNpcMove : MonoBehaviour
         {
             // Exact equality works because MoveTowards lands exactly on the target once it is
             // within one step.
-            if (gameObject.transform.localPosition == isTerminus)
+            if (transform.localPosition == isTerminus)
             {
                 // ShopDeal's statics are copied at once, because the next Generate overwrites
                 // them.
@@ -58,9 +58,9 @@ public class ShopNpcMove : MonoBehaviour
             }
             else
             {
-                gameObject.transform.LookAt(isTerminus);
+                transform.LookAt(isTerminus);
                 gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-                gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, isTerminus, speed * Time.deltaTime);//动画位置
+                transform.localPosition = Vector3.MoveTowards(transform.localPosition, isTerminus, speed * Time.deltaTime);//动画位置
             }
         }
 
@@ -93,17 +93,17 @@ public class ShopNpcMove : MonoBehaviour
     /// </summary>
     void ShuiJiao()
     {
-        if (gameObject.transform.Find("Tm").gameObject.activeSelf == false)
+        if (transform.Find("Tm").gameObject.activeSelf == false)
         {
-            gameObject.transform.Find("Tm").gameObject.SetActive(true);
+            transform.Find("Tm").gameObject.SetActive(true);
         }
     }
 
     void QiChuang()
     {
-        if (gameObject.transform.Find("Tm").gameObject.activeSelf == true)
+        if (transform.Find("Tm").gameObject.activeSelf == true)
         {
-            gameObject.transform.Find("Tm").gameObject.SetActive(false);
+            transform.Find("Tm").gameObject.SetActive(false);
         }
     }
 
@@ -120,9 +120,9 @@ public class ShopNpcMove : MonoBehaviour
     void GoOut()
     {
         Vector3 target = new Vector3(50f, 2f, 31f);
-        gameObject.transform.LookAt(target);
+        transform.LookAt(target);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, target, speed * Time.deltaTime);
+        transform.localPosition = Vector3.MoveTowards(transform.localPosition, target, speed * Time.deltaTime);
         if (Vector3.Distance(target, transform.position) < 0.2f)
         {
             Debug.Log("删除自身");
@@ -144,10 +144,10 @@ public class ShopNpcMove : MonoBehaviour
             return;
         }
         // Keeping the guest's own Y means LookAt only turns it horizontally.
-        Vector3 target = new Vector3(positions[index].x, gameObject.transform.position.y, positions[index].z);
-        gameObject.transform.LookAt(target);
+        Vector3 target = new Vector3(positions[index].x, transform.position.y, positions[index].z);
+        transform.LookAt(target);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-        gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, positions[index], speed * Time.deltaTime);//动画位置
+        transform.localPosition = Vector3.MoveTowards(transform.localPosition, positions[index], speed * Time.deltaTime);//动画位置
         if (Vector3.Distance(positions[index], transform.position) < 0.2f)
         {
             index++;
@@ -156,7 +156,7 @@ public class ShopNpcMove : MonoBehaviour
         {
             // Snaps to the last waypoint. isTrigger lets OnTriggerStay seat the guest on a "Build"
             // collider.
-            gameObject.transform.position = positions[index - 1];
+            transform.position = positions[index - 1];
             gameObject.GetComponent<Animator>().SetFloat("Speed", 0f);
             isGoods = true;
             isInteraction = false;
@@ -172,7 +172,7 @@ public class ShopNpcMove : MonoBehaviour
     {
         var flie = (GameObject)Instantiate(Resources.Load("DisplayStatus"));
         stay = flie;
-       var position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 1.5f, gameObject.transform.position.z);
+       var position = new Vector3(transform.position.x, transform.position.y + 1.5f, transform.position.z);
         flie.transform.localPosition = position;
         flie.transform.rotation = Camera.main.transform.rotation;
         for (int i = 0; i < DataManager._Instance.innmenu.Count; i++)
@@ -214,9 +214,9 @@ public class ShopNpcMove : MonoBehaviour
             // If no mapreb entry matches ReBuildId, ShopA keeps its previous value.
             gameObject.GetComponent<Animator>().SetBool(ShopA, true);
             // Parented to the seat anchor so the guest follows it. OpenGo undoes this.
-            gameObject.transform.parent = yi.transform;
-            gameObject.transform.position = yi.transform.position;
-            gameObject.transform.rotation = yi.transform.rotation;
+            transform.parent = yi.transform;
+            transform.position = yi.transform.position;
+            transform.rotation = yi.transform.rotation;
             isTrigger = false;
         }
     }
@@ -232,15 +232,15 @@ public class ShopNpcMove : MonoBehaviour
         if (Leaveindex == 0)
         {
             gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-            gameObject.transform.position = new Vector3(LeavePositions[Leaveindex].x, LeavePositions[Leaveindex].y, LeavePositions[Leaveindex].z);
+            transform.position = new Vector3(LeavePositions[Leaveindex].x, LeavePositions[Leaveindex].y, LeavePositions[Leaveindex].z);
             Leaveindex++;
         }
         else
         {
-            Vector3 target = new Vector3(LeavePositions[Leaveindex].x, gameObject.transform.position.y, LeavePositions[Leaveindex].z);
-            gameObject.transform.LookAt(target);
+            Vector3 target = new Vector3(LeavePositions[Leaveindex].x, transform.position.y, LeavePositions[Leaveindex].z);
+            transform.LookAt(target);
             gameObject.GetComponent<Animator>().SetFloat("Speed", speed);
-            gameObject.transform.localPosition = Vector3.MoveTowards(gameObject.transform.localPosition, LeavePositions[Leaveindex], speed * Time.deltaTime);
+            transform.localPosition = Vector3.MoveTowards(transform.localPosition, LeavePositions[Leaveindex], speed * Time.deltaTime);
             if (Vector3.Distance(LeavePositions[Leaveindex], transform.position) < 0.2f)
             {
                 Leaveindex++;
@@ -313,7 +313,7 @@ public class ShopNpcMove : MonoBehaviour
         overType = over_type;
         if (over_type == 1)
         {
-          Tools.HinSpeakPanel(gameObject.transform.parent.parent.gameObject, 639);
+          Tools.HinSpeakPanel(transform.parent.parent.gameObject, 639);
         }
         StartCoroutine(byTimeSubtract(Time));
     }
@@ -354,7 +354,7 @@ public class ShopNpcMove : MonoBehaviour
     /// </summary>
     void OpenGo()
     {
-        gameObject.transform.parent = null;
+        transform.parent = null;
         gameObject.GetComponent<Animator>().SetBool(ShopA, false);
         gameObject.GetComponent<Animator>().SetBool("Repast", false);
         gameObject.GetComponent<Animator>().SetFloat("Speed", speed);

@@ -14,12 +14,12 @@ public class SleepTree : MonoBehaviour {
         if (i==1)
         {
             gameObject.GetComponent<Animator>().SetBool("isSleep", true);
-            gameObject.transform.Find("Bone_diaoqiao01/Bone_diaoqiao02/Bone_diaoqiao03/Bone_diaoqiao04/Bulk_025_03").gameObject.SetActive(true);
+            transform.Find("Bone_diaoqiao01/Bone_diaoqiao02/Bone_diaoqiao03/Bone_diaoqiao04/Bulk_025_03").gameObject.SetActive(true);
         }
         else
         {
             gameObject.GetComponent<Animator>().SetBool("isSleep", false);
-            gameObject.transform.Find("Bone_diaoqiao01/Bone_diaoqiao02/Bone_diaoqiao03/Bone_diaoqiao04/Bulk_025_03").gameObject.SetActive(false);
+            transform.Find("Bone_diaoqiao01/Bone_diaoqiao02/Bone_diaoqiao03/Bone_diaoqiao04/Bulk_025_03").gameObject.SetActive(false);
         }
     }
 }

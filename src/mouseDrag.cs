@@ -28,7 +28,7 @@ public class mouseDrag : MonoBehaviour
         {
             // old keeps the last position held while not overlapping a Device. It is the fallback
             // on collision or when leaving the bounds.
-            old = gameObject.transform.position;
+            old = transform.position;
         }
     }
     void OnMouseDown()
